@@ -1,0 +1,800 @@
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using EMD_Staffs;
+using EPos_Kanb_Staffs;
+using FQPay_staffs;
+using FQPayOption;
+using Newtonsoft.Json;
+using PluginForms;
+using PluginInterface;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace FTulult
+{
+  public partial class PMain : FormPlugin
+  {
+    /// <summary>
+    /// Tries BeginTransaction at most three times. Only SqlExceptions with a negative Number are
+    /// retried, and only after ReConnectOnConnError succeeds. Any other exception, a non-negative
+    /// Number or a failed reconnect ends the loop at once. On success data holds the open
+    /// SqlTransaction, and the caller must commit or roll it back.
+    /// </summary>
+    private Common_Output BeginTransactionWithRetry(SqlConnection conn)
+    {
+      Common_Output commonOutput1 = new Common_Output();
+      commonOutput1.is_succeeded = true;
+      commonOutput1.msg = string.Empty;
+      if (conn.State != ConnectionState.Open && !FormPlugin.ReConnectOnConnError(conn, string.Empty, false, false))
+      {
+        commonOutput1.is_succeeded = false;
+        commonOutput1.msg = q.bv(2020333082);
+        return commonOutput1;
+      }
+      SqlTransaction sqlTransaction = (SqlTransaction) null;
+      for (int index = 0; index < 3; index++)
+      {
+        try
+        {
+          sqlTransaction = conn.BeginTransaction();
+        }
+        catch (Exception ex)
+        {
+          SqlException sqlException = ex as SqlException;
+          if (sqlException == null)
+          {
+            commonOutput1.is_succeeded = false;
+            commonOutput1.msg = q.bv(2020333139) + ex.Message;
+            return commonOutput1;
+          }
+          if (sqlException.Number >= 0)
+          {
+            commonOutput1.is_succeeded = false;
+            commonOutput1.msg = q.bv(2020333139) + sqlException.Message;
+            return commonOutput1;
+          }
+          if (FormPlugin.ReConnectOnConnError(conn, sqlException.Message, false, false))
+          {
+            // Attempts 0 and 1 retry. A reconnect after the third failure still reports failure.
+            if (index < 2)
+              continue;
+            commonOutput1.is_succeeded = false;
+            commonOutput1.msg = q.bv(2020333184) + sqlException.Message;
+            return commonOutput1;
+          }
+          commonOutput1.is_succeeded = false;
+          commonOutput1.msg = q.bv(2020333082);
+          return commonOutput1;
+        }
+        // Reached only when BeginTransaction succeeded.
+        break;
+      }
+      commonOutput1.data = (object) sqlTransaction;
+      return commonOutput1;
+    }
+
+    private void RecalculateOnChange1(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void RecalculateOnChange2(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void DiscountAmount_Changed(object sender, EventArgs ex)
+    {
+      // il is cleared while the other field is written. Both discount handlers return at once
+      // while it is false, so amount and percent do not keep recalculating each other.
+      if (!this.il)
+        return;
+      this.il = false;
+      Decimal num = this.ka.Value;
+      // With ie set, the base is ka less jy.
+      if (this.ie)
+        num = this.ka.Value - this.jy.Value;
+      // Percent = amount / base × 100, unrounded. Example: base 20000 and amount 3000 give 15. A
+      // zero base yields 0 instead of dividing by zero.
+      this.kx.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.jw.Value, num) * Convert.ToDecimal(100.0));
+      this.il = true;
+      this.pw();
+    }
+
+    private void DiscountPercent_Changed(object sender, EventArgs ex)
+    {
+      if (!this.il)
+        return;
+      this.il = false;
+      Decimal d = this.ka.Value;
+      if (this.ie)
+        d = this.ka.Value - this.jy.Value;
+      // Amount = base / 100 × percent, rounded to 2 places with Math.Round's default to-even mode.
+      // Example: base 12345 at 10% gives 1234.50, and 0.125 would round to 0.12.
+      this.jw.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.kx.Value, 2);
+      this.il = true;
+      this.pw();
+    }
+
+    private void ShowHint_Click(object sender, EventArgs ex)
+    {
+      // The hint depends on ie, the same flag that picks the discount base.
+      if (!this.ie)
+        FormPlugin.SetOrShowErrMsg(q.bv(2020331889));
+      else
+        FormPlugin.SetOrShowErrMsg(q.bv(2020332014));
+    }
+
+    private void RecalculateOnChange3(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void RecalculateOnChange4(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void QPayAmount_Changed(object sender, EventArgs ex)
+    {
+      this.pw();
+      // Only an unpaid QPay control still in INIT is stopped and swapped for mj. A paid one or one
+      // past INIT is kept.
+      if (this.me.Current_Status != UQPay.QPay_Status.INIT || this.me.is_paid)
+        return;
+      this.me.Stop(q.bv(2020331605));
+      this.me.Visible = false;
+      this.mj.Visible = true;
+    }
+
+    private void RecalculateOnChange5(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void CreditAmount_Changed(object sender, EventArgs ex)
+    {
+      this.pw();
+      // The panels appear once credit is positive and are not hidden again here when it drops back
+      // to zero.
+      if (!(this.jn.Value > Decimal.Zero))
+        return;
+      this.lp.Visible = true;
+      this.deDateEndAU.Visible = true;
+    }
+
+    private void RecalculateOnChange6(object sender, EventArgs ex)
+    {
+      this.pw();
+    }
+
+    private void Pay_Click(object sender, EventArgs ex)
+    {
+      PMain.y yVar = new PMain.y();
+      yVar.ow = this;
+      this.jr.Select();
+      this.jr.SelectAll();
+      // TimeSpan.Days drops the fraction, so a date 1 day 23 hours ahead gives 1 and is accepted.
+      // Only a date two or more whole days ahead is rejected, and past dates always pass.
+      if ((Convert.ToDateTime(this.ky.EditValue) - DateTime.Now).Days > 1)
+      {
+        FormPlugin.SetOrShowErrMsg(q.bv(2020295399));
+      }
+      else
+      {
+        // A QPay amount not yet settled (ix false) goes through oh first, with iy true for the
+        // duration of the call. Payment continues only if oh set ix.
+        if ((int) this.it == 0 && (this.lu.Value > Decimal.Zero && !this.ix))
+        {
+          this.iy = true;
+          this.oh((object) null, (EventArgs) null);
+          this.iy = false;
+          if (!this.ix)
+            return;
+        }
+        // Convert.ToInt32 rounds a decimal to the nearest whole number, so a shortfall that rounds
+        // away is added to jr. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
+        // so jr grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
+        // against 1000.00 also passes.
+        if (this.tbTuluhDun.Value > this.tbTulsunDun.Value && Convert.ToInt32(this.tbTulsunDun.Value) == Convert.ToInt32(this.tbTuluhDun.Value))
+          this.jr.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+        if (Actions.emd_receipt != null && Actions.is_EMDJOR100_approved && Actions.EMDJOR100_regno != string.Empty)
+        {
+          int num = -1;
+          using (List<EMD_ReceiptDetail>.Enumerator enumerator = Actions.emd_receipt.receiptDetails.GetEnumerator())
+          {
+            while (enumerator.MoveNext())
+            {
+              EMD_ReceiptDetail current = enumerator.Current;
+              // Only the first detail with a group_num and deed_une not above daatgal is checked,
+              // and any row returned sets ic.
+              if (current.group_num != null && current.group_num.Length > 0 && (current.deed_une <= current.daatgal))
+              {
+                num = Convert.ToInt32(current.tbltId);
+                break;
+              }
+            }
+          }
+          if (num > -1)
+          {
+            FormPlugin.DBRes.Fill(this.hv, q.bv(2020331682) + num.ToString() + q.bv(2020332332), q.bv(2020302289));
+            if (this.hv.Tables[q.bv(2020302289)].Rows.Count > 0)
+              this.ic = true;
+          }
+        }
+        // A receipt flagged is_turshilt cannot be paid from here.
+        if (Actions.emd_receipt != null && Actions.emd_receipt.is_turshilt)
+        {
+          FormPlugin.SetOrShowErrMsg(q.bv(2020332049));
+        }
+        else
+        {
+          // In this configuration the receipt is dropped and the dialog cancelled rather than
+          // paid.
+          if (FormPlugin.DefaultSettings.is_enable_VAT && FormPlugin.DefaultSettings.nd_username.Trim().Length > 0 && (Actions.emd_receipt != null && FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.vatps))
+          {
+            if (Actions.emd_receipt != null)
+            {
+              if (Actions.emd_receipt.receiptDetails != null)
+                Actions.emd_receipt.receiptDetails.Clear();
+              Actions.emd_receipt = (EMD_Receipt) null;
+            }
+            this.DialogResult = DialogResult.Cancel;
+            FormPlugin.SetOrShowErrMsg(q.bv(2020332200));
+          }
+          else
+          {
+            if (!this.mt())
+              return;
+            // ii above -1 means a card terminal row id is already recorded for this sale, so the
+            // receipt must print.
+            if (this.ii > -1)
+            {
+              this.IsForcePrint = true;
+              int num1 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020334933));
+            }
+            yVar.ox = (Transaction_Output) null;
+            // The terminal is charged only when no row id exists yet, the card amount is positive
+            // and every listed setting matches.
+            if (this.ii == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.jp.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.ms.EditValue.ToString() == q.bv(2020308811)))
+            {
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = (object) this.jp.Value;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308485), SqlDbType.DateTime)).Value = this.ky.EditValue;
+              if (!FormPlugin.DBRes.Fill(this.hv, q.bv(2020334672), q.bv(2020335505)))
+                return;
+              if (this.hv.Tables[q.bv(2020335505)].Rows.Count > 0)
+              {
+                DataRow row = this.hv.Tables[q.bv(2020335505)].Rows[0];
+                // An existing row for the same warehouse, amount and date can be reused with the
+                // user's consent. ii is then set, so the terminal is not charged a second time.
+                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show((IWin32Window) this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.hv.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), (object) this.jp.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                  this.ii = Convert.ToInt32(this.hv.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
+              }
+              if (this.ii == -1)
+              {
+                FLoading floading = new FLoading();
+                floading.which_action = FLoading.EPOS_ACTION.PUT;
+                ((FormPlugin) floading).Conn = this.Conn;
+                floading.amount = this.jp.Value;
+                // Bill type is 1 without a registration number in kv and 3 with one.
+                floading.vatps_bill_type = this.kv.Text.Trim() == string.Empty ? 1 : 3;
+                floading.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
+                int num1 = (int) ((Form) floading).ShowDialog();
+                // A failed terminal charge stops the payment with the dialog still open.
+                if (floading.resp_is_transaction_succeeded)
+                {
+                  this.IsForcePrint = true;
+                  this.ii = floading.epos_row_id;
+                  yVar.ox = (Transaction_Output) floading.ress_transaction.data;
+                }
+                else
+                {
+                  ((Component) floading).Dispose();
+                  return;
+                }
+                ((Component) floading).Dispose();
+              }
+            }
+            yVar.ov = (Common_Output) null;
+            FormPlugin.ShowLoading(new FLoadingForm.TheProcess(yVar.oy), q.bv(2020335246));
+            // oy must assign ov before returning. A message is shown either way, but only
+            // is_succeeded false stops here.
+            if (yVar.ov.msg != string.Empty)
+            {
+              FormPlugin.SetOrShowErrMsg(yVar.ov.msg);
+              if (!yVar.ov.is_succeeded)
+                return;
+            }
+            if (FormPlugin.DefaultSettings.is_enable_VAT)
+            {
+              if (FormPlugin.DefaultSettings.nd_username.Trim().Length > 0 && Actions.emd_receipt != null)
+              {
+                this.is_deleteposmove_grid = true;
+                // While forced sending is running, any earlier result is discarded so the receipt
+                // is sent again.
+                if (EBarimt_Staffs.Actions.vatDataResult != null && Actions.is_forced_jor_sending_running)
+                  EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
+                if (EBarimt_Staffs.Actions.vatDataResult == null)
+                {
+                  FEMD_loading femdLoading = new FEMD_loading();
+                  ((FormPlugin) femdLoading).Conn = this.Conn;
+                  femdLoading.which_action = q.bv(2020335305);
+                  femdLoading.full_id = this.full_id;
+                  femdLoading.is_delete_VatDataResult_after_PUTVAT = false;
+                  femdLoading.is_from_hucheer_ilgeeh = false;
+                  int num1 = (int) ((Form) femdLoading).ShowDialog();
+                  // The pending receipt is cleared whatever the send result.
+                  if (Actions.emd_receipt != null)
+                  {
+                    if (Actions.emd_receipt.receiptDetails != null)
+                      Actions.emd_receipt.receiptDetails.Clear();
+                    Actions.emd_receipt = (EMD_Receipt) null;
+                  }
+                  if (femdLoading.is_succeeded)
+                  {
+                    ((Component) femdLoading).Dispose();
+                    this.IsForcePrint = true;
+                  }
+                  else
+                  {
+                    ((Component) femdLoading).Dispose();
+                    // A failed send that still returned a billId counts as issued.
+                    if (EBarimt_Staffs.Actions.vatDataResult != null && EBarimt_Staffs.Actions.vatDataResult.billId != string.Empty)
+                    {
+                      this.IsForcePrint = true;
+                    }
+                    else
+                    {
+                      EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
+                      // With a card charge on record, the user chooses between keeping the sale
+                      // through mv() (Yes) or voiding the card transaction (No).
+                      if (this.ii > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.jp.Value > Decimal.Zero)
+                      {
+                        if (MessageBox.Show((IWin32Window) this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        {
+                          Common_Output commonOutput = this.mv();
+                          if (!commonOutput.is_succeeded)
+                          {
+                            int num2 = (int) MessageBox.Show((IWin32Window) this, commonOutput.msg + q.bv(2020333653));
+                          }
+                          this.DialogResult = DialogResult.OK;
+                          return;
+                        }
+                        else
+                        {
+                          FLoading floading = new FLoading();
+                          ((FormPlugin) floading).Conn = this.Conn;
+                          floading.full_id = this.full_id;
+                          floading.which_action = FLoading.EPOS_ACTION.VOID;
+                          floading.db_ref_no_for_void = yVar.ox.response.db_ref_no;
+                          int num2 = (int) ((Form) floading).ShowDialog();
+                          EPos_Kanb_Staffs.Common_Output eposVoid = floading.ress_void;
+                          ((Component) floading).Dispose();
+                          // If the void fails the dialog still closes with OK, so the sale is
+                          // kept.
+                          if (!eposVoid.is_succeeded)
+                          {
+                            int num3 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020334446));
+                            this.DialogResult = DialogResult.OK;
+                            return;
+                          }
+                          else
+                          {
+                            this.full_id = string.Empty;
+                            this.hw = DateTime.Now;
+                            this.ky.EditValue = (object) this.hw;
+                          }
+                        }
+                      }
+                      // full_id and the date are reset so the next attempt starts a new sale.
+                      this.full_id = string.Empty;
+                      this.hw = DateTime.Now;
+                      this.ky.EditValue = (object) this.hw;
+                    }
+                    this.DialogResult = DialogResult.Cancel;
+                    return;
+                  }
+                }
+              }
+              else if (this.ii > -1)
+              {
+                PMain.z zVar = new PMain.z();
+                zVar.pb = yVar;
+                zVar.pa = string.Empty;
+                FormPlugin.ShowLoading(new FLoadingForm.TheProcess(zVar.pc), q.bv(2020334177));
+                if (zVar.pa == string.Empty)
+                {
+                  EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
+                  if (MessageBox.Show((IWin32Window) this, q.bv(2020334248), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                  {
+                    this.DialogResult = DialogResult.OK;
+                    return;
+                  }
+                  // On No the card is voided and then mu() undoes the sale. A failure of either
+                  // closes with OK.
+                  FLoading floading = new FLoading();
+                  ((FormPlugin) floading).Conn = this.Conn;
+                  floading.full_id = this.full_id;
+                  floading.which_action = FLoading.EPOS_ACTION.VOID;
+                  floading.db_ref_no_for_void = zVar.pb.ox.response.db_ref_no;
+                  int num1 = (int) ((Form) floading).ShowDialog();
+                  EPos_Kanb_Staffs.Common_Output voidResult = floading.ress_void;
+                  ((Component) floading).Dispose();
+                  if (!voidResult.is_succeeded)
+                  {
+                    int num2 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020328956));
+                    this.DialogResult = DialogResult.OK;
+                    return;
+                  }
+                  Common_Output commonOutput = this.mu();
+                  if (!commonOutput.is_succeeded)
+                  {
+                    int num2 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020328589) + commonOutput.msg + q.bv(2020329240));
+                    this.DialogResult = DialogResult.OK;
+                    return;
+                  }
+                  this.full_id = string.Empty;
+                  this.hw = DateTime.Now;
+                  this.ky.EditValue = (object) this.hw;
+                }
+              }
+            }
+            // A failed cart check only shows its message and does not stop the dialog from
+            // closing.
+            if (this.io > -1)
+            {
+              Common_Output commonOutput = SharedActions.CheckAndUpdateCartBosgo(this.io, (SqlConnection) this.Conn);
+              if (!commonOutput.is_succeeded)
+              {
+                if (commonOutput.msg != string.Empty)
+                  FormPlugin.SetOrShowErrMsg(commonOutput.msg);
+              }
+              else if (commonOutput.msg != string.Empty)
+                FormPlugin.SetOrShowErrMsg(commonOutput.msg);
+            }
+            if (this.ehealth_jor_key != string.Empty)
+              FormPlugin.ShowLoading(new FLoadingForm.TheProcess(yVar.oz), q.bv(2020329301));
+            this.DialogResult = DialogResult.OK;
+          }
+        }
+      }
+    }
+
+    private void SubmitOnEnter1_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode != Keys.Return)
+        return;
+      this.Pay_Click((object) null, (EventArgs) null);
+    }
+
+    private void SubmitOnEnter2_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode != Keys.Return)
+        return;
+      this.Pay_Click((object) null, (EventArgs) null);
+    }
+
+    private void Customer_KeyDown(object sender, KeyEventArgs ex)
+    {
+      // Enter is left to the lookup while its popup is open.
+      if (ex.KeyCode != Keys.Return || this.kz.IsPopupOpen)
+        return;
+      this.jr.Select();
+    }
+
+    private void SelectReceivedAmount(object sender, EventArgs e)
+    {
+      this.jr.Select();
+      this.jr.SelectAll();
+    }
+
+    private void FocusAfterLoad(object sender, EventArgs e)
+    {
+      // One row or fewer focuses jp, and more rows hand over to oe.
+      if (this.hv.Tables[this.hx].Rows.Count <= 1)
+      {
+        this.jp.Select();
+        this.jp.SelectAll();
+      }
+      else
+        this.oe((object) null, (EventArgs) null);
+    }
+
+    private void SelectNote(object sender, EventArgs e)
+    {
+      this.me1.Select();
+      this.me1.SelectAll();
+    }
+
+    private void SelectDiscountPercent(object sender, EventArgs e)
+    {
+      this.kx.Select();
+      this.kx.SelectAll();
+    }
+
+    private void SelectCustomer(object sender, EventArgs e)
+    {
+      this.kz.Select();
+    }
+
+    private void SelectTextField(object sender, EventArgs e)
+    {
+      this.ld.Select();
+      this.ld.SelectAll();
+    }
+
+    private void OfflineAction1(object sender, EventArgs e)
+    {
+      if (!FormPlugin.DefaultSettings.is_OF_DB)
+        return;
+      this.of((object) null, (EventArgs) null);
+    }
+
+    private void OfflineAction2(object sender, EventArgs e)
+    {
+      if (!FormPlugin.DefaultSettings.is_OF_DB)
+        return;
+      this.og((object) null, (EventArgs) null);
+    }
+
+    private void FocusReceivedOnEnter1_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode != Keys.Return)
+        return;
+      this.jr.Select();
+    }
+
+    private void Customer_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs ex)
+    {
+      if (ex.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Close)
+      {
+        int num = -1;
+        try
+        {
+          // A non-numeric customer value is passed on as -1.
+          num = Convert.ToInt32(this.kz.EditValue);
+        }
+        catch
+        {
+        }
+        // An empty result for the current user blocks opening the customer module.
+        FormPlugin.DBRes.Fill(this.hv, q.bv(2020329368) + Convert.ToString(FormPlugin.UserID), q.bv(2020329048));
+        if (this.hv.Tables[q.bv(2020329048)].Rows.Count == 0)
+        {
+          FormPlugin.SetOrShowErrMsg(q.bv(2020329032));
+        }
+        else
+        {
+          object[] objArray = new object[2]
+          {
+            (object) num,
+            (object) FormPlugin.UserID
+          };
+          object[] resultList = FormPlugin.ShowModule(q.bv(2020329205), objArray).resultList;
+          if (resultList == null)
+          {
+            FormPlugin.SetOrShowErrMsg(q.bv(2020329179));
+          }
+          else
+          {
+            if (resultList.Length > 1)
+            {
+              // resultList[1] true means the customer list changed, so it is reloaded before the
+              // new id is selected.
+              if (!FormPlugin.NULL.Contains(resultList[1]) && Convert.ToBoolean(resultList[1]))
+              {
+                FormPlugin.DBRes.Fill(this.hv, q.bv(2020327686), q.bv(2020310847));
+                this.kz.Properties.DataSource = (object) this.hv.Tables[q.bv(2020310847)];
+              }
+              // Only ids above zero are selected.
+              if (!FormPlugin.NULL.Contains(resultList[0]) && Convert.ToInt32(resultList[0]) > 0)
+                this.kz.EditValue = (object) Convert.ToInt32(resultList[0]);
+            }
+          }
+        }
+      }
+      // The right button clears the customer.
+      if (ex.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Right)
+        return;
+      this.kz.EditValue = (object) null;
+    }
+
+    private void NoAction(object sender, EventArgs e)
+    {
+    }
+
+    private void CompanyName_KeyDown(object sender, KeyEventArgs ex)
+    {
+      // Enter looks up the company only while kw is empty, so a typed name is not overwritten.
+      if (ex.KeyCode != Keys.Return || !(this.kw.Text == string.Empty))
+        return;
+      this.LookupCompanyName((object) null, (EventArgs) null);
+    }
+
+    private void FocusReceivedOnEnter2_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode != Keys.Return)
+        return;
+      this.jr.Select();
+    }
+
+    private void LookupCompanyName(object sender, EventArgs e)
+    {
+      if (FormPlugin.NULL.Contains(this.kv.EditValue) || this.kv.EditValue.ToString().Trim() == string.Empty)
+        return;
+      FGetComnameFromTatvar fgetComnameFromTatvar = new FGetComnameFromTatvar();
+      // The registration number is trimmed and upper-cased before the lookup.
+      fgetComnameFromTatvar.regno = this.kv.EditValue.ToString().Trim().ToUpper();
+      int num1 = (int) ((Form) fgetComnameFromTatvar).ShowDialog();
+      // kw and ig take whatever the dialog returns, empty values included.
+      this.kw.Text = fgetComnameFromTatvar.company_name;
+      this.ig = fgetComnameFromTatvar.merchantTin;
+      this.kw.Select();
+      this.kw.SelectAll();
+      ((Component) fgetComnameFromTatvar).Dispose();
+    }
+
+    private void FocusReceivedOnEnter3_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode != Keys.Return)
+        return;
+      this.jr.Select();
+    }
+
+    private void SelectAllReceived(object sender, EventArgs ex)
+    {
+      this.jr.SelectAll();
+    }
+
+    private void FillCardAmount(object sender, EventArgs ex)
+    {
+      // A read-only amount is fixed and must not be refilled.
+      if (this.jp.Properties.ReadOnly)
+        return;
+      // Fills in the remaining difference, or zero when nothing remains.
+      if (this.tbTuluhDun.Value > this.tbTulsunDun.Value)
+        this.jp.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+      else
+        this.jp.Value = Decimal.Zero;
+    }
+
+    private void FillQPayAmount(object sender, EventArgs ex)
+    {
+      if (this.lu.Properties.ReadOnly)
+        return;
+      // Only a zero QPay amount is filled, so a typed amount is kept.
+      if (this.lu.Value == Decimal.Zero && this.tbTuluhDun.Value > this.tbTulsunDun.Value)
+        this.lu.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+    }
+
+    /// <summary>
+    /// Enter pays. Up and Down are suppressed so the editor does not act on them.
+    /// </summary>
+    private void AmountInput1_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode == Keys.Return)
+        this.Pay_Click((object) null, (EventArgs) null);
+      else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
+        ex.SuppressKeyPress = true;
+    }
+
+    private void AmountInput2_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode == Keys.Return)
+        this.Pay_Click((object) null, (EventArgs) null);
+      else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
+        ex.SuppressKeyPress = true;
+    }
+
+    private void AmountInput3_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode == Keys.Return)
+      {
+        // Enter runs om instead of paying while iw is set and ix is not, or while ja is set.
+        if (this.iw && !this.ix || this.ja)
+          this.om((object) null, (EventArgs) null);
+        else
+          this.Pay_Click((object) null, (EventArgs) null);
+      }
+      else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
+        ex.SuppressKeyPress = true;
+    }
+
+    private void AmountInput4_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode == Keys.Return)
+        this.Pay_Click((object) null, (EventArgs) null);
+      else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
+        ex.SuppressKeyPress = true;
+    }
+
+    private void AmountInput5_KeyDown(object sender, KeyEventArgs ex)
+    {
+      if (ex.KeyCode == Keys.Return)
+        this.Pay_Click((object) null, (EventArgs) null);
+      else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
+        ex.SuppressKeyPress = true;
+    }
+
+    private void Customer_EditValueChanged(object sender, EventArgs e)
+    {
+      object columnValue = this.kz.GetColumnValue(q.bv(2020327497));
+      // Choosing a customer replaces any typed percent with that customer's value, or with zero
+      // when it has none.
+      this.kx.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
+      // im stops kz and lb from echoing changes back to each other.
+      if (!this.im)
+        return;
+      this.im = false;
+      this.lb.EditValue = this.kz.EditValue;
+      this.im = true;
+    }
+
+    private void CustomerAlt_EditValueChanged(object sender, EventArgs e)
+    {
+      if (!this.im)
+        return;
+      this.im = false;
+      this.kz.EditValue = this.lb.EditValue;
+      this.im = true;
+    }
+
+    private void FillCompanyFromCustomer1(object sender, EventArgs e)
+    {
+      // Runs only for IsPartner1 and an empty kw. kv is cleared first, so a customer without a
+      // value in that column leaves it blank.
+      if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
+        return;
+      this.kv.EditValue = (object) string.Empty;
+      if (FormPlugin.NULL.Contains(this.kz.GetColumnValue(q.bv(2020327615))) || !(this.kz.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
+        return;
+      this.kv.EditValue = this.kz.GetColumnValue(q.bv(2020327615));
+      this.LookupCompanyName((object) null, (EventArgs) null);
+    }
+
+    private void FillCompanyFromCustomer2(object sender, EventArgs e)
+    {
+      if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
+        return;
+      this.kv.EditValue = (object) string.Empty;
+      if (FormPlugin.NULL.Contains(this.kz.GetColumnValue(q.bv(2020327615))) || !(this.kz.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
+        return;
+      this.kv.EditValue = this.kz.GetColumnValue(q.bv(2020327615));
+      this.LookupCompanyName((object) null, (EventArgs) null);
+    }
+
+    private void ResetDiscountAmount(object sender, EventArgs ex)
+    {
+      this.jw.Value = Decimal.Zero;
+    }
+
+    /// <summary>
+    /// Writes one row stamped with DateTime.Now and suulgats_id. Every error, including a closed
+    /// connection, is swallowed, so the caller cannot tell whether the row was written.
+    /// </summary>
+    private void InsertDistrict(string DuuregNer, SqlConnection conn)
+    {
+      SqlCommand sqlCommand = new SqlCommand(q.bv(2020327595), conn);
+      sqlCommand.Parameters.Add(q.bv(2020327618), SqlDbType.NVarChar, 1000).Value = (object) DuuregNer;
+      sqlCommand.Parameters.Add(q.bv(2020308485), SqlDbType.DateTime).Value = (object) DateTime.Now;
+      sqlCommand.Parameters.Add(q.bv(2020328249), SqlDbType.Int).Value = (object) FormPlugin.DefaultSettings.suulgats_id;
+      try
+      {
+        sqlCommand.ExecuteNonQuery();
+      }
+      catch
+      {
+      }
+    }
+  }
+}
