@@ -108,7 +108,7 @@ namespace FTulult
             for (int i = 1; i <= dt_pos_values.Rows.Count; i++)
             {
                 DataRow rw = dt_pos_values.Rows[i - 1];
-                Control c = Controls.Find("lpos" + i.ToString(), true)[0];
+                Control c = Controls.Find("lpos" + (i * 10 - 9).ToString(), true)[0];
                 c.Visible = true;
                 c.Text = rw["name"].ToString().Trim();
                 Control c2 = Controls.Find("value" + i.ToString(), true)[0];

@@ -63,10 +63,10 @@ namespace FTulult
 
         private void RecalculateTotals()
         {
-            // With ka=100 and deductions 10, 5 and 0, the amount due is 85. If 50+40 is paid, the
+            // With ceLogFullSum=100 and deductions 10, 5 and 0, the amount due is 85. If 50+40 is paid, the
             // total is 90 and the change is 5. A negative change means underpayment.
-            tbTuluhDun.Value = ka.Value - jy.Value - jw.Value - jj.Value;
-            tbTulsunDun.Value = jr.Value + jp.Value + lu.Value + jo.Value + jn.Value;
+            tbTuluhDun.Value = ceLogFullSum.Value - ceLogVatSum.Value - logFullSum.Value - ceOFSum.Value;
+            tbTulsunDun.Value = logWatiSum.Value + logDistSum.Value + rlTranPrintFrom.Value + logQtyCalcEdit.Value + amountCalcEdit.Value;
             tbHariult.Value = tbTulsunDun.Value - tbTuluhDun.Value;
         }
 

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using EMD_Staffs;
 using EPos_Kanb_Staffs;
 using FQPay_staffs;
-using FQPayOption;
 using Newtonsoft.Json;
 using PluginForms;
 using PluginInterface;
@@ -84,12 +83,12 @@ namespace FTulult
 
     private void RecalculateOnChange1(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void RecalculateOnChange2(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void DiscountAmount_Changed(object sender, EventArgs ex)
@@ -99,15 +98,15 @@ namespace FTulult
       if (!this.il)
         return;
       this.il = false;
-      Decimal num = this.ka.Value;
-      // With ie set, the base is ka less jy.
+      Decimal num = this.ceLogFullSum.Value;
+      // With ie set, the base is ceLogFullSum less ceLogVatSum.
       if (this.ie)
-        num = this.ka.Value - this.jy.Value;
+        num = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
       // Percent = amount / base × 100, unrounded. Example: base 20000 and amount 3000 give 15. A
       // zero base yields 0 instead of dividing by zero.
-      this.kx.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.jw.Value, num) * Convert.ToDecimal(100.0));
+      this.calcEdit1.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.logFullSum.Value, num) * Convert.ToDecimal(100.0));
       this.il = true;
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void DiscountPercent_Changed(object sender, EventArgs ex)
@@ -115,14 +114,14 @@ namespace FTulult
       if (!this.il)
         return;
       this.il = false;
-      Decimal d = this.ka.Value;
+      Decimal d = this.ceLogFullSum.Value;
       if (this.ie)
-        d = this.ka.Value - this.jy.Value;
+        d = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
       // Amount = base / 100 × percent, rounded to 2 places with Math.Round's default to-even mode.
       // Example: base 12345 at 10% gives 1234.50, and 0.125 would round to 0.12.
-      this.jw.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.kx.Value, 2);
+      this.logFullSum.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.calcEdit1.Value, 2);
       this.il = true;
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void ShowHint_Click(object sender, EventArgs ex)
@@ -136,37 +135,37 @@ namespace FTulult
 
     private void RecalculateOnChange3(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void RecalculateOnChange4(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void QPayAmount_Changed(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
       // Only an unpaid QPay control still in INIT is stopped and swapped for mj. A paid one or one
       // past INIT is kept.
-      if (this.me.Current_Status != UQPay.QPay_Status.INIT || this.me.is_paid)
+      if (this.digipayment.Current_Status != UQPay.QPay_Status.INIT || this.digipayment.is_paid)
         return;
-      this.me.Stop(q.bv(2020331605));
-      this.me.Visible = false;
+      this.digipayment.Stop(q.bv(2020331605));
+      this.digipayment.Visible = false;
       this.mj.Visible = true;
     }
 
     private void RecalculateOnChange5(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void CreditAmount_Changed(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
       // The panels appear once credit is positive and are not hidden again here when it drops back
       // to zero.
-      if (!(this.jn.Value > Decimal.Zero))
+      if (!(this.amountCalcEdit.Value > Decimal.Zero))
         return;
       this.lp.Visible = true;
       this.deDateEndAU.Visible = true;
@@ -174,39 +173,39 @@ namespace FTulult
 
     private void RecalculateOnChange6(object sender, EventArgs ex)
     {
-      this.pw();
+      this.RecalculateTotals();
     }
 
     private void Pay_Click(object sender, EventArgs ex)
     {
       PMain.y yVar = new PMain.y();
       yVar.ow = this;
-      this.jr.Select();
-      this.jr.SelectAll();
+      this.logWatiSum.Select();
+      this.logWatiSum.SelectAll();
       // TimeSpan.Days drops the fraction, so a date 1 day 23 hours ahead gives 1 and is accepted.
       // Only a date two or more whole days ahead is rejected, and past dates always pass.
-      if ((Convert.ToDateTime(this.ky.EditValue) - DateTime.Now).Days > 1)
+      if ((Convert.ToDateTime(this.dt_receiptdate.EditValue) - DateTime.Now).Days > 1)
       {
         FormPlugin.SetOrShowErrMsg(q.bv(2020295399));
       }
       else
       {
-        // A QPay amount not yet settled (ix false) goes through oh first, with iy true for the
-        // duration of the call. Payment continues only if oh set ix.
-        if ((int) this.it == 0 && (this.lu.Value > Decimal.Zero && !this.ix))
+        // A QPay amount not yet settled (ix false) goes through btnQpayLong_Click first, with iy true for the
+        // duration of the call. Payment continues only if btnQpayLong_Click set ix.
+        if ((int) this.qPayOption == 0 && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.ix))
         {
           this.iy = true;
-          this.oh((object) null, (EventArgs) null);
+          this.btnQpayLong_Click((object) null, (EventArgs) null);
           this.iy = false;
           if (!this.ix)
             return;
         }
         // Convert.ToInt32 rounds a decimal to the nearest whole number, so a shortfall that rounds
-        // away is added to jr. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
-        // so jr grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
+        // away is added to logWatiSum. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
+        // so logWatiSum grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
         // against 1000.00 also passes.
         if (this.tbTuluhDun.Value > this.tbTulsunDun.Value && Convert.ToInt32(this.tbTulsunDun.Value) == Convert.ToInt32(this.tbTuluhDun.Value))
-          this.jr.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+          this.logWatiSum.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
         if (Actions.emd_receipt != null && Actions.is_EMDJOR100_approved && Actions.EMDJOR100_regno != string.Empty)
         {
           int num = -1;
@@ -226,8 +225,8 @@ namespace FTulult
           }
           if (num > -1)
           {
-            FormPlugin.DBRes.Fill(this.hv, q.bv(2020331682) + num.ToString() + q.bv(2020332332), q.bv(2020302289));
-            if (this.hv.Tables[q.bv(2020302289)].Rows.Count > 0)
+            FormPlugin.DBRes.Fill(this.ds, q.bv(2020331682) + num.ToString() + q.bv(2020332332), q.bv(2020302289));
+            if (this.ds.Tables[q.bv(2020302289)].Rows.Count > 0)
               this.ic = true;
           }
         }
@@ -253,7 +252,7 @@ namespace FTulult
           }
           else
           {
-            if (!this.mt())
+            if (!this.chk_valid())
               return;
             // ii above -1 means a card terminal row id is already recorded for this sale, so the
             // receipt must print.
@@ -265,29 +264,29 @@ namespace FTulult
             yVar.ox = (Transaction_Output) null;
             // The terminal is charged only when no row id exists yet, the card amount is positive
             // and every listed setting matches.
-            if (this.ii == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.jp.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.ms.EditValue.ToString() == q.bv(2020308811)))
+            if (this.ii == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.logDistSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
             {
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
-              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = (object) this.jp.Value;
-              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308485), SqlDbType.DateTime)).Value = this.ky.EditValue;
-              if (!FormPlugin.DBRes.Fill(this.hv, q.bv(2020334672), q.bv(2020335505)))
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = (object) this.logDistSum.Value;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308485), SqlDbType.DateTime)).Value = this.dt_receiptdate.EditValue;
+              if (!FormPlugin.DBRes.Fill(this.ds, q.bv(2020334672), q.bv(2020335505)))
                 return;
-              if (this.hv.Tables[q.bv(2020335505)].Rows.Count > 0)
+              if (this.ds.Tables[q.bv(2020335505)].Rows.Count > 0)
               {
-                DataRow row = this.hv.Tables[q.bv(2020335505)].Rows[0];
+                DataRow row = this.ds.Tables[q.bv(2020335505)].Rows[0];
                 // An existing row for the same warehouse, amount and date can be reused with the
                 // user's consent. ii is then set, so the terminal is not charged a second time.
-                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show((IWin32Window) this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.hv.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), (object) this.jp.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                  this.ii = Convert.ToInt32(this.hv.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
+                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show((IWin32Window) this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), (object) this.logDistSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                  this.ii = Convert.ToInt32(this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
               }
               if (this.ii == -1)
               {
                 FLoading floading = new FLoading();
                 floading.which_action = FLoading.EPOS_ACTION.PUT;
                 ((FormPlugin) floading).Conn = this.Conn;
-                floading.amount = this.jp.Value;
-                // Bill type is 1 without a registration number in kv and 3 with one.
-                floading.vatps_bill_type = this.kv.Text.Trim() == string.Empty ? 1 : 3;
+                floading.amount = this.logDistSum.Value;
+                // Bill type is 1 without a registration number in textEdit1 and 3 with one.
+                floading.vatps_bill_type = this.textEdit1.Text.Trim() == string.Empty ? 1 : 3;
                 floading.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
                 int num1 = (int) ((Form) floading).ShowDialog();
                 // A failed terminal charge stops the payment with the dialog still open.
@@ -357,12 +356,12 @@ namespace FTulult
                     {
                       EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
                       // With a card charge on record, the user chooses between keeping the sale
-                      // through mv() (Yes) or voiding the card transaction (No).
-                      if (this.ii > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.jp.Value > Decimal.Zero)
+                      // through RunSecondaryCommand() (Yes) or voiding the card transaction (No).
+                      if (this.ii > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.logDistSum.Value > Decimal.Zero)
                       {
                         if (MessageBox.Show((IWin32Window) this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                          Common_Output commonOutput = this.mv();
+                          Common_Output commonOutput = this.RunSecondaryCommand();
                           if (!commonOutput.is_succeeded)
                           {
                             int num2 = (int) MessageBox.Show((IWin32Window) this, commonOutput.msg + q.bv(2020333653));
@@ -391,15 +390,15 @@ namespace FTulult
                           else
                           {
                             this.full_id = string.Empty;
-                            this.hw = DateTime.Now;
-                            this.ky.EditValue = (object) this.hw;
+                            this.today = DateTime.Now;
+                            this.dt_receiptdate.EditValue = (object) this.today;
                           }
                         }
                       }
                       // full_id and the date are reset so the next attempt starts a new sale.
                       this.full_id = string.Empty;
-                      this.hw = DateTime.Now;
-                      this.ky.EditValue = (object) this.hw;
+                      this.today = DateTime.Now;
+                      this.dt_receiptdate.EditValue = (object) this.today;
                     }
                     this.DialogResult = DialogResult.Cancel;
                     return;
@@ -420,7 +419,7 @@ namespace FTulult
                     this.DialogResult = DialogResult.OK;
                     return;
                   }
-                  // On No the card is voided and then mu() undoes the sale. A failure of either
+                  // On No the card is voided and then RunPrimaryCommand() undoes the sale. A failure of either
                   // closes with OK.
                   FLoading floading = new FLoading();
                   ((FormPlugin) floading).Conn = this.Conn;
@@ -436,7 +435,7 @@ namespace FTulult
                     this.DialogResult = DialogResult.OK;
                     return;
                   }
-                  Common_Output commonOutput = this.mu();
+                  Common_Output commonOutput = this.RunPrimaryCommand();
                   if (!commonOutput.is_succeeded)
                   {
                     int num2 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020328589) + commonOutput.msg + q.bv(2020329240));
@@ -444,8 +443,8 @@ namespace FTulult
                     return;
                   }
                   this.full_id = string.Empty;
-                  this.hw = DateTime.Now;
-                  this.ky.EditValue = (object) this.hw;
+                  this.today = DateTime.Now;
+                  this.dt_receiptdate.EditValue = (object) this.today;
                 }
               }
             }
@@ -487,27 +486,27 @@ namespace FTulult
     private void Customer_KeyDown(object sender, KeyEventArgs ex)
     {
       // Enter is left to the lookup while its popup is open.
-      if (ex.KeyCode != Keys.Return || this.kz.IsPopupOpen)
+      if (ex.KeyCode != Keys.Return || this.luContMember.IsPopupOpen)
         return;
-      this.jr.Select();
+      this.logWatiSum.Select();
     }
 
     private void SelectReceivedAmount(object sender, EventArgs e)
     {
-      this.jr.Select();
-      this.jr.SelectAll();
+      this.logWatiSum.Select();
+      this.logWatiSum.SelectAll();
     }
 
     private void FocusAfterLoad(object sender, EventArgs e)
     {
-      // One row or fewer focuses jp, and more rows hand over to oe.
-      if (this.hv.Tables[this.hx].Rows.Count <= 1)
+      // One row or fewer focuses logDistSum, and more rows hand over to btnPOSAccountTails_Click.
+      if (this.ds.Tables[this.st_calcresult].Rows.Count <= 1)
       {
-        this.jp.Select();
-        this.jp.SelectAll();
+        this.logDistSum.Select();
+        this.logDistSum.SelectAll();
       }
       else
-        this.oe((object) null, (EventArgs) null);
+        this.btnPOSAccountTails_Click((object) null, (EventArgs) null);
     }
 
     private void SelectNote(object sender, EventArgs e)
@@ -518,13 +517,13 @@ namespace FTulult
 
     private void SelectDiscountPercent(object sender, EventArgs e)
     {
-      this.kx.Select();
-      this.kx.SelectAll();
+      this.calcEdit1.Select();
+      this.calcEdit1.SelectAll();
     }
 
     private void SelectCustomer(object sender, EventArgs e)
     {
-      this.kz.Select();
+      this.luContMember.Select();
     }
 
     private void SelectTextField(object sender, EventArgs e)
@@ -551,7 +550,7 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.jr.Select();
+      this.logWatiSum.Select();
     }
 
     private void Customer_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs ex)
@@ -562,14 +561,14 @@ namespace FTulult
         try
         {
           // A non-numeric customer value is passed on as -1.
-          num = Convert.ToInt32(this.kz.EditValue);
+          num = Convert.ToInt32(this.luContMember.EditValue);
         }
         catch
         {
         }
         // An empty result for the current user blocks opening the customer module.
-        FormPlugin.DBRes.Fill(this.hv, q.bv(2020329368) + Convert.ToString(FormPlugin.UserID), q.bv(2020329048));
-        if (this.hv.Tables[q.bv(2020329048)].Rows.Count == 0)
+        FormPlugin.DBRes.Fill(this.ds, q.bv(2020329368) + Convert.ToString(FormPlugin.UserID), q.bv(2020329048));
+        if (this.ds.Tables[q.bv(2020329048)].Rows.Count == 0)
         {
           FormPlugin.SetOrShowErrMsg(q.bv(2020329032));
         }
@@ -593,12 +592,12 @@ namespace FTulult
               // new id is selected.
               if (!FormPlugin.NULL.Contains(resultList[1]) && Convert.ToBoolean(resultList[1]))
               {
-                FormPlugin.DBRes.Fill(this.hv, q.bv(2020327686), q.bv(2020310847));
-                this.kz.Properties.DataSource = (object) this.hv.Tables[q.bv(2020310847)];
+                FormPlugin.DBRes.Fill(this.ds, q.bv(2020327686), q.bv(2020310847));
+                this.luContMember.Properties.DataSource = (object) this.ds.Tables[q.bv(2020310847)];
               }
               // Only ids above zero are selected.
               if (!FormPlugin.NULL.Contains(resultList[0]) && Convert.ToInt32(resultList[0]) > 0)
-                this.kz.EditValue = (object) Convert.ToInt32(resultList[0]);
+                this.luContMember.EditValue = (object) Convert.ToInt32(resultList[0]);
             }
           }
         }
@@ -606,7 +605,7 @@ namespace FTulult
       // The right button clears the customer.
       if (ex.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Right)
         return;
-      this.kz.EditValue = (object) null;
+      this.luContMember.EditValue = (object) null;
     }
 
     private void NoAction(object sender, EventArgs e)
@@ -625,16 +624,16 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.jr.Select();
+      this.logWatiSum.Select();
     }
 
     private void LookupCompanyName(object sender, EventArgs e)
     {
-      if (FormPlugin.NULL.Contains(this.kv.EditValue) || this.kv.EditValue.ToString().Trim() == string.Empty)
+      if (FormPlugin.NULL.Contains(this.textEdit1.EditValue) || this.textEdit1.EditValue.ToString().Trim() == string.Empty)
         return;
       FGetComnameFromTatvar fgetComnameFromTatvar = new FGetComnameFromTatvar();
       // The registration number is trimmed and upper-cased before the lookup.
-      fgetComnameFromTatvar.regno = this.kv.EditValue.ToString().Trim().ToUpper();
+      fgetComnameFromTatvar.regno = this.textEdit1.EditValue.ToString().Trim().ToUpper();
       int num1 = (int) ((Form) fgetComnameFromTatvar).ShowDialog();
       // kw and ig take whatever the dialog returns, empty values included.
       this.kw.Text = fgetComnameFromTatvar.company_name;
@@ -648,33 +647,33 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.jr.Select();
+      this.logWatiSum.Select();
     }
 
     private void SelectAllReceived(object sender, EventArgs ex)
     {
-      this.jr.SelectAll();
+      this.logWatiSum.SelectAll();
     }
 
     private void FillCardAmount(object sender, EventArgs ex)
     {
       // A read-only amount is fixed and must not be refilled.
-      if (this.jp.Properties.ReadOnly)
+      if (this.logDistSum.Properties.ReadOnly)
         return;
       // Fills in the remaining difference, or zero when nothing remains.
       if (this.tbTuluhDun.Value > this.tbTulsunDun.Value)
-        this.jp.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+        this.logDistSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
       else
-        this.jp.Value = Decimal.Zero;
+        this.logDistSum.Value = Decimal.Zero;
     }
 
     private void FillQPayAmount(object sender, EventArgs ex)
     {
-      if (this.lu.Properties.ReadOnly)
+      if (this.rlTranPrintFrom.Properties.ReadOnly)
         return;
       // Only a zero QPay amount is filled, so a typed amount is kept.
-      if (this.lu.Value == Decimal.Zero && this.tbTuluhDun.Value > this.tbTulsunDun.Value)
-        this.lu.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+      if (this.rlTranPrintFrom.Value == Decimal.Zero && this.tbTuluhDun.Value > this.tbTulsunDun.Value)
+        this.rlTranPrintFrom.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
     }
 
     /// <summary>
@@ -700,9 +699,9 @@ namespace FTulult
     {
       if (ex.KeyCode == Keys.Return)
       {
-        // Enter runs om instead of paying while iw is set and ix is not, or while ja is set.
-        if (this.iw && !this.ix || this.ja)
-          this.om((object) null, (EventArgs) null);
+        // Enter runs btnNegTSelectWay_Click instead of paying while iswaticash is set and ix is not, or while useDeposit is set.
+        if (this.iswaticash && !this.ix || this.useDeposit)
+          this.btnNegTSelectWay_Click((object) null, (EventArgs) null);
         else
           this.Pay_Click((object) null, (EventArgs) null);
       }
@@ -728,15 +727,15 @@ namespace FTulult
 
     private void Customer_EditValueChanged(object sender, EventArgs e)
     {
-      object columnValue = this.kz.GetColumnValue(q.bv(2020327497));
+      object columnValue = this.luContMember.GetColumnValue(q.bv(2020327497));
       // Choosing a customer replaces any typed percent with that customer's value, or with zero
       // when it has none.
-      this.kx.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
-      // im stops kz and lb from echoing changes back to each other.
+      this.calcEdit1.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
+      // im stops luContMember and luContMemberPerson from echoing changes back to each other.
       if (!this.im)
         return;
       this.im = false;
-      this.lb.EditValue = this.kz.EditValue;
+      this.luContMemberPerson.EditValue = this.luContMember.EditValue;
       this.im = true;
     }
 
@@ -745,20 +744,20 @@ namespace FTulult
       if (!this.im)
         return;
       this.im = false;
-      this.kz.EditValue = this.lb.EditValue;
+      this.luContMember.EditValue = this.luContMemberPerson.EditValue;
       this.im = true;
     }
 
     private void FillCompanyFromCustomer1(object sender, EventArgs e)
     {
-      // Runs only for IsPartner1 and an empty kw. kv is cleared first, so a customer without a
+      // Runs only for IsPartner1 and an empty kw. textEdit1 is cleared first, so a customer without a
       // value in that column leaves it blank.
       if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
         return;
-      this.kv.EditValue = (object) string.Empty;
-      if (FormPlugin.NULL.Contains(this.kz.GetColumnValue(q.bv(2020327615))) || !(this.kz.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
+      this.textEdit1.EditValue = (object) string.Empty;
+      if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
-      this.kv.EditValue = this.kz.GetColumnValue(q.bv(2020327615));
+      this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
       this.LookupCompanyName((object) null, (EventArgs) null);
     }
 
@@ -766,16 +765,16 @@ namespace FTulult
     {
       if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
         return;
-      this.kv.EditValue = (object) string.Empty;
-      if (FormPlugin.NULL.Contains(this.kz.GetColumnValue(q.bv(2020327615))) || !(this.kz.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
+      this.textEdit1.EditValue = (object) string.Empty;
+      if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
-      this.kv.EditValue = this.kz.GetColumnValue(q.bv(2020327615));
+      this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
       this.LookupCompanyName((object) null, (EventArgs) null);
     }
 
     private void ResetDiscountAmount(object sender, EventArgs ex)
     {
-      this.jw.Value = Decimal.Zero;
+      this.logFullSum.Value = Decimal.Zero;
     }
 
     /// <summary>
@@ -794,6 +793,138 @@ namespace FTulult
       }
       catch
       {
+      }
+    }
+
+    /// <summary>
+    /// Opens the OF account-code pair (the second code stays hidden after load) at the first
+    /// code; chk_valid wants both or neither.
+    /// </summary>
+    private void of(object sender, EventArgs e)
+    {
+      this.tbOFAccountCode.Visible = true;
+      this.lblClmOFAccountCode.Visible = true;
+      this.tbClmOFAccountCode.Visible = true;
+      this.tbOFAccountCode.Select();
+      this.tbOFAccountCode.SelectAll();
+    }
+
+    private void og(object sender, EventArgs e)
+    {
+      this.ceOFSum.Select();
+      this.ceOFSum.SelectAll();
+    }
+
+    /// <summary>
+    /// What Pay_Click hands to the steps it runs through ShowLoading.
+    /// </summary>
+    private sealed class y
+    {
+      public PMain ow;
+      public Transaction_Output ox;
+      public Common_Output ov;
+
+      /// <summary>
+      /// Saves the sale and the grid's lines in one transaction, runs the full_id command on the
+      /// new full_id and commits. ov is always set, its msg empty on success; on failure the
+      /// transaction is rolled back and full_id is cleared.
+      /// </summary>
+      public void oy()
+      {
+        this.ov = this.ow.BeginTransactionWithRetry((SqlConnection) this.ow.Conn);
+        if (!this.ov.is_succeeded)
+          return;
+        SqlTransaction transaction = (SqlTransaction) this.ov.data;
+        try
+        {
+          SqlCommand command = new SqlCommand("Tulult_save_sale", (SqlConnection) this.ow.Conn, transaction);
+          command.CommandType = CommandType.StoredProcedure;
+          command.Parameters.Add("@receipt_date", SqlDbType.DateTime).Value = this.ow.dt_receiptdate.EditValue;
+          command.Parameters.Add("@warehouse_id", SqlDbType.Int).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
+          command.Parameters.Add("@user_id", SqlDbType.Int).Value = (object) FormPlugin.UserID;
+          command.Parameters.Add("@partner_id", SqlDbType.Int).Value = FormPlugin.NULL.Contains(this.ow.luContMember.EditValue) ? (object) DBNull.Value : this.ow.luContMember.EditValue;
+          command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = (object) this.ow.ceLogFullSum.Value;
+          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = (object) this.ow.ceLogVatSum.Value;
+          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = (object) this.ow.logFullSum.Value;
+          command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = (object) this.ow.ceOFSum.Value;
+          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = (object) this.ow.logWatiSum.Value;
+          command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = (object) this.ow.hy;
+          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = (object) this.ow.logDistSum.Value;
+          command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = (object) this.ow.ii;
+          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = (object) this.ow.rlTranPrintFrom.Value;
+          command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = (object) this.ow.iz;
+          command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = (object) this.ow.jb;
+          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = (object) this.ow.logQtyCalcEdit.Value;
+          command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = (object) this.ow.hz;
+          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = (object) this.ow.amountCalcEdit.Value;
+          command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = (object) this.ow.ib;
+          command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = (object) this.ow.me1.Text;
+          command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = (object) this.ow.meNote2.Text;
+          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = (object) this.ow.textEdit1.Text.Trim();
+          command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = (object) this.ow.kw.Text;
+          int newId = Convert.ToInt32(command.ExecuteScalar());
+          command.Dispose();
+          this.ow.full_id = newId.ToString();
+          foreach (DataRow row in this.ow.dt_grid.Rows)
+          {
+            command = new SqlCommand("Tulult_save_sale_line", (SqlConnection) this.ow.Conn, transaction);
+            command.CommandType = CommandType.StoredProcedure;
+            command.Parameters.Add("@tulult_id", SqlDbType.Int).Value = (object) newId;
+            command.Parameters.Add("@" + q.bv(2020296291), SqlDbType.Decimal).Value = row[q.bv(2020296291)];
+            command.Parameters.Add("@" + q.bv(2020296695), SqlDbType.Decimal).Value = row[q.bv(2020296695)];
+            command.Parameters.Add("@" + q.bv(2020296628), SqlDbType.Decimal).Value = row[q.bv(2020296628)];
+            command.ExecuteNonQuery();
+            command.Dispose();
+          }
+          // On failure RunFullIdCommand has already rolled back and shown its error.
+          if (!this.ow.RunFullIdCommand(transaction, this.ow.full_id))
+          {
+            this.ow.full_id = string.Empty;
+            this.ov.is_succeeded = false;
+            this.ov.msg = "Төлбөр хадгалагдсангүй.";
+            return;
+          }
+          transaction.Commit();
+        }
+        catch (Exception ex)
+        {
+          if (transaction.Connection != null)
+          {
+            try
+            {
+              transaction.Rollback();
+            }
+            catch
+            {
+            }
+          }
+          this.ow.full_id = string.Empty;
+          this.ov.is_succeeded = false;
+          this.ov.msg = ex.Message;
+        }
+      }
+
+      public void oz()
+      {
+        this.ow.send_to_ebarimt(true);
+      }
+    }
+
+    private sealed class z
+    {
+      public PMain.y pb;
+      public string pa;
+
+      /// <summary>
+      /// The terminal's sale leaves its VAT data in vatDataResult; pa takes its billId, or stays
+      /// empty when there is none.
+      /// </summary>
+      public void pc()
+      {
+        this.pa = string.Empty;
+        EBarimt_Staffs.VatDataResult vatData = EBarimt_Staffs.Actions.vatDataResult;
+        if (vatData != null && vatData.billId != null)
+          this.pa = vatData.billId;
       }
     }
   }

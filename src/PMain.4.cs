@@ -70,15 +70,15 @@ namespace FTulult
         private void btnDiscountCart_Click(object sender, System.EventArgs e)
         {
             // A discount type must be chosen first, because its id filters the card list.
-            if (FormPlugin.NULL.Contains(this.kz.EditValue))
+            if (FormPlugin.NULL.Contains(this.luContMember.EditValue))
             {
                 FormPlugin.SetOrShowErrMsg("Хөнгөлөх хэлбэрээ эхлээд сонгоно уу!");
                 return;
             }
             FTulbur_DiscountCart fTulbur_DiscountCart = new FTulbur_DiscountCart();
             fTulbur_DiscountCart.Conn = this.Conn;
-            fTulbur_DiscountCart.partner_id = Convert.ToInt32(this.kz.EditValue);
-            fTulbur_DiscountCart.niit_dun = this.ka.Value;
+            fTulbur_DiscountCart.partner_id = Convert.ToInt32(this.luContMember.EditValue);
+            fTulbur_DiscountCart.niit_dun = this.ceLogFullSum.Value;
             if (fTulbur_DiscountCart.ShowDialog() == DialogResult.OK)
             {
                 // The focused row is copied into a clone of the table's schema before the dialog
@@ -92,7 +92,7 @@ namespace FTulult
                 {
                     FCartPassword fCartPassword = new FCartPassword();
                     fCartPassword.pass_code = dataRow["pass_code"].ToString();
-                    // Cancelling the password returns before iq, ir, io or any control is touched,
+                    // Cancelling the password returns before sumValue1, sumValue2, io or any control is touched,
                     // so no discount is applied.
                     if (fCartPassword.ShowDialog() != DialogResult.OK)
                     {
@@ -101,19 +101,19 @@ namespace FTulult
                     }
                     fCartPassword.Dispose();
                 }
-                this.iq = Convert.ToDecimal(dataRow["tulbur1"]);
-                this.ir = Convert.ToDecimal(dataRow["tulbur2"]);
+                this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
+                this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
                 this.io = Convert.ToInt32(dataRow["kart_id"]);
                 this.ld.Text = dataRow["code"].ToString();
                 // The discount is capped at half of the total. For example, a total of 10000 with
                 // tulbur1 + tulbur2 = 7000 gives 5000, while a sum of 3000 stays 3000.
-                this.jw.Value = ((this.iq + this.ir > this.ka.Value / 2m) ? (this.ka.Value / 2m) : (this.iq + this.ir));
-                this.jw.Properties.ReadOnly = true;
-                this.kx.Properties.ReadOnly = true;
+                this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
+                this.logFullSum.Properties.ReadOnly = true;
+                this.calcEdit1.Properties.ReadOnly = true;
                 this.ld.Properties.ReadOnly = true;
                 this.le.Enabled = false;
-                this.jr.Select();
-                this.jr.SelectAll();
+                this.logWatiSum.Select();
+                this.logWatiSum.SelectAll();
                 return;
             }
             fTulbur_DiscountCart.Dispose();
@@ -127,14 +127,14 @@ namespace FTulult
                 return;
             }
             FormPlugin.DBRes.AddParam(new SqlParameter("@code", SqlDbType.NVarChar, 200)).Value = this.ld.Text.Trim();
-            FormPlugin.DBRes.AddParam(new SqlParameter("@tulultuluh_niit_dun", SqlDbType.Decimal)).Value = this.ka.Value;
-            FormPlugin.DBRes.Fill(this.hv, "Tulult_check_tulult_cart_by_cart_code_info", "dt_check_code");
-            if (this.hv.Tables["dt_check_code"].Rows.Count == 0)
+            FormPlugin.DBRes.AddParam(new SqlParameter("@tulultuluh_niit_dun", SqlDbType.Decimal)).Value = this.ceLogFullSum.Value;
+            FormPlugin.DBRes.Fill(this.ds, "Tulult_check_tulult_cart_by_cart_code_info", "dt_check_code");
+            if (this.ds.Tables["dt_check_code"].Rows.Count == 0)
             {
                 FormPlugin.SetOrShowErrMsg(this.ld.Text.Trim() + " код бүхий хөнгөлөлийн карт олдсонгүй!");
                 return;
             }
-            DataRow dataRow = this.hv.Tables["dt_check_code"].Rows[0];
+            DataRow dataRow = this.ds.Tables["dt_check_code"].Rows[0];
             int num = -1;
             if (!FormPlugin.NULL.Contains(dataRow["partner_id"]))
             {
@@ -142,25 +142,25 @@ namespace FTulult
             }
             // A card with no partner gives num = -1, which never matches the selected type, so the
             // user is asked. When no type is selected, the card is taken without asking.
-            if (!FormPlugin.NULL.Contains(this.kz.EditValue) && num != Convert.ToInt32(this.kz.EditValue) && MessageBox.Show("Энэ карт нь өөр хэлбэрт ашиглагддаг ч энэ төлөлтөд хэрэглэх үү?", "Асуултай", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (!FormPlugin.NULL.Contains(this.luContMember.EditValue) && num != Convert.ToInt32(this.luContMember.EditValue) && MessageBox.Show("Энэ карт нь өөр хэлбэрт ашиглагддаг ч энэ төлөлтөд хэрэглэх үү?", "Асуултай", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
             }
-            this.iq = Convert.ToDecimal(dataRow["tulbur1"]);
-            this.ir = Convert.ToDecimal(dataRow["tulbur2"]);
+            this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
+            this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
             this.io = Convert.ToInt32(dataRow["kart_id"]);
             // The same half-of-total cap as the card picker. The values typed in and the values
             // picked from the list must stay in step.
-            this.jw.Value = ((this.iq + this.ir > this.ka.Value / 2m) ? (this.ka.Value / 2m) : (this.iq + this.ir));
+            this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
             // The type is overwritten with the card's partner_id, which may be null for a card
             // with no partner.
-            this.kz.EditValue = dataRow["partner_id"];
-            this.jw.Properties.ReadOnly = true;
-            this.kx.Properties.ReadOnly = true;
+            this.luContMember.EditValue = dataRow["partner_id"];
+            this.logFullSum.Properties.ReadOnly = true;
+            this.calcEdit1.Properties.ReadOnly = true;
             this.ld.Properties.ReadOnly = true;
             this.le.Enabled = false;
-            this.jr.Select();
-            this.jr.SelectAll();
+            this.logWatiSum.Select();
+            this.logWatiSum.SelectAll();
         }
 
         /// <summary>
@@ -168,16 +168,16 @@ namespace FTulult
         /// </summary>
         private void btnUnitalchlahBtn_Click(object sender, EventArgs e)
         {
-            this.iq = 0m;
-            this.ir = 0m;
+            this.sumValue1 = 0m;
+            this.sumValue2 = 0m;
             this.io = -1;
             this.ld.EditValue = null;
-            this.jw.Value = 0m;
-            // The amount and kx become editable again only when py() returns false.
-            if (!this.py())
+            this.logFullSum.Value = 0m;
+            // The amount and calcEdit1 become editable again only when propert_load() returns false.
+            if (!this.propert_load())
             {
-                this.jw.Properties.ReadOnly = false;
-                this.kx.Properties.ReadOnly = false;
+                this.logFullSum.Properties.ReadOnly = false;
+                this.calcEdit1.Properties.ReadOnly = false;
             }
             this.ld.Properties.ReadOnly = false;
             this.le.Enabled = true;
@@ -213,12 +213,12 @@ namespace FTulult
                 this.lq.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
                 // The remaining balance is filled in only when the field is empty. For example,
                 // 50000 to pay with 20000 paid gives 30000.
-                if (this.jr.Value == 0m)
+                if (this.logWatiSum.Value == 0m)
                 {
-                    this.jr.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.logWatiSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.jr.Select();
-                this.jr.SelectAll();
+                this.logWatiSum.Select();
+                this.logWatiSum.SelectAll();
             }
             else
             {
@@ -236,21 +236,21 @@ namespace FTulult
             fChoosePosMachine.Conn = this.Conn;
             fChoosePosMachine.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
             // The dialog edits a copy, so cancelling leaves the form's terminal amounts unchanged.
-            // On OK, only tulult_line_tulbur3 is written back.
-            fChoosePosMachine.dt_pos_values = this.hv.Tables[this.hx].Copy();
+            // On OK, only amt is written back.
+            fChoosePosMachine.dt_pos_values = this.ds.Tables[this.st_calcresult].Copy();
             if (fChoosePosMachine.ShowDialog() == DialogResult.OK)
             {
                 decimal num = 0m;
                 foreach (DataRow dataRow in fChoosePosMachine.dt_pos_values.Rows)
                 {
-                    // Every bank_id coming back from the dialog must already exist in
-                    // hv.Tables[hx]; Select(...)[0] throws when none matches.
-                    this.hv.Tables[this.hx].Select("bank_id = " + dataRow["bank_id"].ToString())[0]["tulult_line_tulbur3"] = dataRow["tulult_line_tulbur3"];
-                    num += Convert.ToDecimal(dataRow["tulult_line_tulbur3"]);
+                    // Every pos_machine_id coming back from the dialog must already exist in
+                    // ds.Tables[st_calcresult]; Select(...)[0] throws when none matches.
+                    this.ds.Tables[this.st_calcresult].Select("pos_machine_id = " + dataRow["pos_machine_id"].ToString())[0]["amt"] = dataRow["amt"];
+                    num += Convert.ToDecimal(dataRow["amt"]);
                 }
-                // jp becomes the sum over all terminal rows. For example, 20000 + 15000 gives
+                // logDistSum becomes the sum over all terminal rows. For example, 20000 + 15000 gives
                 // 35000.
-                this.jp.Value = num;
+                this.logDistSum.Value = num;
             }
             fChoosePosMachine.Dispose();
         }
@@ -276,12 +276,12 @@ namespace FTulult
                 this.lk.Appearance.BackColor = Color.FromArgb(192, 255, 192);
                 this.lk.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
                 this.lk.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
-                if (this.jo.Value == 0m)
+                if (this.logQtyCalcEdit.Value == 0m)
                 {
-                    this.jo.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.logQtyCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.jo.Select();
-                this.jo.SelectAll();
+                this.logQtyCalcEdit.Select();
+                this.logQtyCalcEdit.SelectAll();
             }
             else
             {
@@ -309,12 +309,12 @@ namespace FTulult
                 this.lm.Appearance.BackColor = Color.FromArgb(192, 255, 192);
                 this.lm.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
                 this.lm.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
-                if (this.jn.Value == 0m)
+                if (this.amountCalcEdit.Value == 0m)
                 {
-                    this.jn.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.amountCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.jn.Select();
-                this.jn.SelectAll();
+                this.amountCalcEdit.Select();
+                this.amountCalcEdit.SelectAll();
             }
             else
             {
@@ -338,13 +338,13 @@ namespace FTulult
 
             FormPlugin.DBRes.AddParam(new SqlParameter("@warehouse_id", SqlDbType.Int)).Value = FormPlugin.DefaultSettings.active_warehouse_id;
             FormPlugin.DBRes.AddParam(new SqlParameter("@which_pc", SqlDbType.NVarChar, 50)).Value = FormPlugin.com_hdd_id;
-            FormPlugin.DBRes.Fill(this.hv, "Settings_check_which_merchant_by_pc_id", this.iu);
+            FormPlugin.DBRes.Fill(this.ds, "Settings_check_which_merchant_by_pc_id", this.is_qp_tests);
             // When no merchant is tied to this PC, only one of the two setup buttons is shown,
             // depending on whether merchant accounts exist at all.
-            if (this.hv.Tables[this.iu].Rows.Count == 0)
+            if (this.ds.Tables[this.is_qp_tests].Rows.Count == 0)
             {
-                FormPlugin.DBRes.Fill(this.hv, "Tulult_check_merchant_account_available", "dtHaveMerhantAccounts");
-                if (this.hv.Tables["dtHaveMerhantAccounts"].Rows.Count > 0)
+                FormPlugin.DBRes.Fill(this.ds, "Tulult_check_merchant_account_available", "dtHaveMerhantAccounts");
+                if (this.ds.Tables["dtHaveMerhantAccounts"].Rows.Count > 0)
                 {
                     this.mk.Enabled = true;
                     this.mk.Visible = true;
@@ -358,76 +358,76 @@ namespace FTulult
             }
 
             // The merchant id is appended to the command text rather than passed as a parameter.
-            FormPlugin.DBRes.Fill(this.hv, "Tulult_get_merchant_accounts_by_merchant_id " + this.hv.Tables[this.iu].Rows[0]["id"].ToString(), this.iv);
-            // With no accounts, the method returns before the handler and tables are set up. iw
+            FormPlugin.DBRes.Fill(this.ds, "Tulult_get_merchant_accounts_by_merchant_id " + this.ds.Tables[this.is_qp_tests].Rows[0]["id"].ToString(), this.is_digi_tests);
+            // With no accounts, the method returns before the handler and tables are set up. iswaticash
             // keeps its previous value and the QPay button stays hidden.
-            if (this.hv.Tables[this.iv].Rows.Count == 0)
+            if (this.ds.Tables[this.is_digi_tests].Rows.Count == 0)
             {
                 return;
             }
             else
             {
-                this.iw = true;
+                this.iswaticash = true;
                 this.mj.Enabled = true;
                 this.mj.Visible = true;
                 this.lv.Visible = true;
                 this.ls.Visible = true;
 
-                QPayStaffs.local_merchant_id = Convert.ToInt32(this.hv.Tables[this.iu].Rows[0]["merchant_id"]);
-                QPayStaffs.branch_code = this.hv.Tables[this.iu].Rows[0]["id"].ToString();
-                QPayStaffs.mcc_code = this.hv.Tables[this.iu].Rows[0]["mcc_code"].ToString();
+                QPayStaffs.local_merchant_id = Convert.ToInt32(this.ds.Tables[this.is_qp_tests].Rows[0]["merchant_id"]);
+                QPayStaffs.branch_code = this.ds.Tables[this.is_qp_tests].Rows[0]["id"].ToString();
+                QPayStaffs.mcc_code = this.ds.Tables[this.is_qp_tests].Rows[0]["mcc_code"].ToString();
                 QPayStaffs.connInner = this.Conn;
                 QPayStaffs.is_for_online_zahialga = false;
             }
             // Removing before adding keeps a single subscription when this setup runs again after
             // merchant activation. Without it, one payment would call the handler twice.
-            this.me.onFinished -= new UQPay.OnFinished(this.Qpayhandler_onFinished);
-            this.me.onFinished += new UQPay.OnFinished(this.Qpayhandler_onFinished);
+            this.digipayment.onFinished -= new UQPay.OnFinished(this.Qpayhandler_onFinished);
+            this.digipayment.onFinished += new UQPay.OnFinished(this.Qpayhandler_onFinished);
             // The tables are added only when missing. The renames by index assume the merchant
             // table lands at position 0 and the accounts table at position 1.
-            if (this.me.ds == null || this.me.ds.Tables.IndexOf(this.me.tMerchant) < 0)
+            if (this.digipayment.ds == null || this.digipayment.ds.Tables.IndexOf(this.digipayment.tMerchant) < 0)
             {
-                this.me.ds.Tables.Add(this.hv.Tables[this.iu].Copy());
-                this.me.ds.Tables[0].TableName = this.me.tMerchant;
+                this.digipayment.ds.Tables.Add(this.ds.Tables[this.is_qp_tests].Copy());
+                this.digipayment.ds.Tables[0].TableName = this.digipayment.tMerchant;
             }
-            if (this.me.ds == null || this.me.ds.Tables.IndexOf(this.me.tMerchantAccounts) < 0)
+            if (this.digipayment.ds == null || this.digipayment.ds.Tables.IndexOf(this.digipayment.tMerchantAccounts) < 0)
             {
-                this.me.ds.Tables.Add(this.hv.Tables[this.iv].Copy());
-                this.me.ds.Tables[1].TableName = this.me.tMerchantAccounts;
+                this.digipayment.ds.Tables.Add(this.ds.Tables[this.is_digi_tests].Copy());
+                this.digipayment.ds.Tables[1].TableName = this.digipayment.tMerchantAccounts;
             }
-            this.me.Conn = this.Conn;
-            this.me.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
+            this.digipayment.Conn = this.Conn;
+            this.digipayment.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
         }
 
         #region QPay Event Handlers
         private void btnQpayLong_Click(object sender, EventArgs e)
         {
-            if (!this.iw)
+            if (!this.iswaticash)
                 return;
             // Not_Paid means a request is already open, so a second one is not started.
-            if (this.me.Current_Status == UQPay.QPay_Status.Not_Paid)
+            if (this.digipayment.Current_Status == UQPay.QPay_Status.Not_Paid)
                 return;
             // Once a QPay payment is marked paid, or a DigiPay row id is recorded, no new request
             // is started.
-            if (this.it == FQPayOption.QPayOptions.QPay && this.ix || this.it == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
+            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.ix || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
                 return;
 
             // Calling this directly without a choice defaults to QPay.
-            if (this.it == FQPayOption.QPayOptions.None)
+            if (this.qPayOption == FQPayOption.QPayOptions.None)
             {
-                this.it = FQPayOption.QPayOptions.QPay;
+                this.qPayOption = FQPayOption.QPayOptions.QPay;
             }
 
-            if (this.lu.Value <= 0m)
+            if (this.rlTranPrintFrom.Value <= 0m)
             {
-                this.lu.Select();
-                this.lu.SelectAll();
+                this.rlTranPrintFrom.Select();
+                this.rlTranPrintFrom.SelectAll();
                 //Focus үйлдэл амьдралд хангалтгүй учраас хүлээлгэнэ.
                 System.Threading.Thread.Sleep(100);
             }
 
             this.mj.Visible = false;
-            this.me.Visible = true;
+            this.digipayment.Visible = true;
             // A request needs both the token and suulgats_id. Only the message shown differs with
             // internet access.
             if (FormPlugin.orion_token == string.Empty || FormPlugin.DefaultSettings.suulgats_id == -1)
@@ -442,12 +442,12 @@ namespace FTulult
             }
 
             // full_id is passed as is with the other request values.
-            this.me.full_id = full_id;
-            this.me.systemdate = this.hw;
-            this.me.UserID = FormPlugin.UserID;
-            this.me.guid = this.guid_qpay;
-            this.me.qpay_amount = this.lu.Value;
-            this.me.Start();
+            this.digipayment.full_id = full_id;
+            this.digipayment.systemdate = this.today;
+            this.digipayment.UserID = FormPlugin.UserID;
+            this.digipayment.guid = this.guid_qpay;
+            this.digipayment.qpay_amount = this.rlTranPrintFrom.Value;
+            this.digipayment.Start();
 
         }
 
@@ -457,8 +457,8 @@ namespace FTulult
             // further QPay request.
             if (which_action)
             {
-                this.lu.Properties.ReadOnly = true;
-                this.iz = this.me.qpay_row_id;
+                this.rlTranPrintFrom.Properties.ReadOnly = true;
+                this.iz = this.digipayment.qpay_row_id;
                 this.ix = true;
                 if (message == string.Empty)
                     //Төлбөр төлөгдсөн.
@@ -466,11 +466,11 @@ namespace FTulult
                 else
                     MessageBox.Show(this, message);
 
-                // nh is called only when the dialog result is OK and iy is false. A paid result
+                // Pay_Click is called only when the dialog result is OK and iy is false. A paid result
                 // with another dialog result only locks the amount and stores the row id.
                 if (e == DialogResult.OK && !this.iy)
                 {
-                    this.nh(null, null);
+                    this.Pay_Click(null, null);
                 }
             }
             else if (message != string.Empty)
@@ -497,9 +497,9 @@ namespace FTulult
                 QPayQrSettingJustified();
 
                 // The amount field is unlocked only if setup enabled at least one wallet.
-                if (this.iw || this.ja)
+                if (this.iswaticash || this.useDeposit)
                 {
-                    this.lu.Properties.ReadOnly = false;
+                    this.rlTranPrintFrom.Properties.ReadOnly = false;
                 }
             }
             fQPayActivateForSuulgats.Dispose();
@@ -528,77 +528,77 @@ namespace FTulult
 
         private void btnNegTSelectWay_Click(object sender, EventArgs e)
         {
-            if (this.it == FQPayOption.QPayOptions.QPay && this.ix || this.it == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
+            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.ix || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
                 return;
 
-            this.it = FQPayOption.QPayOptions.None;
+            this.qPayOption = FQPayOption.QPayOptions.None;
             // With only one wallet available it is chosen without asking; with both, the user
             // picks, and cancelling leaves None.
-            if (this.iw && !this.ja)
+            if (this.iswaticash && !this.useDeposit)
             {
-                this.it = FQPayOption.QPayOptions.QPay;
+                this.qPayOption = FQPayOption.QPayOptions.QPay;
             }
-            if (!this.iw && this.ja)
+            if (!this.iswaticash && this.useDeposit)
             {
-                this.it = FQPayOption.QPayOptions.DigiPay;
+                this.qPayOption = FQPayOption.QPayOptions.DigiPay;
             }
-            if (this.iw && this.ja)
+            if (this.iswaticash && this.useDeposit)
             {
                 FQPayOption fQPayOption = new FQPayOption();
                 if (fQPayOption.ShowDialog() == DialogResult.OK)
                 {
-                    this.it = fQPayOption.chosen_option;
+                    this.qPayOption = fQPayOption.chosen_option;
                 }
                 fQPayOption.Dispose();
             }
-            if (this.it == FQPayOption.QPayOptions.None)
+            if (this.qPayOption == FQPayOption.QPayOptions.None)
             {
                 return;
             }
 
             // An open QPay request is stopped when another option is chosen, and the QPay button
             // is restored.
-            if (this.it != FQPayOption.QPayOptions.QPay && this.me.Current_Status == UQPay.QPay_Status.Not_Paid && !this.me.is_paid)
+            if (this.qPayOption != FQPayOption.QPayOptions.QPay && this.digipayment.Current_Status == UQPay.QPay_Status.Not_Paid && !this.digipayment.is_paid)
             {
                 //Хэрвээ төлбөр төлөх цонх нь нээлттэй бол алдаа өгнө. Тиймээс stop команд сонгов.
-                this.me.Stop("Төхөөрөмж зөөж төлөхөөр сонголоо.");
-                this.me.Visible = false;
+                this.digipayment.Stop("Төхөөрөмж зөөж төлөхөөр сонголоо.");
+                this.digipayment.Visible = false;
                 this.mj.Visible = true;
             }
 
-            this.lu.Select();
-            this.lu.SelectAll();
+            this.rlTranPrintFrom.Select();
+            this.rlTranPrintFrom.SelectAll();
             //Focus үйлдэл амьдралд хангалтгүй учраас хүлээлгэнэ.
             System.Threading.Thread.Sleep(100);
 
             // This check runs after the focus wait, so the value read is the one the user last
             // entered.
-            if (this.lu.Value <= 0m)
+            if (this.rlTranPrintFrom.Value <= 0m)
             {
                 FormPlugin.SetOrShowErrMsg("Эхлээд төлбөр хийх үнийн дүн зөв оруулна уу!");
                 return;
             }
 
-            if (this.it == FQPayOption.QPayOptions.QPay)
+            if (this.qPayOption == FQPayOption.QPayOptions.QPay)
             {
                 this.btnQpayLong_Click(null, null);
             }
-            else if (this.it == FQPayOption.QPayOptions.DigiPay)
+            else if (this.qPayOption == FQPayOption.QPayOptions.DigiPay)
             {
                 FLoading digipay = new FLoading();
                 digipay.Conn = this.Conn;
-                digipay.systemdate = this.hw;
+                digipay.systemdate = this.today;
                 digipay.which_action = FLoading.EPOS_ACTION.Nemegdleh;
-                digipay.amount = this.lu.Value;
+                digipay.amount = this.rlTranPrintFrom.Value;
                 digipay.ShowDialog();
                 // The payment is recorded only when both the order and the payment succeeded;
                 // otherwise jb stays as it was.
                 if (digipay.resp_is_create_order_succeeded && digipay.resp_is_payment_succeeded)
                 {
                     this.jb = digipay.digipay_row_id;
-                    // IsForcePrint is set before nh runs so that call sees it.
+                    // IsForcePrint is set before Pay_Click runs so that call sees it.
                     IsForcePrint = true;
-                    this.nh(null, null);
+                    this.Pay_Click(null, null);
                 }
                 digipay.Dispose();
             }

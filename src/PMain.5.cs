@@ -101,7 +101,7 @@ namespace FTulult
 				return false;
 			}
 
-			string patient_jor_key = ds.Tables["Table_role_3"].Rows[0]["partner_id_2"].ToString();
+			string patient_jor_key = ds.Tables["Table_role_3"].Rows[0]["patient_jor_key"].ToString();
 
 			EJor_Send_Input item = new EJor_Send_Input();
 			item.key = this.ehealth_jor_key;
@@ -132,6 +132,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 			client = null;
 			client = new HttpClient(new System.Net.Http.HttpClientHandler());
 			client.Timeout = TimeSpan.FromSeconds(60);
+			client.BaseAddress = new Uri(DefaultSettings.ehealth_address);
 			client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", ehealth_get_staffs);
 			err = string.Empty;
 
@@ -290,11 +291,11 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
         {
 			bool is_not_ebarimt = false;
 
-			DBRes.Fill(hv, "SELECT not_ebarimt FROM [Table_role_3] WHERE id=" + UserID.ToString(), "Table_role_3");
-			if (hv.Tables["Table_role_3"].Rows.Count > 0)
+			DBRes.Fill(ds, "SELECT not_ebarimt FROM [Table_role_3] WHERE id=" + UserID.ToString(), "Table_role_3");
+			if (ds.Tables["Table_role_3"].Rows.Count > 0)
 			{
 				// A missing row or a null value both yield false.
-				if (!NULL.Contains(hv.Tables["Table_role_3"].Rows[0][0]) && Convert.ToBoolean(hv.Tables["Table_role_3"].Rows[0][0]))
+				if (!NULL.Contains(ds.Tables["Table_role_3"].Rows[0][0]) && Convert.ToBoolean(ds.Tables["Table_role_3"].Rows[0][0]))
 				{
 					is_not_ebarimt = true;
 				}
@@ -304,7 +305,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 
 		private void filter_button2_Click(object sender, EventArgs e)
         {
-			object[] ob = new object[] { this.full_id, this.hw };
+			object[] ob = new object[] { this.full_id, this.today };
 			object[] res = ShowModule("fqpay.dll", ob).resultList;
 			if (res == null)
 			{
@@ -318,7 +319,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 			// When res[0] is true, res[1] must be present and holds the reason text.
 			if (!NULL.Contains(res[0]) && Convert.ToBoolean(res[0]))
 			{
-				mm.Text = "Цаг хоцорч хүлээн авч буй шалтгаан : " + res[1].ToString() + ' ';
+				btnCalcBarimt.Text = "Цаг хоцорч хүлээн авч буй шалтгаан : " + res[1].ToString() + ' ';
 			}
 		}
 
@@ -344,42 +345,42 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-			jh++;
+			tickCount++;
 			try
 			{
-				// Odd ticks paint mm yellow and even ticks set it back to jg. Ticks 1, 3 and 5 are
+				// Odd ticks paint btnCalcBarimt yellow and even ticks set it back to lbl_nought_from_eb_color. Ticks 1, 3 and 5 are
 				// yellow, and tick 6 stops the timer.
-				if ((jh % 2) == 1)
+				if ((tickCount % 2) == 1)
 				{
-					mm.ForeColor = Color.Yellow;
+					btnCalcBarimt.ForeColor = Color.Yellow;
 				}
 				else
 				{
-					mm.ForeColor = jg;
+					btnCalcBarimt.ForeColor = lbl_nought_from_eb_color;
 				}
 			}
 			catch
 			{
 			}
-			// jh is never reset here, so it must be reset before restarting the timer. Otherwise
+			// tickCount is never reset here, so it must be reset before restarting the timer. Otherwise
 			// the first tick stops it.
-			if (jh >= 6)
+			if (tickCount >= 6)
 			{
 				try
 				{
-					mm.ForeColor = jg;
+					btnCalcBarimt.ForeColor = lbl_nought_from_eb_color;
 				}
 				catch { }
-				jf.Stop();
-				jf.Enabled = false;
+				bonusPointMsgBoxTimer.Stop();
+				bonusPointMsgBoxTimer.Enabled = false;
 			}
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (ji != null))
+			if (disposing && (components != null))
 			{
-				ji.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

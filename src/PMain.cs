@@ -71,6 +71,24 @@ namespace FTulult
         private int cont_member_rate_fromdata = -1;
         private int multiRefux = -1;
         private System.Windows.Forms.Timer bonusPointMsgBoxTimer = new System.Windows.Forms.Timer();
+        private int ii = -1;
+        private int io = -1;
+        private int jb = -1;
+        private int hy = -1;
+        private int hz = -1;
+        private int ib = -1;
+        private int ia = -1;
+        private int iz = -1;
+        private bool il = true;
+        private bool im = true;
+        private bool ic;
+        private bool ie;
+        private bool ix;
+        private bool iy;
+        private bool jc;
+        private int jd = -1;
+        private int je = -1;
+        private string ig = string.Empty;
 
         private IContainer components;
         private CalcEdit ceOFSum;
@@ -231,7 +249,7 @@ namespace FTulult
                 filedelete = Convert.ToBoolean(ds.Tables[q.bv(2020308932)].Rows[0][q.bv(2020307289)]);
             }
             
-            if (IsItToChange())
+            if (propert_load())
             {
                 logFullSum.Properties.ReadOnly = true;
                 calcEdit1.Properties.ReadOnly = true;
@@ -331,7 +349,7 @@ namespace FTulult
                 ceOFSum.Visible = true;
             }
 
-            refreshKiosk();
+            QPayQrSettingJustified();
             string ps_sql = q.bv(2020310806);
             DBRes.AddParam(new SqlParameter(q.bv(2020310785), SqlDbType.NVarChar, 100)).Value = com_hdd_id;
             // On a failed query the rest of setup is skipped, including the VAT type, deposit and
@@ -375,10 +393,10 @@ namespace FTulult
                 int remainedDays = Convert.ToInt32((DateTime.Now - dtAutoEbarimtDate).TotalDays);
                 if (remainedDays < 7)
                 {
-                    // Ticks every 70 ms. bonusPointMsgShow uses the saved fore color to restore
+                    // Ticks every 70 ms. timer1_Tick uses the saved fore color to restore
                     // the button.
                     bonusPointMsgBoxTimer.Interval = 70;
-                    bonusPointMsgBoxTimer.Tick += new EventHandler(bonusPointMsgShow);
+                    bonusPointMsgBoxTimer.Tick += new EventHandler(timer1_Tick);
                     lbl_nought_from_eb_color = btnCalcBarimt.ForeColor;
                     bonusPointMsgBoxTimer.Start();
                 }
@@ -474,8 +492,8 @@ namespace FTulult
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Passes null sender and args, so btnSave2_Click must not depend on them.
-            btnSave2_Click(null, null);
+            // Passes null sender and args, so Pay_Click must not depend on them.
+            Pay_Click(null, null);
         }
 
         /// <summary>
