@@ -212,19 +212,6 @@ namespace PluginInterface
         }
     }
 
-    /// <summary>A card amount split over terminals, as the host passes it (JSON) to FChoosePosMachine.</summary>
-    public class cPPS
-    {
-        public List<cPosPayShare> shares;
-    }
-
-    public class cPosPayShare
-    {
-        public int pos_machine_id;
-        public string name;
-        public decimal amt;
-    }
-
     public static class _static
     {
         public static readonly Images rm = new Images();
