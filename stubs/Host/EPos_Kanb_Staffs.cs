@@ -68,6 +68,8 @@ namespace EPos_Kanb_Staffs
                     output.response.db_ref_no = "EPOS" + DateTime.Now.Ticks;
                     epos_row_id = StandIn.Record(Conn, "epos", amount, output.response.db_ref_no, full_id);
                     ress_transaction.data = output;
+                    // The terminal issues the sale's VAT receipt itself (vatps_bill_type).
+                    EBarimt_Staffs.Actions.vatDataResult = new EBarimt_Staffs.VatDataResult { billId = output.response.db_ref_no };
                 }
                 ress_transaction.is_succeeded = resp_is_transaction_succeeded = true;
             });

@@ -1,0 +1,193 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using FQPay_staffs;
+using PluginInterface;
+using Xunit;
+using Example = FTulultExample.Program;
+
+namespace FTulult.Tests
+{
+    public class QPayTests : JobTest
+    {
+        public QPayTests(Servers servers) : base(servers) { }
+
+        int boxes;
+        string wallet;   // the FQPayOption button to press; null cancels
+
+        /// <summary>Shows PMain on the example sale; message boxes are counted and closed, the
+        /// wallet choice is answered with `wallet`, the account-linking dialog gets an account.</summary>
+        DialogResult Show(PMain form, Action steps)
+        {
+            DialogResult result = DialogResult.None;
+            Ui.Answering(f =>
+            {
+                if (Ui.IsMessageBox(f)) { boxes++; return Ui.Close(f, DialogResult.OK); }
+                if (f is FQPayOption)
+                {
+                    if (wallet == null) return Ui.Close(f, DialogResult.Cancel);
+                    Ui.Get<SimpleButton>(f, wallet).PerformClick();
+                    return true;
+                }
+                if (!(f is FQPayHolbuulahHuselt)) return false;
+                f.Controls.OfType<TextBox>().First().Text = "TD-ACC";
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return true;
+            }, () => result = Ui.ShowDialog(form, steps));
+            return result;
+        }
+
+        /// <summary>Runs the body with a QPay merchant for this PC (when asked), signed in.</summary>
+        static void WithMerchant(bool merchant, Action body)
+        {
+            if (merchant) Scalar("INSERT INTO Table_qpay_merchant (merchant_id, warehouse_id, which_pc, mcc_code, name) VALUES (1, 1, 'PC-001', '5912', 'td')");
+            FormPlugin.orion_token = "token";
+            FormPlugin.DefaultSettings.suulgats_id = 1;
+            try { body(); }
+            finally
+            {
+                FormPlugin.orion_token = string.Empty;
+                FormPlugin.DefaultSettings.suulgats_id = -1;
+                Scalar("DELETE FROM Table_qpay_merchant WHERE which_pc = 'PC-001'");
+            }
+        }
+
+        static decimal Saved(PMain form, string column)
+        {
+            return Convert.ToDecimal(Scalar("SELECT " + column + " FROM Table_tulult WHERE id = @p0", int.Parse(form.full_id)));
+        }
+
+        [Fact]
+        public void PaidQPayRequestPaysTheSale()
+        {
+            WithMerchant(true, () =>
+            {
+                UQPay.TestPays = true;
+                var form = new PMain { dt_grid = Example.Sale() };
+                DialogResult result = Show(form, () =>
+                {
+                    Assert.True(Ui.Get<SimpleButton>(form, "mj").Visible);
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Call(form, "btnQpayLong_Click");
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(30000m, Saved(form, "qpay_sum"));
+                Assert.True(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
+            });
+        }
+
+        [Fact]
+        public void MerchantSetUpPerPcAndAccountLinking()
+        {
+            WithMerchant(false, () =>
+            {
+                var form = new PMain { dt_grid = Example.Sale() };
+                Show(form, () =>
+                {
+                    Assert.True(Ui.Get<SimpleButton>(form, "mk").Visible);
+                    Assert.False(Ui.Get<SimpleButton>(form, "mo").Visible || Ui.Get<bool>(form, "iswaticash"));
+                    Ui.Get<SimpleButton>(form, "mk").PerformClick();
+                    Assert.False(Ui.Get<SimpleButton>(form, "mk").Visible);
+                    Assert.True(Ui.Get<SimpleButton>(form, "mj").Visible && Ui.Get<bool>(form, "iswaticash"));
+                    Assert.False(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
+                    UQPay.TestPays = true;   // the activated merchant takes a payment, reported once
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Get<SimpleButton>(form, "mj").PerformClick();
+                });
+                Assert.Equal(1, boxes);
+                Assert.Equal(30000m, Saved(form, "qpay_sum"));
+                Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Table_qpay_merchant WHERE which_pc = 'PC-001'")));
+            });
+            // No merchant and no active account: the account button links one.
+            Scalar("DELETE FROM Table_qpay_merchant WHERE which_pc = 'PC-001'; UPDATE Table_qpay_merchant_account SET is_active = NULL WHERE is_active = 1");
+            try
+            {
+                var form = new PMain { dt_grid = Example.Sale() };
+                Show(form, () =>
+                {
+                    Assert.True(Ui.Get<SimpleButton>(form, "mo").Visible && !Ui.Get<SimpleButton>(form, "mk").Visible);
+                    Ui.Get<SimpleButton>(form, "mo").PerformClick();
+                });
+                Assert.NotNull(Scalar("SELECT id FROM Table_qpay_merchant_account WHERE bank_account = 'TD-ACC' AND is_active = 1"));
+            }
+            finally
+            {
+                Scalar("DELETE FROM Table_qpay_merchant_account WHERE bank_account = 'TD-ACC'; UPDATE Table_qpay_merchant_account SET is_active = 1 WHERE is_active IS NULL");
+            }
+        }
+
+        [Fact]
+        public void UnpaidRequestSavesNothingAndPayGoesThroughTheRequest()
+        {
+            WithMerchant(true, () =>
+            {
+                var form = new PMain { dt_grid = Example.Sale() };
+                UQPay qpay = null;
+                Show(form, () =>
+                {
+                    qpay = Ui.Get<UQPay>(form, "digipayment");
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    FormPlugin.orion_token = string.Empty;
+                    Ui.Call(form, "Pay_Click");   // asks QPay first: not signed in, told, no request
+                    Assert.Equal(1, boxes);
+                    Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
+                    FormPlugin.orion_token = "token";
+                    Ui.Call(form, "btnQpayLong_Click");
+                    Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "mj").Visible);
+                    Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
+                });
+                Assert.False(qpay.is_paid);
+                Assert.Equal(string.Empty, form.full_id);
+
+                // Pay with the QPay amount unsettled asks QPay first; paid, the sale is saved once.
+                UQPay.TestPays = true;
+                boxes = 0;
+                form = new PMain { dt_grid = Example.Sale() };
+                DialogResult result = Show(form, () =>
+                {
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Call(form, "Pay_Click");
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(1, boxes);
+                int row = Ui.Get<int>(form, "iz");
+                Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Table_tulult WHERE qpay_row_id = @p0", row)));
+            });
+        }
+
+        [Fact]
+        public void WalletChoiceAndDigiPay()
+        {
+            Scalar("UPDATE Table_device SET q2020309498 = 1 WHERE which_pc = 'PC-001'");
+            try
+            {
+                WithMerchant(true, () =>
+                {
+                    var form = new PMain { dt_grid = Example.Sale() };
+                    DialogResult result = Show(form, () =>
+                    {
+                        var qpay = Ui.Get<UQPay>(form, "digipayment");
+                        Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                        Ui.Get<SimpleButton>(form, "lbCashSum").PerformClick();
+                        Assert.Equal(FQPayOption.QPayOptions.None, Ui.Get<FQPayOption.QPayOptions>(form, "qPayOption"));
+                        Assert.False(qpay.Visible);
+                        wallet = "btnQPay";
+                        Ui.Call(form, "btnNegTSelectWay_Click");
+                        Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
+                        wallet = "btnDigiPay";   // declined: the open QPay request is stopped, nothing paid
+                        Ui.Call(form, "btnNegTSelectWay_Click");
+                        Assert.True(!qpay.Visible && qpay.Current_Status == UQPay.QPay_Status.INIT);
+                        Assert.Equal(-1, Ui.Get<int>(form, "jb"));
+                        Assert.Equal(string.Empty, form.full_id);
+                        Digipay_Staffs.FLoading.TestPays = true;
+                        Ui.Call(form, "btnNegTSelectWay_Click");
+                    });
+                    Assert.Equal(DialogResult.OK, result);
+                    Assert.Equal(Ui.Get<int>(form, "jb"), Saved(form, "digipay_row_id"));
+                });
+            }
+            finally { Scalar("UPDATE Table_device SET q2020309498 = 0 WHERE which_pc = 'PC-001'"); }
+        }
+    }
+}
