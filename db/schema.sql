@@ -101,3 +101,64 @@ GO
 CREATE PROCEDURE q2020327595 @q2020327618 nvarchar(1000), @q2020308485 datetime, @q2020328249 int AS
 INSERT INTO Table_district (name, d, suulgats_id) VALUES (@q2020327618, @q2020308485, @q2020328249)
 GO
+-- The sale that Pay saves (PMain.y.oy) and its lines.
+CREATE TABLE Table_tulult (id INTEGER PRIMARY KEY, receipt_date datetime, warehouse_id int, user_id int, partner_id int,
+  full_sum decimal(18,2), vat_sum decimal(18,2), discount_sum decimal(18,2), of_sum decimal(18,2),
+  cash_sum decimal(18,2), cash_account_id int, card_sum decimal(18,2), pos_row_id int,
+  qpay_sum decimal(18,2), qpay_row_id int, digipay_row_id int,
+  transfer_sum decimal(18,2), transfer_account_id int, credit_sum decimal(18,2), credit_account_id int,
+  note nvarchar(1000), note2 nvarchar(1000), regno nvarchar(50), company_name nvarchar(200), created datetime)
+GO
+CREATE TABLE Table_tulult_line (id INTEGER PRIMARY KEY, tulult_id int,
+  q2020296291 decimal(18,2), q2020296695 decimal(18,2), q2020296628 decimal(18,2))
+GO
+CREATE PROCEDURE Tulult_save_sale @receipt_date datetime, @warehouse_id int, @user_id int, @partner_id int = NULL,
+  @full_sum decimal(18,2), @vat_sum decimal(18,2), @discount_sum decimal(18,2), @of_sum decimal(18,2),
+  @cash_sum decimal(18,2), @cash_account_id int, @card_sum decimal(18,2), @pos_row_id int,
+  @qpay_sum decimal(18,2), @qpay_row_id int, @digipay_row_id int,
+  @transfer_sum decimal(18,2), @transfer_account_id int, @credit_sum decimal(18,2), @credit_account_id int,
+  @note nvarchar(1000), @note2 nvarchar(1000), @regno nvarchar(50), @company_name nvarchar(200) AS
+INSERT INTO Table_tulult (receipt_date, warehouse_id, user_id, partner_id, full_sum, vat_sum, discount_sum, of_sum,
+  cash_sum, cash_account_id, card_sum, pos_row_id, qpay_sum, qpay_row_id, digipay_row_id,
+  transfer_sum, transfer_account_id, credit_sum, credit_account_id, note, note2, regno, company_name, created)
+VALUES (@receipt_date, @warehouse_id, @user_id, @partner_id, @full_sum, @vat_sum, @discount_sum, @of_sum,
+  @cash_sum, @cash_account_id, @card_sum, @pos_row_id, @qpay_sum, @qpay_row_id, @digipay_row_id,
+  @transfer_sum, @transfer_account_id, @credit_sum, @credit_account_id, @note, @note2, @regno, @company_name, GETDATE());
+SELECT SCOPE_IDENTITY() AS full_id
+GO
+CREATE PROCEDURE Tulult_save_sale_line @tulult_id int, @q2020296291 decimal(18,2), @q2020296695 decimal(18,2),
+  @q2020296628 decimal(18,2) AS
+INSERT INTO Table_tulult_line (tulult_id, q2020296291, q2020296695, q2020296628)
+VALUES (@tulult_id, @q2020296291, @q2020296695, @q2020296628)
+GO
+-- Discount cards (PMain's card code check, FTulbur_DiscountCart).
+CREATE TABLE Table_tulult_cart (kart_id INTEGER PRIMARY KEY, code nvarchar(200), partner_id int, tulbur1 decimal(18,2),
+  tulbur2 decimal(18,2), pass_code nvarchar(50), is_active bit, niit_used decimal(18,2))
+GO
+CREATE PROCEDURE Tulult_check_tulult_cart_by_cart_code_info @code nvarchar(200), @tulultuluh_niit_dun decimal(18,2) AS
+SELECT kart_id, code, partner_id, tulbur1, tulbur2 FROM Table_tulult_cart
+WHERE code = @code AND is_active = 1 AND @tulultuluh_niit_dun > 0
+GO
+CREATE PROCEDURE Tulult_get_tulult_carts_by_partner @partner_id int, @niit_dun decimal(18,2) AS
+SELECT kart_id, code, tulbur1, tulbur2, pass_code FROM Table_tulult_cart
+WHERE partner_id = @partner_id AND is_active = 1 AND @niit_dun > 0
+GO
+-- Tables of the point-of-sale host and of the maker's libraries that their stand-ins (stubs/Host) use:
+-- the settlement accounts FChooseAccount lists, the company registry FGetComnameFromTatvar reads,
+-- and the rows of the payment services (card terminal, QPay, DigiPay) when a test makes them pay.
+CREATE TABLE Table_account (id INTEGER PRIMARY KEY, name nvarchar(200), acc_kind nvarchar(50), tulbur_helber nvarchar(50))
+GO
+INSERT INTO Table_account (name, acc_kind, tulbur_helber) VALUES
+('Хаан банк 5001234567', 'Settlement', 'Khanbank'),
+('Хаан банк 5007654321', 'Settlement', 'Khanbank'),
+('Зээл 1001', 'Settlement', 'Zengin'),
+('Хөнгөлөлт 2001', 'Settlement', 'Discount')
+GO
+CREATE TABLE Table_company_registry (id INTEGER PRIMARY KEY, regno nvarchar(20), company_name nvarchar(200), tin nvarchar(20))
+GO
+INSERT INTO Table_company_registry (regno, company_name, tin) VALUES
+('5317878', 'Эрүүл Эм ХХК', '10000531787'),
+('2012345', 'Түвшин Трейд ХХК', '10000201234')
+GO
+CREATE TABLE Table_payment_service (id INTEGER PRIMARY KEY, service nvarchar(20), amount decimal(18,2), ref_no nvarchar(50), full_id nvarchar(50), is_void bit, d datetime)
+GO

@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using FTulult;
 using PluginInterface;
@@ -18,14 +17,13 @@ namespace FTulultExample
         public const int SqlPort = 14330;
         public const int EHealthPort = 18080;
 
-        /// <summary>The db/ scripts, then the seed data, found upward from the program's folder.</summary>
+        /// <summary>The schema, then the seed data, found upward from the program's folder.</summary>
         public static string[] SqlFiles()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "db", "schema.sql")))
                 dir = dir.Parent;
-            return Directory.GetFiles(Path.Combine(dir.FullName, "db"), "*.sql").OrderBy(f => Path.GetFileName(f) == "schema.sql" ? "" : f)
-                .Concat(new[] { Path.Combine(dir.FullName, "stubs", "seed.sql") }).ToArray();
+            return new[] { Path.Combine(dir.FullName, "db", "schema.sql"), Path.Combine(dir.FullName, "stubs", "seed.sql") };
         }
 
         /// <summary>The host's settings and the shared connection.</summary>
