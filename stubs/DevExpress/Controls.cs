@@ -32,7 +32,6 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public class EditorButtonCollection : NotifyingCollection<EditorButton> { }
-    public class ComboBoxItemCollection : NotifyingCollection<object> { }
 
     public class ButtonPressedEventArgs : EventArgs
     {

@@ -38,7 +38,6 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public MaskProperties Mask { get; } = new MaskProperties();
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
-        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public RepositoryItem CalendarTimeProperties { get { return calendarTimeProperties ?? (calendarTimeProperties = new RepositoryItem()); } }
         public string NullText { get; set; } = "";
         public string NullValuePrompt { get; set; } = "";
@@ -276,12 +275,6 @@ namespace DevExpress.XtraEditors
     {
         public ComboBoxEdit() : base(new ComboBox(), null)
         {
-            ComboBox c = (ComboBox)Inner;
-            Properties.Items.Changed = () =>
-            {
-                c.Items.Clear();
-                foreach (object o in Properties.Items) c.Items.Add(o);
-            };
         }
 
         protected override void OnInnerChanged()
