@@ -1,6 +1,6 @@
 // The host's part, and no more: starts the SQL Server and e-health stand-ins, sets the settings
 // the forms read, opens the shared connection, builds a sale and shows the chosen form.
-// Usage: mono FTulultExample.exe [pmain|offline|posmachine] [json split for posmachine]
+// Usage: mono FTulultExample.exe [pmain|offline|posmachine] [e-health prescription key for pmain | json split for posmachine]
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -33,6 +33,8 @@ namespace FTulultExample
             FormPlugin.com_hdd_id = "PC-001";
             FormPlugin.local_macAddress = "00-00-00-00-00-01";
             FormPlugin.is_db_online = true;
+            FormPlugin.orion_token = "orion-token-1";   // signed in, as the host is before it opens the plug-in
+            FormPlugin.DefaultSettings.suulgats_id = 1;
             FormPlugin.DefaultSettings.active_warehouse_id = 1;
             FormPlugin.DefaultSettings.ehealth_address = "http://127.0.0.1:" + EHealthPort;
             FormPlugin.DefaultSettings.internet_check_address = "http://127.0.0.1:" + EHealthPort + "/";
@@ -91,6 +93,7 @@ namespace FTulultExample
                 {
                     var form = new PMain();
                     form.dt_grid = Sale();
+                    if (args.Length > 1) form.ehealth_jor_key = args[1];
                     result = form.ShowDialog();
                     Console.WriteLine("full_id: " + form.full_id);
                 }

@@ -38,19 +38,12 @@ namespace FTulult.Tests
             return result;
         }
 
-        /// <summary>Runs the body with a QPay merchant for this PC (when asked), signed in.</summary>
+        /// <summary>Runs the body with a QPay merchant for this PC (when asked).</summary>
         static void WithMerchant(bool merchant, Action body)
         {
             if (merchant) Scalar("INSERT INTO Table_qpay_merchant (merchant_id, warehouse_id, which_pc, mcc_code, name) VALUES (1, 1, 'PC-001', '5912', 'td')");
-            FormPlugin.orion_token = "token";
-            FormPlugin.DefaultSettings.suulgats_id = 1;
             try { body(); }
-            finally
-            {
-                FormPlugin.orion_token = string.Empty;
-                FormPlugin.DefaultSettings.suulgats_id = -1;
-                Scalar("DELETE FROM Table_qpay_merchant WHERE which_pc = 'PC-001'");
-            }
+            finally { Scalar("DELETE FROM Table_qpay_merchant WHERE which_pc = 'PC-001'"); }
         }
 
         static decimal Saved(PMain form, string column)
@@ -128,11 +121,12 @@ namespace FTulult.Tests
                 {
                     qpay = Ui.Get<UQPay>(form, "digipayment");
                     Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    string token = FormPlugin.orion_token;
                     FormPlugin.orion_token = string.Empty;
                     Ui.Call(form, "Pay_Click");   // asks QPay first: not signed in, told, no request
                     Assert.Equal(1, boxes);
                     Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
-                    FormPlugin.orion_token = "token";
+                    FormPlugin.orion_token = token;
                     Ui.Call(form, "btnQpayLong_Click");
                     Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "mj").Visible);
                     Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
