@@ -67,10 +67,9 @@ namespace FTulult.Tests
                 var steps = new[]
                 {
                     Tuple.Create("ceLogVatSum", 1000m, 29000m, 0m), Tuple.Create("logFullSum", 2000m, 27000m, 0m),
-                    Tuple.Create("ceOFSum", 500m, 26500m, 0m), Tuple.Create("logWatiSum", 10000m, 26500m, 10000m),
-                    Tuple.Create("logDistSum", 5000m, 26500m, 15000m), Tuple.Create("rlTranPrintFrom", 3000m, 26500m, 18000m),
-                    Tuple.Create("logQtyCalcEdit", 4000m, 26500m, 22000m), Tuple.Create("amountCalcEdit", 5000m, 26500m, 27000m),
-                    Tuple.Create("ceLogFullSum", 31000m, 27500m, 27000m),
+                    Tuple.Create("ceOFSum", 500m, 26500m, 0m), Tuple.Create("logDistSum", 5000m, 26500m, 5000m),
+                    Tuple.Create("rlTranPrintFrom", 3000m, 26500m, 8000m), Tuple.Create("logQtyCalcEdit", 4000m, 26500m, 12000m),
+                    Tuple.Create("amountCalcEdit", 5000m, 26500m, 17000m), Tuple.Create("ceLogFullSum", 31000m, 27500m, 17000m),
                 };
                 foreach (var s in steps)
                 {

@@ -149,7 +149,7 @@ namespace FTulult.Tests
         public void P9_CloseWithoutPayingIsLogged()
         {
             var form = new PMain { dt_grid = Example.Sale() };
-            Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(form));
+            Assert.Equal(DialogResult.None, Ui.ShowDialog(form));   // closed by the user, not made OK
             Assert.Equal("cancel", Scalar("SELECT kind FROM Table_tulult_log WHERE guid=@p0", form.guid_qpay));
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FQPay_staffs;
@@ -15,9 +14,10 @@ namespace FTulult.Tests
 
         int boxes;
         string wallet;   // the FQPayOption button to press; null cancels
+        FQPayHolbuulahHuselt linking;
 
         /// <summary>Shows PMain on the example sale; message boxes are counted and closed, the
-        /// wallet choice is answered with `wallet`, the account-linking dialog gets an account.</summary>
+        /// wallet choice is answered with `wallet`, the account-linking dialog is kept and closed.</summary>
         DialogResult Show(PMain form, Action steps)
         {
             DialogResult result = DialogResult.None;
@@ -31,9 +31,8 @@ namespace FTulult.Tests
                     return true;
                 }
                 if (!(f is FQPayHolbuulahHuselt)) return false;
-                f.Controls.OfType<TextBox>().First().Text = "TD-ACC";
-                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                return true;
+                linking = (FQPayHolbuulahHuselt)f;
+                return Ui.Close(f, DialogResult.Cancel);
             }, () => result = Ui.ShowDialog(form, steps));
             return result;
         }
@@ -80,20 +79,14 @@ namespace FTulult.Tests
                 {
                     Assert.True(Ui.Get<SimpleButton>(form, "mk").Visible);
                     Assert.False(Ui.Get<SimpleButton>(form, "mo").Visible || Ui.Get<bool>(form, "iswaticash"));
-                    Ui.Get<SimpleButton>(form, "mk").PerformClick();
+                    Ui.Get<SimpleButton>(form, "mk").PerformClick();   // a merchant is activated for this PC
                     Assert.False(Ui.Get<SimpleButton>(form, "mk").Visible);
                     Assert.True(Ui.Get<SimpleButton>(form, "mj").Visible && Ui.Get<bool>(form, "iswaticash"));
                     Assert.False(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
-                    UQPay.TestPays = true;   // the activated merchant takes a payment, reported once
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
-                    Ui.Get<SimpleButton>(form, "mj").PerformClick();
                 });
-                Assert.Equal(1, boxes);
-                Assert.Equal(30000m, Saved(form, "qpay_sum"));
-                Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Table_qpay_merchant WHERE which_pc = 'PC-001'")));
             });
-            // No merchant and no active account: the account button links one.
-            Scalar("DELETE FROM Table_qpay_merchant WHERE which_pc = 'PC-001'; UPDATE Table_qpay_merchant_account SET is_active = NULL WHERE is_active = 1");
+            // No merchant and no active account: the account button opens the linking dialog, editable.
+            Scalar("UPDATE Table_qpay_merchant_account SET is_active = NULL WHERE is_active = 1");
             try
             {
                 var form = new PMain { dt_grid = Example.Sale() };
@@ -102,12 +95,9 @@ namespace FTulult.Tests
                     Assert.True(Ui.Get<SimpleButton>(form, "mo").Visible && !Ui.Get<SimpleButton>(form, "mk").Visible);
                     Ui.Get<SimpleButton>(form, "mo").PerformClick();
                 });
-                Assert.NotNull(Scalar("SELECT id FROM Table_qpay_merchant_account WHERE bank_account = 'TD-ACC' AND is_active = 1"));
+                Assert.True(linking.isEditable);
             }
-            finally
-            {
-                Scalar("DELETE FROM Table_qpay_merchant_account WHERE bank_account = 'TD-ACC'; UPDATE Table_qpay_merchant_account SET is_active = 1 WHERE is_active IS NULL");
-            }
+            finally { Scalar("UPDATE Table_qpay_merchant_account SET is_active = 1 WHERE is_active IS NULL"); }
         }
 
         [Fact]

@@ -192,7 +192,7 @@ namespace PluginInterface
         /// <summary>Sign-in stand-in: succeeds with the current token once the user has signed in.</summary>
         public static Common_Output GetOrionSuulgatsToken()
         {
-            var result = new Common_Output { data = orion_token };
+            var result = new Common_Output();
             result.is_succeeded = !string.IsNullOrEmpty(orion_token);
             if (!result.is_succeeded) result.msg = "Not signed in.";
             return result;

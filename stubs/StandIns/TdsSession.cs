@@ -102,7 +102,6 @@ namespace StandIns
                 var h = ReadExact(8);
                 if (h == null) return null;
                 type = h[0];
-                if ((h[1] & 0x08) != 0 && tran != 0) { Exec("ROLLBACK"); tran = 0; } // pooled connection reset
                 var body = ReadExact((h[2] << 8 | h[3]) - 8);
                 if (body == null) return null;
                 msg.Write(body, 0, body.Length);
@@ -258,7 +257,7 @@ namespace StandIns
 
         void RunSql(string sql, Dictionary<string, object> args)
         {
-            var def = Regex.Match(sql, @"^(?:\s+|--[^\n]*)*(?:CREATE\s+(?:OR\s+ALTER\s+)?|ALTER\s+)PROC(?:EDURE)?\s+([^\s(]+)(.*?)\bAS\b(.*)$", IS);
+            var def = Regex.Match(sql, @"^(?:\s+|--[^\n]*)*CREATE\s+PROC(?:EDURE)?\s+([^\s(]+)(.*?)\bAS\b(.*)$", IS);
             if (def.Success)
             {
                 var ps = new List<string[]>();
@@ -287,10 +286,8 @@ namespace StandIns
         static string Rewrite(string sql)
         {
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f','now','localtime')", IS);
-            sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", IS);
-            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "ifnull(", IS);
-            sql = Regex.Replace(sql, @"(?<![\w'])N'", "'");
-            return Regex.Replace(sql, @"\bSET\s+(NOCOUNT|ANSI_NULLS|QUOTED_IDENTIFIER|XACT_ABORT|FMTONLY|NO_BROWSETABLE)\s+(ON|OFF)\b\s*;?", "", IS);
+            sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", IS);
+            return Regex.Replace(sql, @"\bISNULL\s*\(", "ifnull(", IS);
         }
 
         static string Clean(string name) =>
@@ -302,7 +299,7 @@ namespace StandIns
 
         static object Literal(string t)
         {
-            var m = Regex.Match(t, @"^N?'((?:[^']|'')*)'$", RegexOptions.Singleline);
+            var m = Regex.Match(t, @"^'((?:[^']|'')*)'$", RegexOptions.Singleline);
             if (m.Success) return m.Groups[1].Value.Replace("''", "'");
             return t.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null : t;
         }
@@ -320,9 +317,8 @@ namespace StandIns
         static object ToSqlite(object v)
         {
             if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss.fff", Inv);
-            if (v is bool) return (bool)v ? 1L : 0L;
-            if (v is decimal || v is float) return Convert.ToDouble(v);
-            if (v is int || v is short || v is byte) return Convert.ToInt64(v);
+            if (v is decimal) return Convert.ToDouble(v);
+            if (v is int) return Convert.ToInt64(v);
             return v ?? DBNull.Value;
         }
 
@@ -431,26 +427,21 @@ namespace StandIns
             }
         }
 
-        /// <summary>An RPC parameter value with its TYPE_INFO.</summary>
+        /// <summary>An RPC parameter value with its TYPE_INFO: int, datetime, decimal or nvarchar(n).</summary>
         static object ReadValue(BinaryReader r)
         {
             byte t = r.ReadByte();
             switch (t)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24: // INTN, BITN, FLTN, DATETIMN, GUID
+                case 0x26: case 0x6F: // INTN, DATETIMN
                 {
                     r.ReadByte();
                     var b = r.ReadBytes(r.ReadByte());
                     if (b.Length == 0) return null;
-                    if (t == 0x68) return b[0] != 0;
-                    if (t == 0x24) return new Guid(b).ToString();
-                    if (t == 0x6D) return b.Length == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
-                    if (t == 0x6F)
-                        return b.Length == 4 ? Epoch.AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2))
-                            : Epoch.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
-                    return b.Length == 1 ? b[0] : b.Length == 2 ? BitConverter.ToInt16(b, 0) : b.Length == 4 ? BitConverter.ToInt32(b, 0) : (object)BitConverter.ToInt64(b, 0);
+                    if (t == 0x6F) return Epoch.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
+                    return BitConverter.ToInt32(b, 0);
                 }
-                case 0x6A: case 0x6C: // DECIMALN, NUMERICN
+                case 0x6C: // NUMERICN, as SqlClient sends a decimal
                 {
                     r.ReadByte();
                     byte prec = r.ReadByte(), scale = r.ReadByte();
@@ -461,27 +452,11 @@ namespace StandIns
                     for (int i = 0; i < (len - 1) / 4; i++) data[i] = r.ReadInt32();
                     return new SqlDecimal(prec, scale, positive, data).Value;
                 }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: // NVARCHAR, NCHAR, VARCHAR, CHAR
+                case 0xE7: // NVARCHAR
                 {
-                    int max = r.ReadUInt16();
-                    r.ReadBytes(5); // collation
-                    var enc = t == 0xE7 || t == 0xEF ? Encoding.Unicode : Encoding.GetEncoding(1252);
-                    if (max != 0xFFFF)
-                    {
-                        int len = r.ReadUInt16();
-                        return len == 0xFFFF ? null : enc.GetString(r.ReadBytes(len));
-                    }
-                    if (r.ReadUInt64() == ulong.MaxValue) return null; // PLP (max)
-                    var s = new MemoryStream();
-                    for (int n; (n = r.ReadInt32()) != 0;) s.Write(r.ReadBytes(n), 0, n);
-                    return enc.GetString(s.ToArray());
-                }
-                case 0x63: case 0x23: // NTEXT, TEXT
-                {
-                    r.ReadInt32();
-                    r.ReadBytes(5);
-                    int len = r.ReadInt32();
-                    return len < 0 ? null : (t == 0x63 ? Encoding.Unicode : Encoding.GetEncoding(1252)).GetString(r.ReadBytes(len));
+                    r.ReadBytes(7); // max length, collation
+                    int len = r.ReadUInt16();
+                    return len == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(len));
                 }
                 default: throw new NotSupportedException("Parameter type 0x" + t.ToString("X2") + " is not supported.");
             }
