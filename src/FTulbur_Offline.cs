@@ -180,21 +180,24 @@ namespace FTulult
 
         /// <summary>
         /// Runs when focus enters the first payment field. After Enter is pressed in the date
-        /// field, reaching this field saves at once.
+        /// field, reaching this field saves once.
         /// </summary>
         private void controlLocation(object sender, EventArgs e)
         {
             this.tbTulusunDun.SelectAll();
 
             if (saveOnEnter)
+            {
+                saveOnEnter = false;
                 button3_Click(null, null);
+            }
         }
 
         bool SaveToFiles()
         {
             string errmsg = string.Empty;
 
-            if (deDate.EditValue.ToString().Length < 10)
+            if (Convert.ToString(deDate.EditValue).Length < 10)
             {
                 errmsg += q.bv(2020296323);
             }
@@ -245,6 +248,9 @@ namespace FTulult
             var movesFilePath = dir + q.bv(2020295565) + string.Format(q.bv(2020295670), base.ReviseDateTime(deDate.DateTime, systemdate, false)) + q.bv(2020295644);
             var moveLinesFilePath = dir + q.bv(2020295627) + string.Format(q.bv(2020295670), base.ReviseDateTime(deDate.DateTime, systemdate, false)) + q.bv(2020295644);
 
+            // Rows of an earlier failed write are dropped, so the files hold this sale only once.
+            dt_moves.Rows.Clear();
+            dt_move_lines.Rows.Clear();
             DataRow moveRow = dt_moves.NewRow();
             moveRow[q.bv(2020295914)] = base.ReviseDateTime(deDate.DateTime, systemdate, false);
             moveRow[q.bv(2020295905)] = PluginInterface.FormPlugin.DefaultSettings.active_warehouse_id;
@@ -377,10 +383,10 @@ namespace FTulult
             try
             {
                 // WriteSchema stores the column types in the file, so it can be read back with the
-                // same types. Only IOException is caught here.
+                // same types. IOException and a denied access are caught here.
                 dt_moves.WriteXml(movesFilePath, XmlWriteMode.WriteSchema);
             }
-            catch (System.IO.IOException ioex)
+            catch (Exception ioex) when (ioex is System.IO.IOException || ioex is UnauthorizedAccessException)
             {
                 PluginInterface.FormPlugin.SetOrShowErrMsg(q.bv(2020295272) + ioex.Message);
                 return false;
@@ -391,7 +397,7 @@ namespace FTulult
                 // If this write fails, the moves file from the step above is already on disk.
                 dt_move_lines.WriteXml(moveLinesFilePath, XmlWriteMode.WriteSchema);
             }
-            catch (System.IO.IOException ioex)
+            catch (Exception ioex) when (ioex is System.IO.IOException || ioex is UnauthorizedAccessException)
             {
                 PluginInterface.FormPlugin.SetOrShowErrMsg(q.bv(2020295272) + ioex.Message);
                 return false;

@@ -91,6 +91,41 @@ namespace FTulult.Tests
         }
 
         [Fact]
+        public void O3_AFailedWriteIsToldAndTheNextSaveWritesTheSaleOnce()
+        {
+            var form = Offline();
+            string dir = Path.GetDirectoryName(Application.ExecutablePath);
+            string moves = dir + q.bv(2020295565) + q.bv(2020295670) + q.bv(2020295644);
+            string lines = dir + q.bv(2020295627) + q.bv(2020295670) + q.bv(2020295644);
+            Directory.CreateDirectory(lines);                             // the lines file cannot be written
+            try
+            {
+                DialogResult result = Ui.ShowDialog(form, () =>
+                {
+                    Edit(form, "tbTulusunDun").Value = 30000m;
+                    Click(form, "miSave");
+                    Assert.Contains(messages, m => m.StartsWith(q.bv(2020295272)));
+                    Assert.Equal(DialogResult.None, form.DialogResult);
+                    Directory.Delete(lines);
+                    Click(form, "miSave");
+                });
+                Assert.Equal(DialogResult.OK, result);
+                var written = new DataSet();
+                written.ReadXml(moves);
+                Assert.Equal(1, written.Tables[0].Rows.Count);
+                written = new DataSet();
+                written.ReadXml(lines);
+                Assert.Equal(2, written.Tables[0].Rows.Count);
+            }
+            finally
+            {
+                if (Directory.Exists(lines)) Directory.Delete(lines);
+                File.Delete(moves);
+                File.Delete(lines);
+            }
+        }
+
+        [Fact]
         public void O3_RefusedSavesWriteNothingAndCancelCloses()
         {
             var form = Offline();
@@ -99,6 +134,15 @@ namespace FTulult.Tests
             {
                 Action save = () => { messages.Clear(); Click(form, "miSave"); told.Add(string.Join("", messages)); };
                 save();                                                   // nothing paid
+                messages.Clear();                                         // Enter in the date field saves once
+                form.deDate.Select();
+                Ui.Call(form, "deDate_KeyDown", null, new KeyEventArgs(Keys.Return));
+                form.me1.Select();
+                Edit(form, "tbTulusunDun").Select();
+                Application.DoEvents();
+                told.Add(string.Join("", messages));
+                form.deDate.EditValue = null;
+                save();
                 form.deDate.DateTime = DateTime.Now.AddDays(3);
                 save();
                 form.deDate.DateTime = DateTime.Now;
@@ -108,7 +152,7 @@ namespace FTulult.Tests
                 told.Add(form.DialogResult.ToString());
                 Click(form, "miCancel");
             });
-            Assert.Equal(new[] { q.bv(2020294704), q.bv(2020295399), q.bv(2020295065) + q.bv(2020295464), "None" }, told);
+            Assert.Equal(new[] { q.bv(2020294704), q.bv(2020294704), q.bv(2020296323) + q.bv(2020294704), q.bv(2020295399), q.bv(2020295065) + q.bv(2020295464), "None" }, told);
             Assert.Equal(0, form.dt_moves.Rows.Count);
             Assert.Equal(DialogResult.Cancel, result);
         }
