@@ -105,7 +105,8 @@ namespace FTulult
                 }
             }
 
-            for (int i = 1; i <= dt_pos_values.Rows.Count; i++)
+            // The form has six terminal editors, the same six that OK reads back.
+            for (int i = 1; i <= dt_pos_values.Rows.Count && i <= 6; i++)
             {
                 DataRow rw = dt_pos_values.Rows[i - 1];
                 Control c = Controls.Find("lpos" + (i * 10 - 9).ToString(), true)[0];

@@ -70,6 +70,11 @@ namespace FTulult.Tests
             var shares = JObject.Parse((string)form.resultList[0])["shares"];
             Assert.Equal("102:4000,201:1000", string.Join(",", shares.Select(s => s["pos_machine_id"] + ":" + (decimal)s["amt"])));
 
+            var seven = new FChoosePosMachine { paramList = new object[] { "{\"shares\":[" + string.Join(",", Enumerable.Range(1, 7).Select(i => "{\"pos_machine_id\":" + i + ",\"name\":\"T" + i + "\",\"amt\":1}")) + "]}" } };
+            decimal sixShown = 0;
+            Ui.ShowDialog(seven, () => sixShown = Value(seven, 0).Value);
+            Assert.Equal(6m, sixShown);
+
             var bad = new FChoosePosMachine { warehouse_id = 1, paramList = new object[] { "not a split" } };
             Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(bad));
             Assert.StartsWith("Error - ", messages[messages.Count - 1]);
