@@ -18,7 +18,7 @@ CREATE TABLE Table_patient_history (full_id int, patient_id nvarchar(50));
 CREATE TABLE Table_out_list (dep_id int, jor_key nvarchar(100), product_id int, main_unit_price decimal(18,2), in_cost_amount decimal(18,4),
   in_amount decimal(18,4), order_by_depart_1_id int, patient_history_id int, is_ehealth_send bit);
 CREATE TABLE Table_out_list_archive (dep_id int, jor_key nvarchar(100), product_id int, main_unit_price decimal(18,2), in_cost_amount decimal(18,4),
-  in_amount decimal(18,4), order_by_depart_1_id int, patient_history_id int);
+  in_amount decimal(18,4), order_by_depart_1_id int, patient_history_id int, is_ehealth_send bit);
 CREATE TABLE Table_product (id int, barcode nvarchar(50), branch_id int)
 GO
 CREATE PROCEDURE Settings_check_which_merchant_by_pc_id @warehouse_id int, @which_pc nvarchar(50) AS

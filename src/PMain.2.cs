@@ -51,6 +51,7 @@ namespace FTulult
                     }
                 }
                 PluginInterface.FormPlugin.SetOrShowErrMsg(q.bv(2020294090) + ex.Message);
+                command.Dispose();
                 return false;
             }
             command.Dispose();

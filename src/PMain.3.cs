@@ -375,7 +375,7 @@ namespace FTulult
                           ((FormPlugin) floading).Conn = this.Conn;
                           floading.full_id = this.full_id;
                           floading.which_action = FLoading.EPOS_ACTION.VOID;
-                          floading.db_ref_no_for_void = yVar.ox.response.db_ref_no;
+                          floading.db_ref_no_for_void = yVar.ox != null ? yVar.ox.response.db_ref_no : string.Empty;
                           int num2 = (int) ((Form) floading).ShowDialog();
                           EPos_Kanb_Staffs.Common_Output eposVoid = floading.ress_void;
                           ((Component) floading).Dispose();
@@ -425,7 +425,7 @@ namespace FTulult
                   ((FormPlugin) floading).Conn = this.Conn;
                   floading.full_id = this.full_id;
                   floading.which_action = FLoading.EPOS_ACTION.VOID;
-                  floading.db_ref_no_for_void = zVar.pb.ox.response.db_ref_no;
+                  floading.db_ref_no_for_void = zVar.pb.ox != null ? zVar.pb.ox.response.db_ref_no : string.Empty;
                   int num1 = (int) ((Form) floading).ShowDialog();
                   EPos_Kanb_Staffs.Common_Output voidResult = floading.ress_void;
                   ((Component) floading).Dispose();

@@ -424,6 +424,7 @@ namespace FTulult
                 this.rlTranPrintFrom.SelectAll();
                 //Focus үйлдэл амьдралд хангалтгүй учраас хүлээлгэнэ.
                 System.Threading.Thread.Sleep(100);
+                return;
             }
 
             this.mj.Visible = false;

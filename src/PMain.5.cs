@@ -91,8 +91,8 @@ namespace FTulult
 			string ehealth_get_staffs = ds.Tables["Table_role_3"].Rows[0]["ehealth_get_staffs"].ToString();
 
 			DBRes.AddParam(new SqlParameter("@patient_id_full", SqlDbType.NVarChar, 50)).Value = full_id;
-			DBRes.Fill(ds, "SELECT patient_jor_key FROM [Table_patient_id] WHERE full_id=@patient_id_full", "Table_role_3");
-			if (ds.Tables["Table_role_3"].Rows.Count == 0)
+			DBRes.Fill(ds, "SELECT patient_jor_key FROM [Table_patient_id] WHERE full_id=@patient_id_full", "Table_patient_id");
+			if (ds.Tables["Table_patient_id"].Rows.Count == 0)
 			{
 				if (!is_silent)
 				{
@@ -101,7 +101,7 @@ namespace FTulult
 				return false;
 			}
 
-			string patient_jor_key = ds.Tables["Table_role_3"].Rows[0]["patient_jor_key"].ToString();
+			string patient_jor_key = ds.Tables["Table_patient_id"].Rows[0]["patient_jor_key"].ToString();
 
 			EJor_Send_Input item = new EJor_Send_Input();
 			item.key = this.ehealth_jor_key;
@@ -110,14 +110,15 @@ namespace FTulult
 			DBRes.AddParam(new SqlParameter("@patient_id_full", SqlDbType.NVarChar, 50)).Value = full_id;
 			// count is in_cost_amount minus in_amount, and rows at or below 0.000001 are dropped
 			// to absorb decimal remainders. For example 5 - 5 = 0 is skipped and 5 - 3 = 2 is
-			// sent. Current and archive rows are both read, and UNION drops identical rows.
+			// sent. Current and archive rows not yet sent are both read, and UNION drops identical
+			// rows.
 			DBRes.Fill(ds, @"SELECT ej.product_id id,ep.barcode,ej.cpu-ej.cpu2 count,ej.upu_1 price
-FROM (SELECT dep_id,jor_key,product_id,main_unit_price upu_1,in_cost_amount cpu,in_amount cpu2 FROM [Table_out_list] WHERE order_by_depart_1_id=0 AND patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full) 
+FROM (SELECT dep_id,jor_key,product_id,main_unit_price upu_1,in_cost_amount cpu,in_amount cpu2 FROM [Table_out_list] WHERE order_by_depart_1_id=0 AND ISNULL(is_ehealth_send,0)=0 AND patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full) 
 UNION 
-SELECT dep_id,jor_key,product_id,main_unit_price upu_1,in_cost_amount cpu,in_amount cpu2 FROM [Table_out_list_archive] WHERE order_by_depart_1_id=0 AND patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full)) ej
+SELECT dep_id,jor_key,product_id,main_unit_price upu_1,in_cost_amount cpu,in_amount cpu2 FROM [Table_out_list_archive] WHERE order_by_depart_1_id=0 AND ISNULL(is_ehealth_send,0)=0 AND patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full)) ej
 LEFT JOIN Table_product ep ON ej.product_id=ep.id AND ep.branch_id=2
-WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
-			foreach (DataRow dr in ds.Tables["Table_role_3"].Rows)
+WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
+			foreach (DataRow dr in ds.Tables["Table_out_list"].Rows)
 			{
 				EJor_Send_Input_Item item_detail = new EJor_Send_Input_Item();
 
@@ -150,9 +151,10 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 					hrm = client.PostAsync("/proxy/api/globalError/commonSend/" + patient_jor_key, req_conts).Result;
 					if (hrm.IsSuccessStatusCode)
 					{
-						// Every Table_out_list row of every history of this patient is flagged. A
-						// failed update does not turn the send into a failure.
-						SqlCommand cmd = new SqlCommand("UPDATE Table_out_list SET [is_ehealth_send]=1 WHERE patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full)", Conn);
+						// Every Table_out_list and archive row of every history of this patient is
+						// flagged, so the next send leaves them out. A failed update does not turn
+						// the send into a failure.
+						SqlCommand cmd = new SqlCommand("UPDATE Table_out_list SET [is_ehealth_send]=1 WHERE patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full); UPDATE Table_out_list_archive SET [is_ehealth_send]=1 WHERE patient_history_id IN (SELECT full_id FROM [Table_patient_history] WHERE patient_id=@patient_id_full)", Conn);
 						cmd.Parameters.Add("@patient_id_full", SqlDbType.NVarChar, 50).Value = full_id;
 						try
 						{
@@ -173,6 +175,9 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 								Common_Output result = GetOrionSuulgatsToken();
 								if (result.is_succeeded)
 								{
+									DBRes.AddParam(new SqlParameter("@user_id", SqlDbType.Int)).Value = UserID;
+									DBRes.Fill(ds, "SELECT ehealth_get_staffs FROM [Table_role_3] WHERE id=@user_id", "Table_role_3");
+									ehealth_get_staffs = ds.Tables["Table_role_3"].Rows[0]["ehealth_get_staffs"].ToString();
 									client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", ehealth_get_staffs);
 									if(z<2)
                                     {
@@ -258,6 +263,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_role_3");
 				}
 				break;
 			}
+			client.Dispose();
 			// An empty err means the post succeeded. A third refreshed 401 still sets err, so it
 			// counts as a failure.
 			if (err != string.Empty)

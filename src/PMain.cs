@@ -505,7 +505,7 @@ namespace FTulult
             string err_text = string.Empty;
 
             // A date text shorter than 10 characters counts as no date entered.
-            if (dt_receiptdate.EditValue.ToString().Length < 10)
+            if (Convert.ToString(dt_receiptdate.EditValue).Length < 10)
             {
                 err_text += q.bv(2020296323);
             }

@@ -20,7 +20,7 @@ INSERT INTO Table_patient_id (full_id, patient_jor_key) VALUES ('1', 'JOR-0001')
 INSERT INTO Table_patient_history (full_id, patient_id) VALUES (1, '1');
 INSERT INTO Table_product (id, barcode, branch_id) VALUES (1, '8650000000011', 2), (2, '8650000000028', 2), (3, '8650000000035', 2);
 INSERT INTO Table_out_list VALUES (1, 'JOR-0001', 1, 1500, 3, 1, 0, 1, 0), (1, 'JOR-0001', 2, 800, 2, 2, 0, 1, 0);
-INSERT INTO Table_out_list_archive VALUES (1, 'JOR-0001', 3, 2500, 1, 0, 0, 1);
+INSERT INTO Table_out_list_archive VALUES (1, 'JOR-0001', 3, 2500, 1, 0, 0, 1, 0);
 INSERT INTO Table_account (name, acc_kind, tulbur_helber) VALUES
 ('Хаан банк 5001234567', 'Settlement', 'Khanbank'),
 ('Хаан банк 5007654321', 'Settlement', 'Khanbank'),

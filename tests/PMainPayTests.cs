@@ -70,6 +70,7 @@ namespace FTulult.Tests
                 refused("2020294704", () => Edit(form, "logWatiSum").Value = 10000m);       // paid below the due
                 refused("2020295399", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(3); });
                 refused("2020303223", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(1); });
+                refused("2020296323", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = null; });
             });
             Assert.Equal(lastId, Scalar("SELECT MAX(id) FROM Table_tulult"));
         }
@@ -121,10 +122,32 @@ namespace FTulult.Tests
         }
 
         [Fact]
+        public void P8_VoidOfAReusedTerminalRowIsToldAndTheSaleKept()
+        {
+            FormPlugin.DefaultSettings.IsEPosConnected = true;
+            FormPlugin.DefaultSettings.is_enable_VAT = true;
+            FormPlugin.DefaultSettings.posapi_Version = FormPlugin.DefaultSettings.POSAPI_VERSION.epos;
+            object row = Scalar("INSERT INTO Table_payment_service (service, amount, ref_no, full_id, is_void, d) VALUES ('epos', 30000, 'EPOS-EARLIER', '', 0, GETDATE()); SELECT SCOPE_IDENTITY()");
+            int boxes = 0;
+            var form = new PMain { dt_grid = Example.Sale() };
+            DialogResult result = DialogResult.None;
+            // Reuse the earlier row (Yes); no VAT bill id, so void it (No); the void is refused.
+            Ui.Answering(f => Ui.IsMessageBox(f) && Ui.Close(f, boxes++ == 0 ? DialogResult.Yes : DialogResult.No), () => result = Ui.ShowDialog(form, () =>
+            {
+                Edit(form, "logDistSum").Value = 30000m;
+                Enter(Edit(form, "logDistSum"));
+            }));
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(3, boxes);
+            Assert.Equal(Convert.ToInt64(row), Convert.ToInt64(Sale(form, "pos_row_id")));
+            Assert.False(Convert.ToBoolean(Scalar("SELECT is_void FROM Table_payment_service WHERE id=@p0", row)));
+        }
+
+        [Fact]
         public void P8_EHealthSendReachesTheServiceAndFlagsTheLines()
         {
             string next = Convert.ToString(Scalar("SELECT COALESCE(MAX(id), 0) + 1 FROM Table_tulult"));
-            Scalar("UPDATE Table_patient_id SET full_id=@p0; UPDATE Table_patient_history SET patient_id=@p0; UPDATE Table_out_list SET is_ehealth_send=0", next);
+            Scalar("UPDATE Table_patient_id SET full_id=@p0; UPDATE Table_patient_history SET patient_id=@p0; UPDATE Table_out_list SET is_ehealth_send=0; UPDATE Table_out_list_archive SET is_ehealth_send=0", next);
             int received = servers.EHealth.Received.Count;
             var form = new PMain { dt_grid = Example.Sale(), ehealth_jor_key = "EJ-77" };
             Ui.ShowDialog(form, () =>
@@ -136,6 +159,9 @@ namespace FTulult.Tests
             Assert.Equal(received + 1, servers.EHealth.Received.Count);
             Assert.Contains("EJ-77", servers.EHealth.Received[received]);
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Table_out_list WHERE patient_history_id=1 AND is_ehealth_send=0")));
+            Assert.Contains("8650000000035", servers.EHealth.Received[received]);
+            Assert.True((bool)Ui.Call(form, "send_to_ebarimt", false));   // sent again: nothing already sent goes twice
+            Assert.DoesNotContain("barcode", servers.EHealth.Received[received + 1]);
             Scalar("UPDATE Table_role_3 SET ehealth_get_staffs='wrong' WHERE id=1");
             try
             {

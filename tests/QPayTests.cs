@@ -117,6 +117,10 @@ namespace FTulult.Tests
                     Assert.Equal(1, boxes);
                     Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
                     FormPlugin.orion_token = token;
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 0m;
+                    Ui.Call(form, "btnQpayLong_Click");   // no amount: the field is chosen, no request
+                    Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
+                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
                     Ui.Call(form, "btnQpayLong_Click");
                     Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "mj").Visible);
                     Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
