@@ -93,41 +93,41 @@ namespace FTulult
 
     private void DiscountAmount_Changed(object sender, EventArgs ex)
     {
-      // il is cleared while the other field is written. Both discount handlers return at once
+      // allowDiscountRecalc is cleared while the other field is written. Both discount handlers return at once
       // while it is false, so amount and percent do not keep recalculating each other.
-      if (!this.il)
+      if (!this.allowDiscountRecalc)
         return;
-      this.il = false;
+      this.allowDiscountRecalc = false;
       Decimal num = this.ceLogFullSum.Value;
-      // With ie set, the base is ceLogFullSum less ceLogVatSum.
-      if (this.ie)
+      // With discountBaseLessVat set, the base is ceLogFullSum less ceLogVatSum.
+      if (this.discountBaseLessVat)
         num = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
       // Percent = amount / base × 100, unrounded. Example: base 20000 and amount 3000 give 15. A
       // zero base yields 0 instead of dividing by zero.
       this.calcEdit1.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.logFullSum.Value, num) * Convert.ToDecimal(100.0));
-      this.il = true;
+      this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
 
     private void DiscountPercent_Changed(object sender, EventArgs ex)
     {
-      if (!this.il)
+      if (!this.allowDiscountRecalc)
         return;
-      this.il = false;
+      this.allowDiscountRecalc = false;
       Decimal d = this.ceLogFullSum.Value;
-      if (this.ie)
+      if (this.discountBaseLessVat)
         d = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
       // Amount = base / 100 × percent, rounded to 2 places with Math.Round's default to-even mode.
       // Example: base 12345 at 10% gives 1234.50, and 0.125 would round to 0.12.
       this.logFullSum.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.calcEdit1.Value, 2);
-      this.il = true;
+      this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
 
     private void ShowHint_Click(object sender, EventArgs ex)
     {
-      // The hint depends on ie, the same flag that picks the discount base.
-      if (!this.ie)
+      // The hint depends on discountBaseLessVat, the same flag that picks the discount base.
+      if (!this.discountBaseLessVat)
         FormPlugin.SetOrShowErrMsg(q.bv(2020331889));
       else
         FormPlugin.SetOrShowErrMsg(q.bv(2020332014));
@@ -146,13 +146,13 @@ namespace FTulult
     private void QPayAmount_Changed(object sender, EventArgs ex)
     {
       this.RecalculateTotals();
-      // Only an unpaid QPay control still in INIT is stopped and swapped for mj. A paid one or one
+      // Only an unpaid QPay control still in INIT is stopped and swapped for btnQpayLong. A paid one or one
       // past INIT is kept.
       if (this.digipayment.Current_Status != UQPay.QPay_Status.INIT || this.digipayment.is_paid)
         return;
       this.digipayment.Stop(q.bv(2020331605));
       this.digipayment.Visible = false;
-      this.mj.Visible = true;
+      this.btnQpayLong.Visible = true;
     }
 
     private void RecalculateOnChange5(object sender, EventArgs ex)
@@ -167,7 +167,7 @@ namespace FTulult
       // to zero.
       if (!(this.amountCalcEdit.Value > Decimal.Zero))
         return;
-      this.lp.Visible = true;
+      this.lblCreditEndDate.Visible = true;
       this.deDateEndAU.Visible = true;
     }
 
@@ -178,8 +178,8 @@ namespace FTulult
 
     private void Pay_Click(object sender, EventArgs ex)
     {
-      PMain.y yVar = new PMain.y();
-      yVar.ow = this;
+      PMain.PaySteps paySteps = new PMain.PaySteps();
+      paySteps.form = this;
       this.logWatiSum.Select();
       this.logWatiSum.SelectAll();
       // TimeSpan.Days drops the fraction, so a date 1 day 23 hours ahead gives 1 and is accepted.
@@ -190,14 +190,14 @@ namespace FTulult
       }
       else
       {
-        // A QPay amount not yet settled (ix false) goes through btnQpayLong_Click first, with iy true for the
-        // duration of the call. Payment continues only if btnQpayLong_Click set ix.
-        if ((int) this.qPayOption == 0 && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.ix))
+        // A QPay amount not yet settled (isQPayPaid false) goes through btnQpayLong_Click first, with isPayRunning true for the
+        // duration of the call. Payment continues only if btnQpayLong_Click set isQPayPaid.
+        if ((int) this.qPayOption == 0 && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.isQPayPaid))
         {
-          this.iy = true;
+          this.isPayRunning = true;
           this.btnQpayLong_Click((object) null, (EventArgs) null);
-          this.iy = false;
-          if (!this.ix)
+          this.isPayRunning = false;
+          if (!this.isQPayPaid)
             return;
         }
         // Convert.ToInt32 rounds a decimal to the nearest whole number, so a shortfall that rounds
@@ -215,7 +215,7 @@ namespace FTulult
             {
               EMD_ReceiptDetail current = enumerator.Current;
               // Only the first detail with a group_num and deed_une not above daatgal is checked,
-              // and any row returned sets ic.
+              // and any row returned sets emdGroupFound.
               if (current.group_num != null && current.group_num.Length > 0 && (current.deed_une <= current.daatgal))
               {
                 num = Convert.ToInt32(current.tbltId);
@@ -227,7 +227,7 @@ namespace FTulult
           {
             FormPlugin.DBRes.Fill(this.ds, q.bv(2020331682) + num.ToString() + q.bv(2020332332), q.bv(2020302289));
             if (this.ds.Tables[q.bv(2020302289)].Rows.Count > 0)
-              this.ic = true;
+              this.emdGroupFound = true;
           }
         }
         // A receipt flagged is_turshilt cannot be paid from here.
@@ -254,17 +254,17 @@ namespace FTulult
           {
             if (!this.chk_valid())
               return;
-            // ii above -1 means a card terminal row id is already recorded for this sale, so the
+            // epos_row_id above -1 means a card terminal row id is already recorded for this sale, so the
             // receipt must print.
-            if (this.ii > -1)
+            if (this.epos_row_id > -1)
             {
               this.IsForcePrint = true;
               int num1 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020334933));
             }
-            yVar.ox = (Transaction_Output) null;
+            paySteps.eposTransaction = (Transaction_Output) null;
             // The terminal is charged only when no row id exists yet, the card amount is positive
             // and every listed setting matches.
-            if (this.ii == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.logDistSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
+            if (this.epos_row_id == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.logDistSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
             {
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = (object) this.logDistSum.Value;
@@ -275,11 +275,11 @@ namespace FTulult
               {
                 DataRow row = this.ds.Tables[q.bv(2020335505)].Rows[0];
                 // An existing row for the same warehouse, amount and date can be reused with the
-                // user's consent. ii is then set, so the terminal is not charged a second time.
+                // user's consent. epos_row_id is then set, so the terminal is not charged a second time.
                 if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show((IWin32Window) this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), (object) this.logDistSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                  this.ii = Convert.ToInt32(this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
+                  this.epos_row_id = Convert.ToInt32(this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
               }
-              if (this.ii == -1)
+              if (this.epos_row_id == -1)
               {
                 FLoading floading = new FLoading();
                 floading.which_action = FLoading.EPOS_ACTION.PUT;
@@ -293,8 +293,8 @@ namespace FTulult
                 if (floading.resp_is_transaction_succeeded)
                 {
                   this.IsForcePrint = true;
-                  this.ii = floading.epos_row_id;
-                  yVar.ox = (Transaction_Output) floading.ress_transaction.data;
+                  this.epos_row_id = floading.epos_row_id;
+                  paySteps.eposTransaction = (Transaction_Output) floading.ress_transaction.data;
                 }
                 else
                 {
@@ -304,14 +304,14 @@ namespace FTulult
                 ((Component) floading).Dispose();
               }
             }
-            yVar.ov = (Common_Output) null;
-            FormPlugin.ShowLoading(new FLoadingForm.TheProcess(yVar.oy), q.bv(2020335246));
-            // oy must assign ov before returning. A message is shown either way, but only
+            paySteps.saveResult = (Common_Output) null;
+            FormPlugin.ShowLoading(new FLoadingForm.TheProcess(paySteps.SaveSale), q.bv(2020335246));
+            // SaveSale must assign saveResult before returning. A message is shown either way, but only
             // is_succeeded false stops here.
-            if (yVar.ov.msg != string.Empty)
+            if (paySteps.saveResult.msg != string.Empty)
             {
-              FormPlugin.SetOrShowErrMsg(yVar.ov.msg);
-              if (!yVar.ov.is_succeeded)
+              FormPlugin.SetOrShowErrMsg(paySteps.saveResult.msg);
+              if (!paySteps.saveResult.is_succeeded)
                 return;
             }
             if (FormPlugin.DefaultSettings.is_enable_VAT)
@@ -357,7 +357,7 @@ namespace FTulult
                       EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
                       // With a card charge on record, the user chooses between keeping the sale
                       // through RunSecondaryCommand() (Yes) or voiding the card transaction (No).
-                      if (this.ii > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.logDistSum.Value > Decimal.Zero)
+                      if (this.epos_row_id > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.logDistSum.Value > Decimal.Zero)
                       {
                         if (MessageBox.Show((IWin32Window) this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
@@ -375,7 +375,7 @@ namespace FTulult
                           ((FormPlugin) floading).Conn = this.Conn;
                           floading.full_id = this.full_id;
                           floading.which_action = FLoading.EPOS_ACTION.VOID;
-                          floading.db_ref_no_for_void = yVar.ox != null ? yVar.ox.response.db_ref_no : string.Empty;
+                          floading.db_ref_no_for_void = paySteps.eposTransaction != null ? paySteps.eposTransaction.response.db_ref_no : string.Empty;
                           int num2 = (int) ((Form) floading).ShowDialog();
                           EPos_Kanb_Staffs.Common_Output eposVoid = floading.ress_void;
                           ((Component) floading).Dispose();
@@ -405,13 +405,13 @@ namespace FTulult
                   }
                 }
               }
-              else if (this.ii > -1)
+              else if (this.epos_row_id > -1)
               {
-                PMain.z zVar = new PMain.z();
-                zVar.pb = yVar;
-                zVar.pa = string.Empty;
-                FormPlugin.ShowLoading(new FLoadingForm.TheProcess(zVar.pc), q.bv(2020334177));
-                if (zVar.pa == string.Empty)
+                PMain.VatBillLookup billLookup = new PMain.VatBillLookup();
+                billLookup.paySteps = paySteps;
+                billLookup.billId = string.Empty;
+                FormPlugin.ShowLoading(new FLoadingForm.TheProcess(billLookup.ReadBillId), q.bv(2020334177));
+                if (billLookup.billId == string.Empty)
                 {
                   EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
                   if (MessageBox.Show((IWin32Window) this, q.bv(2020334248), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -425,7 +425,7 @@ namespace FTulult
                   ((FormPlugin) floading).Conn = this.Conn;
                   floading.full_id = this.full_id;
                   floading.which_action = FLoading.EPOS_ACTION.VOID;
-                  floading.db_ref_no_for_void = zVar.pb.ox != null ? zVar.pb.ox.response.db_ref_no : string.Empty;
+                  floading.db_ref_no_for_void = billLookup.paySteps.eposTransaction != null ? billLookup.paySteps.eposTransaction.response.db_ref_no : string.Empty;
                   int num1 = (int) ((Form) floading).ShowDialog();
                   EPos_Kanb_Staffs.Common_Output voidResult = floading.ress_void;
                   ((Component) floading).Dispose();
@@ -450,9 +450,9 @@ namespace FTulult
             }
             // A failed cart check only shows its message and does not stop the dialog from
             // closing.
-            if (this.io > -1)
+            if (this.cart_id > -1)
             {
-              Common_Output commonOutput = SharedActions.CheckAndUpdateCartBosgo(this.io, (SqlConnection) this.Conn);
+              Common_Output commonOutput = SharedActions.CheckAndUpdateCartBosgo(this.cart_id, (SqlConnection) this.Conn);
               if (!commonOutput.is_succeeded)
               {
                 if (commonOutput.msg != string.Empty)
@@ -462,7 +462,7 @@ namespace FTulult
                 FormPlugin.SetOrShowErrMsg(commonOutput.msg);
             }
             if (this.ehealth_jor_key != string.Empty)
-              FormPlugin.ShowLoading(new FLoadingForm.TheProcess(yVar.oz), q.bv(2020329301));
+              FormPlugin.ShowLoading(new FLoadingForm.TheProcess(paySteps.SendToEHealth), q.bv(2020329301));
             this.DialogResult = DialogResult.OK;
           }
         }
@@ -526,24 +526,24 @@ namespace FTulult
       this.luContMember.Select();
     }
 
-    private void SelectTextField(object sender, EventArgs e)
+    private void SelectDiscountCard(object sender, EventArgs e)
     {
-      this.ld.Select();
-      this.ld.SelectAll();
+      this.tbDiscountCard.Select();
+      this.tbDiscountCard.SelectAll();
     }
 
-    private void OfflineAction1(object sender, EventArgs e)
+    private void OFAccountCodeEdit_Click(object sender, EventArgs e)
     {
       if (!FormPlugin.DefaultSettings.is_OF_DB)
         return;
-      this.of((object) null, (EventArgs) null);
+      this.ShowOFAccountCodes((object) null, (EventArgs) null);
     }
 
-    private void OfflineAction2(object sender, EventArgs e)
+    private void OFOption_Click(object sender, EventArgs e)
     {
       if (!FormPlugin.DefaultSettings.is_OF_DB)
         return;
-      this.og((object) null, (EventArgs) null);
+      this.SelectOFSum((object) null, (EventArgs) null);
     }
 
     private void FocusReceivedOnEnter1_KeyDown(object sender, KeyEventArgs ex)
@@ -614,8 +614,8 @@ namespace FTulult
 
     private void CompanyName_KeyDown(object sender, KeyEventArgs ex)
     {
-      // Enter looks up the company only while kw is empty, so a typed name is not overwritten.
-      if (ex.KeyCode != Keys.Return || !(this.kw.Text == string.Empty))
+      // Enter looks up the company only while tbCompanyName is empty, so a typed name is not overwritten.
+      if (ex.KeyCode != Keys.Return || !(this.tbCompanyName.Text == string.Empty))
         return;
       this.LookupCompanyName((object) null, (EventArgs) null);
     }
@@ -635,11 +635,11 @@ namespace FTulult
       // The registration number is trimmed and upper-cased before the lookup.
       fgetComnameFromTatvar.regno = this.textEdit1.EditValue.ToString().Trim().ToUpper();
       int num1 = (int) ((Form) fgetComnameFromTatvar).ShowDialog();
-      // kw and ig take whatever the dialog returns, empty values included.
-      this.kw.Text = fgetComnameFromTatvar.company_name;
-      this.ig = fgetComnameFromTatvar.merchantTin;
-      this.kw.Select();
-      this.kw.SelectAll();
+      // tbCompanyName and merchantTin take whatever the dialog returns, empty values included.
+      this.tbCompanyName.Text = fgetComnameFromTatvar.company_name;
+      this.merchantTin = fgetComnameFromTatvar.merchantTin;
+      this.tbCompanyName.Select();
+      this.tbCompanyName.SelectAll();
       ((Component) fgetComnameFromTatvar).Dispose();
     }
 
@@ -699,8 +699,8 @@ namespace FTulult
     {
       if (ex.KeyCode == Keys.Return)
       {
-        // Enter runs btnNegTSelectWay_Click instead of paying while iswaticash is set and ix is not, or while useDeposit is set.
-        if (this.iswaticash && !this.ix || this.useDeposit)
+        // Enter runs btnNegTSelectWay_Click instead of paying while iswaticash is set and isQPayPaid is not, or while useDeposit is set.
+        if (this.iswaticash && !this.isQPayPaid || this.useDeposit)
           this.btnNegTSelectWay_Click((object) null, (EventArgs) null);
         else
           this.Pay_Click((object) null, (EventArgs) null);
@@ -731,28 +731,28 @@ namespace FTulult
       // Choosing a customer replaces any typed percent with that customer's value, or with zero
       // when it has none.
       this.calcEdit1.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
-      // im stops luContMember and luContMemberPerson from echoing changes back to each other.
-      if (!this.im)
+      // allowCustomerSync stops luContMember and luContMemberPerson from echoing changes back to each other.
+      if (!this.allowCustomerSync)
         return;
-      this.im = false;
+      this.allowCustomerSync = false;
       this.luContMemberPerson.EditValue = this.luContMember.EditValue;
-      this.im = true;
+      this.allowCustomerSync = true;
     }
 
     private void CustomerAlt_EditValueChanged(object sender, EventArgs e)
     {
-      if (!this.im)
+      if (!this.allowCustomerSync)
         return;
-      this.im = false;
+      this.allowCustomerSync = false;
       this.luContMember.EditValue = this.luContMemberPerson.EditValue;
-      this.im = true;
+      this.allowCustomerSync = true;
     }
 
     private void FillCompanyFromCustomer1(object sender, EventArgs e)
     {
-      // Runs only for IsPartner1 and an empty kw. textEdit1 is cleared first, so a customer without a
+      // Runs only for IsPartner1 and an empty tbCompanyName. textEdit1 is cleared first, so a customer without a
       // value in that column leaves it blank.
-      if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
+      if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
       this.textEdit1.EditValue = (object) string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
@@ -763,7 +763,7 @@ namespace FTulult
 
     private void FillCompanyFromCustomer2(object sender, EventArgs e)
     {
-      if (!this.IsPartner1 || !(this.kw.Text == string.Empty))
+      if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
       this.textEdit1.EditValue = (object) string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
@@ -800,7 +800,7 @@ namespace FTulult
     /// Opens the OF account-code pair (the second code stays hidden after load) at the first
     /// code; chk_valid wants both or neither.
     /// </summary>
-    private void of(object sender, EventArgs e)
+    private void ShowOFAccountCodes(object sender, EventArgs e)
     {
       this.tbOFAccountCode.Visible = true;
       this.lblClmOFAccountCode.Visible = true;
@@ -809,7 +809,7 @@ namespace FTulult
       this.tbOFAccountCode.SelectAll();
     }
 
-    private void og(object sender, EventArgs e)
+    private void SelectOFSum(object sender, EventArgs e)
     {
       this.ceOFSum.Select();
       this.ceOFSum.SelectAll();
@@ -818,56 +818,56 @@ namespace FTulult
     /// <summary>
     /// What Pay_Click hands to the steps it runs through ShowLoading.
     /// </summary>
-    private sealed class y
+    private sealed class PaySteps
     {
-      public PMain ow;
-      public Transaction_Output ox;
-      public Common_Output ov;
+      public PMain form;
+      public Transaction_Output eposTransaction;
+      public Common_Output saveResult;
 
       /// <summary>
       /// Saves the sale and the grid's lines in one transaction, runs the full_id command on the
-      /// new full_id and commits. ov is always set, its msg empty on success; on failure the
+      /// new full_id and commits. saveResult is always set, its msg empty on success; on failure the
       /// transaction is rolled back and full_id is cleared.
       /// </summary>
-      public void oy()
+      public void SaveSale()
       {
-        this.ov = this.ow.BeginTransactionWithRetry((SqlConnection) this.ow.Conn);
-        if (!this.ov.is_succeeded)
+        this.saveResult = this.form.BeginTransactionWithRetry((SqlConnection) this.form.Conn);
+        if (!this.saveResult.is_succeeded)
           return;
-        SqlTransaction transaction = (SqlTransaction) this.ov.data;
+        SqlTransaction transaction = (SqlTransaction) this.saveResult.data;
         try
         {
-          SqlCommand command = new SqlCommand("Tulult_save_sale", (SqlConnection) this.ow.Conn, transaction);
+          SqlCommand command = new SqlCommand("Tulult_save_sale", (SqlConnection) this.form.Conn, transaction);
           command.CommandType = CommandType.StoredProcedure;
-          command.Parameters.Add("@receipt_date", SqlDbType.DateTime).Value = this.ow.dt_receiptdate.EditValue;
+          command.Parameters.Add("@receipt_date", SqlDbType.DateTime).Value = this.form.dt_receiptdate.EditValue;
           command.Parameters.Add("@warehouse_id", SqlDbType.Int).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
           command.Parameters.Add("@user_id", SqlDbType.Int).Value = (object) FormPlugin.UserID;
-          command.Parameters.Add("@partner_id", SqlDbType.Int).Value = FormPlugin.NULL.Contains(this.ow.luContMember.EditValue) ? (object) DBNull.Value : this.ow.luContMember.EditValue;
-          command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = (object) this.ow.ceLogFullSum.Value;
-          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = (object) this.ow.ceLogVatSum.Value;
-          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = (object) this.ow.logFullSum.Value;
-          command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = (object) this.ow.ceOFSum.Value;
-          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = (object) this.ow.logWatiSum.Value;
-          command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = (object) this.ow.hy;
-          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = (object) this.ow.logDistSum.Value;
-          command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = (object) this.ow.ii;
-          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = (object) this.ow.rlTranPrintFrom.Value;
-          command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = (object) this.ow.iz;
-          command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = (object) this.ow.jb;
-          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = (object) this.ow.logQtyCalcEdit.Value;
-          command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = (object) this.ow.hz;
-          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = (object) this.ow.amountCalcEdit.Value;
-          command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = (object) this.ow.ib;
-          command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = (object) this.ow.me1.Text;
-          command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = (object) this.ow.meNote2.Text;
-          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = (object) this.ow.textEdit1.Text.Trim();
-          command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = (object) this.ow.kw.Text;
+          command.Parameters.Add("@partner_id", SqlDbType.Int).Value = FormPlugin.NULL.Contains(this.form.luContMember.EditValue) ? (object) DBNull.Value : this.form.luContMember.EditValue;
+          command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = (object) this.form.ceLogFullSum.Value;
+          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = (object) this.form.ceLogVatSum.Value;
+          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = (object) this.form.logFullSum.Value;
+          command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = (object) this.form.ceOFSum.Value;
+          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = (object) this.form.logWatiSum.Value;
+          command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = (object) this.form.bank_account_id;
+          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = (object) this.form.logDistSum.Value;
+          command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = (object) this.form.epos_row_id;
+          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = (object) this.form.rlTranPrintFrom.Value;
+          command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = (object) this.form.qpay_row_id;
+          command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = (object) this.form.digipay_row_id;
+          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = (object) this.form.logQtyCalcEdit.Value;
+          command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = (object) this.form.zengin_account_id;
+          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = (object) this.form.amountCalcEdit.Value;
+          command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = (object) this.form.discount_account_id;
+          command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = (object) this.form.me1.Text;
+          command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = (object) this.form.meNote2.Text;
+          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = (object) this.form.textEdit1.Text.Trim();
+          command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = (object) this.form.tbCompanyName.Text;
           int newId = Convert.ToInt32(command.ExecuteScalar());
           command.Dispose();
-          this.ow.full_id = newId.ToString();
-          foreach (DataRow row in this.ow.dt_grid.Rows)
+          this.form.full_id = newId.ToString();
+          foreach (DataRow row in this.form.dt_grid.Rows)
           {
-            command = new SqlCommand("Tulult_save_sale_line", (SqlConnection) this.ow.Conn, transaction);
+            command = new SqlCommand("Tulult_save_sale_line", (SqlConnection) this.form.Conn, transaction);
             command.CommandType = CommandType.StoredProcedure;
             command.Parameters.Add("@tulult_id", SqlDbType.Int).Value = (object) newId;
             command.Parameters.Add("@" + q.bv(2020296291), SqlDbType.Decimal).Value = row[q.bv(2020296291)];
@@ -877,11 +877,11 @@ namespace FTulult
             command.Dispose();
           }
           // On failure RunFullIdCommand has already rolled back and shown its error.
-          if (!this.ow.RunFullIdCommand(transaction, this.ow.full_id))
+          if (!this.form.RunFullIdCommand(transaction, this.form.full_id))
           {
-            this.ow.full_id = string.Empty;
-            this.ov.is_succeeded = false;
-            this.ov.msg = "Төлбөр хадгалагдсангүй.";
+            this.form.full_id = string.Empty;
+            this.saveResult.is_succeeded = false;
+            this.saveResult.msg = "Төлбөр хадгалагдсангүй.";
             return;
           }
           transaction.Commit();
@@ -898,33 +898,33 @@ namespace FTulult
             {
             }
           }
-          this.ow.full_id = string.Empty;
-          this.ov.is_succeeded = false;
-          this.ov.msg = ex.Message;
+          this.form.full_id = string.Empty;
+          this.saveResult.is_succeeded = false;
+          this.saveResult.msg = ex.Message;
         }
       }
 
-      public void oz()
+      public void SendToEHealth()
       {
-        this.ow.send_to_ebarimt(true);
+        this.form.send_to_ebarimt(true);
       }
     }
 
-    private sealed class z
+    private sealed class VatBillLookup
     {
-      public PMain.y pb;
-      public string pa;
+      public PMain.PaySteps paySteps;
+      public string billId;
 
       /// <summary>
       /// The terminal's sale leaves its VAT data in vatDataResult; pa takes its billId, or stays
       /// empty when there is none.
       /// </summary>
-      public void pc()
+      public void ReadBillId()
       {
-        this.pa = string.Empty;
+        this.billId = string.Empty;
         EBarimt_Staffs.VatDataResult vatData = EBarimt_Staffs.Actions.vatDataResult;
         if (vatData != null && vatData.billId != null)
-          this.pa = vatData.billId;
+          this.billId = vatData.billId;
       }
     }
   }

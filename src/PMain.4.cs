@@ -92,7 +92,7 @@ namespace FTulult
                 {
                     FCartPassword fCartPassword = new FCartPassword();
                     fCartPassword.pass_code = dataRow["pass_code"].ToString();
-                    // Cancelling the password returns before sumValue1, sumValue2, io or any control is touched,
+                    // Cancelling the password returns before sumValue1, sumValue2, cart_id or any control is touched,
                     // so no discount is applied.
                     if (fCartPassword.ShowDialog() != DialogResult.OK)
                     {
@@ -103,15 +103,15 @@ namespace FTulult
                 }
                 this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
                 this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
-                this.io = Convert.ToInt32(dataRow["kart_id"]);
-                this.ld.Text = dataRow["code"].ToString();
+                this.cart_id = Convert.ToInt32(dataRow["kart_id"]);
+                this.tbDiscountCard.Text = dataRow["code"].ToString();
                 // The discount is capped at half of the total. For example, a total of 10000 with
                 // tulbur1 + tulbur2 = 7000 gives 5000, while a sum of 3000 stays 3000.
                 this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
                 this.logFullSum.Properties.ReadOnly = true;
                 this.calcEdit1.Properties.ReadOnly = true;
-                this.ld.Properties.ReadOnly = true;
-                this.le.Enabled = false;
+                this.tbDiscountCard.Properties.ReadOnly = true;
+                this.btnCheckDiscountCode.Enabled = false;
                 this.logWatiSum.Select();
                 this.logWatiSum.SelectAll();
                 return;
@@ -121,17 +121,17 @@ namespace FTulult
 
         private void btnCheckDiscountCode_Click(object sender, EventArgs e)
         {
-            if (this.ld.Text.Trim() == string.Empty)
+            if (this.tbDiscountCard.Text.Trim() == string.Empty)
             {
                 FormPlugin.SetOrShowErrMsg("Хямдралын карт кодоо оруулна уу!");
                 return;
             }
-            FormPlugin.DBRes.AddParam(new SqlParameter("@code", SqlDbType.NVarChar, 200)).Value = this.ld.Text.Trim();
+            FormPlugin.DBRes.AddParam(new SqlParameter("@code", SqlDbType.NVarChar, 200)).Value = this.tbDiscountCard.Text.Trim();
             FormPlugin.DBRes.AddParam(new SqlParameter("@tulultuluh_niit_dun", SqlDbType.Decimal)).Value = this.ceLogFullSum.Value;
             FormPlugin.DBRes.Fill(this.ds, "Tulult_check_tulult_cart_by_cart_code_info", "dt_check_code");
             if (this.ds.Tables["dt_check_code"].Rows.Count == 0)
             {
-                FormPlugin.SetOrShowErrMsg(this.ld.Text.Trim() + " код бүхий хөнгөлөлийн карт олдсонгүй!");
+                FormPlugin.SetOrShowErrMsg(this.tbDiscountCard.Text.Trim() + " код бүхий хөнгөлөлийн карт олдсонгүй!");
                 return;
             }
             DataRow dataRow = this.ds.Tables["dt_check_code"].Rows[0];
@@ -148,7 +148,7 @@ namespace FTulult
             }
             this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
             this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
-            this.io = Convert.ToInt32(dataRow["kart_id"]);
+            this.cart_id = Convert.ToInt32(dataRow["kart_id"]);
             // The same half-of-total cap as the card picker. The values typed in and the values
             // picked from the list must stay in step.
             this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
@@ -157,21 +157,21 @@ namespace FTulult
             this.luContMember.EditValue = dataRow["partner_id"];
             this.logFullSum.Properties.ReadOnly = true;
             this.calcEdit1.Properties.ReadOnly = true;
-            this.ld.Properties.ReadOnly = true;
-            this.le.Enabled = false;
+            this.tbDiscountCard.Properties.ReadOnly = true;
+            this.btnCheckDiscountCode.Enabled = false;
             this.logWatiSum.Select();
             this.logWatiSum.SelectAll();
         }
 
         /// <summary>
-        /// Clears the discount state; io = -1 means no card.
+        /// Clears the discount state; cart_id = -1 means no card.
         /// </summary>
         private void btnUnitalchlahBtn_Click(object sender, EventArgs e)
         {
             this.sumValue1 = 0m;
             this.sumValue2 = 0m;
-            this.io = -1;
-            this.ld.EditValue = null;
+            this.cart_id = -1;
+            this.tbDiscountCard.EditValue = null;
             this.logFullSum.Value = 0m;
             // The amount and calcEdit1 become editable again only when propert_load() returns false.
             if (!this.propert_load())
@@ -179,10 +179,10 @@ namespace FTulult
                 this.logFullSum.Properties.ReadOnly = false;
                 this.calcEdit1.Properties.ReadOnly = false;
             }
-            this.ld.Properties.ReadOnly = false;
-            this.le.Enabled = true;
-            this.ld.Select();
-            this.ld.SelectAll();
+            this.tbDiscountCard.Properties.ReadOnly = false;
+            this.btnCheckDiscountCode.Enabled = true;
+            this.tbDiscountCard.Select();
+            this.tbDiscountCard.SelectAll();
         }
 
         private void tbDiscountCard_KeyDown(object sender, KeyEventArgs e)
@@ -198,19 +198,19 @@ namespace FTulult
         {
             FChooseAccount fChooseAccount = new FChooseAccount();
             fChooseAccount.Conn = this.Conn;
-            // hy = -1 means no account yet, so nothing is preselected.
-            if (this.hy > -1)
+            // bank_account_id = -1 means no account yet, so nothing is preselected.
+            if (this.bank_account_id > -1)
             {
-                fChooseAccount.choose_account_id = this.hy;
+                fChooseAccount.choose_account_id = this.bank_account_id;
             }
             fChooseAccount.acc_kind = "Settlement";
             fChooseAccount.tulbur_helber = "Khanbank";
             if (fChooseAccount.ShowDialog() == DialogResult.OK)
             {
-                this.hy = fChooseAccount.bteAccount._choosed_id;
-                this.lq.Appearance.BackColor = Color.FromArgb(192, 255, 192);
-                this.lq.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
-                this.lq.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
+                this.bank_account_id = fChooseAccount.bteAccount._choosed_id;
+                this.btnAccountTails.Appearance.BackColor = Color.FromArgb(192, 255, 192);
+                this.btnAccountTails.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
+                this.btnAccountTails.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
                 // The remaining balance is filled in only when the field is empty. For example,
                 // 50000 to pay with 20000 paid gives 30000.
                 if (this.logWatiSum.Value == 0m)
@@ -223,9 +223,9 @@ namespace FTulult
             else
             {
                 // Cancelling clears the highlight but keeps the previously chosen account id.
-                this.lq.Appearance.BackColor = Color.Empty;
-                this.lq.Appearance.BackColor2 = Color.Empty;
-                this.lq.Appearance.BorderColor = Color.Empty;
+                this.btnAccountTails.Appearance.BackColor = Color.Empty;
+                this.btnAccountTails.Appearance.BackColor2 = Color.Empty;
+                this.btnAccountTails.Appearance.BorderColor = Color.Empty;
             }
             fChooseAccount.Dispose();
         }
@@ -259,23 +259,23 @@ namespace FTulult
         {
             FChooseAccount fChooseAccount = new FChooseAccount();
             fChooseAccount.Conn = this.Conn;
-            // Until an account is chosen, ia is offered as the default.
-            if (this.hz == -1)
+            // Until an account is chosen, default_zengin_account_id is offered as the default.
+            if (this.zengin_account_id == -1)
             {
-                fChooseAccount.choose_account_id = this.ia;
+                fChooseAccount.choose_account_id = this.default_zengin_account_id;
             }
             else
             {
-                fChooseAccount.choose_account_id = this.hz;
+                fChooseAccount.choose_account_id = this.zengin_account_id;
             }
             fChooseAccount.acc_kind = "Settlement";
             fChooseAccount.tulbur_helber = "Zengin";
             if (fChooseAccount.ShowDialog() == DialogResult.OK)
             {
-                this.hz = fChooseAccount.bteAccount._choosed_id;
-                this.lk.Appearance.BackColor = Color.FromArgb(192, 255, 192);
-                this.lk.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
-                this.lk.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
+                this.zengin_account_id = fChooseAccount.bteAccount._choosed_id;
+                this.btnAccountStyree.Appearance.BackColor = Color.FromArgb(192, 255, 192);
+                this.btnAccountStyree.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
+                this.btnAccountStyree.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
                 if (this.logQtyCalcEdit.Value == 0m)
                 {
                     this.logQtyCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
@@ -285,9 +285,9 @@ namespace FTulult
             }
             else
             {
-                this.lk.Appearance.BackColor = Color.Empty;
-                this.lk.Appearance.BackColor2 = Color.Empty;
-                this.lk.Appearance.BorderColor = Color.Empty;
+                this.btnAccountStyree.Appearance.BackColor = Color.Empty;
+                this.btnAccountStyree.Appearance.BackColor2 = Color.Empty;
+                this.btnAccountStyree.Appearance.BorderColor = Color.Empty;
             }
             fChooseAccount.Dispose();
         }
@@ -296,19 +296,19 @@ namespace FTulult
         {
             FChooseAccount fChooseAccount = new FChooseAccount();
             fChooseAccount.Conn = this.Conn;
-            // ib = -1 means no account yet, so nothing is preselected.
-            if (this.ib > -1)
+            // discount_account_id = -1 means no account yet, so nothing is preselected.
+            if (this.discount_account_id > -1)
             {
-                fChooseAccount.choose_account_id = this.ib;
+                fChooseAccount.choose_account_id = this.discount_account_id;
             }
             fChooseAccount.acc_kind = "Settlement";
             fChooseAccount.tulbur_helber = "Discount";
             if (fChooseAccount.ShowDialog() == DialogResult.OK)
             {
-                this.ib = fChooseAccount.bteAccount._choosed_id;
-                this.lm.Appearance.BackColor = Color.FromArgb(192, 255, 192);
-                this.lm.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
-                this.lm.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
+                this.discount_account_id = fChooseAccount.bteAccount._choosed_id;
+                this.btnCardAccountTails.Appearance.BackColor = Color.FromArgb(192, 255, 192);
+                this.btnCardAccountTails.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
+                this.btnCardAccountTails.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
                 if (this.amountCalcEdit.Value == 0m)
                 {
                     this.amountCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
@@ -318,9 +318,9 @@ namespace FTulult
             }
             else
             {
-                this.lm.Appearance.BackColor = Color.Empty;
-                this.lm.Appearance.BackColor2 = Color.Empty;
-                this.lm.Appearance.BorderColor = Color.Empty;
+                this.btnCardAccountTails.Appearance.BackColor = Color.Empty;
+                this.btnCardAccountTails.Appearance.BackColor2 = Color.Empty;
+                this.btnCardAccountTails.Appearance.BorderColor = Color.Empty;
             }
             fChooseAccount.Dispose();
         }
@@ -329,12 +329,12 @@ namespace FTulult
         {
             // All three QPay buttons start hidden, so at most the one chosen below becomes
             // visible.
-            this.mj.Enabled = false;
-            this.mj.Visible = false;
-            this.mk.Enabled = false;
-            this.mk.Visible = false;
-            this.mo.Enabled = false;
-            this.mo.Visible = false;
+            this.btnQpayLong.Enabled = false;
+            this.btnQpayLong.Visible = false;
+            this.btnQpayHaaliga.Enabled = false;
+            this.btnQpayHaaliga.Visible = false;
+            this.btnQpayAccountBuurtgul.Enabled = false;
+            this.btnQpayAccountBuurtgul.Visible = false;
 
             FormPlugin.DBRes.AddParam(new SqlParameter("@warehouse_id", SqlDbType.Int)).Value = FormPlugin.DefaultSettings.active_warehouse_id;
             FormPlugin.DBRes.AddParam(new SqlParameter("@which_pc", SqlDbType.NVarChar, 50)).Value = FormPlugin.com_hdd_id;
@@ -346,13 +346,13 @@ namespace FTulult
                 FormPlugin.DBRes.Fill(this.ds, "Tulult_check_merchant_account_available", "dtHaveMerhantAccounts");
                 if (this.ds.Tables["dtHaveMerhantAccounts"].Rows.Count > 0)
                 {
-                    this.mk.Enabled = true;
-                    this.mk.Visible = true;
+                    this.btnQpayHaaliga.Enabled = true;
+                    this.btnQpayHaaliga.Visible = true;
                 }
                 else
                 {
-                    this.mo.Enabled = true;
-                    this.mo.Visible = true;
+                    this.btnQpayAccountBuurtgul.Enabled = true;
+                    this.btnQpayAccountBuurtgul.Visible = true;
                 }
                 return;
             }
@@ -368,10 +368,10 @@ namespace FTulult
             else
             {
                 this.iswaticash = true;
-                this.mj.Enabled = true;
-                this.mj.Visible = true;
-                this.lv.Visible = true;
-                this.ls.Visible = true;
+                this.btnQpayLong.Enabled = true;
+                this.btnQpayLong.Visible = true;
+                this.btnDigiPayAccount.Visible = true;
+                this.btnQpayAccountAvta.Visible = true;
 
                 QPayStaffs.local_merchant_id = Convert.ToInt32(this.ds.Tables[this.is_qp_tests].Rows[0]["merchant_id"]);
                 QPayStaffs.branch_code = this.ds.Tables[this.is_qp_tests].Rows[0]["id"].ToString();
@@ -409,7 +409,7 @@ namespace FTulult
                 return;
             // Once a QPay payment is marked paid, or a DigiPay row id is recorded, no new request
             // is started.
-            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.ix || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
+            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.isQPayPaid || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.digipay_row_id > -1)
                 return;
 
             // Calling this directly without a choice defaults to QPay.
@@ -427,7 +427,7 @@ namespace FTulult
                 return;
             }
 
-            this.mj.Visible = false;
+            this.btnQpayLong.Visible = false;
             this.digipayment.Visible = true;
             // A request needs both the token and suulgats_id. Only the message shown differs with
             // internet access.
@@ -454,22 +454,22 @@ namespace FTulult
 
         private void Qpayhandler_onFinished(bool which_action, string message, DialogResult e)
         {
-            // which_action true marks a paid request: the amount is locked and ix blocks any
+            // which_action true marks a paid request: the amount is locked and isQPayPaid blocks any
             // further QPay request.
             if (which_action)
             {
                 this.rlTranPrintFrom.Properties.ReadOnly = true;
-                this.iz = this.digipayment.qpay_row_id;
-                this.ix = true;
+                this.qpay_row_id = this.digipayment.qpay_row_id;
+                this.isQPayPaid = true;
                 if (message == string.Empty)
                     //Төлбөр төлөгдсөн.
                     MessageBox.Show(this, "Төлбөр амжилттай төлөгдлөө.");
                 else
                     MessageBox.Show(this, message);
 
-                // Pay_Click is called only when the dialog result is OK and iy is false. A paid result
+                // Pay_Click is called only when the dialog result is OK and isPayRunning is false. A paid result
                 // with another dialog result only locks the amount and stores the row id.
-                if (e == DialogResult.OK && !this.iy)
+                if (e == DialogResult.OK && !this.isPayRunning)
                 {
                     this.Pay_Click(null, null);
                 }
@@ -492,8 +492,8 @@ namespace FTulult
             //хэрвээ мерчэнт бүртгэгдсэн бол
             if (fQPayActivateForSuulgats.branch_code != string.Empty)
             {
-                this.mk.Enabled = false;
-                this.mk.Visible = false;
+                this.btnQpayHaaliga.Enabled = false;
+                this.btnQpayHaaliga.Visible = false;
 
                 QPayQrSettingJustified();
 
@@ -529,7 +529,7 @@ namespace FTulult
 
         private void btnNegTSelectWay_Click(object sender, EventArgs e)
         {
-            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.ix || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.jb > -1)
+            if (this.qPayOption == FQPayOption.QPayOptions.QPay && this.isQPayPaid || this.qPayOption == FQPayOption.QPayOptions.DigiPay && this.digipay_row_id > -1)
                 return;
 
             this.qPayOption = FQPayOption.QPayOptions.None;
@@ -564,7 +564,7 @@ namespace FTulult
                 //Хэрвээ төлбөр төлөх цонх нь нээлттэй бол алдаа өгнө. Тиймээс stop команд сонгов.
                 this.digipayment.Stop("Төхөөрөмж зөөж төлөхөөр сонголоо.");
                 this.digipayment.Visible = false;
-                this.mj.Visible = true;
+                this.btnQpayLong.Visible = true;
             }
 
             this.rlTranPrintFrom.Select();
@@ -593,10 +593,10 @@ namespace FTulult
                 digipay.amount = this.rlTranPrintFrom.Value;
                 digipay.ShowDialog();
                 // The payment is recorded only when both the order and the payment succeeded;
-                // otherwise jb stays as it was.
+                // otherwise digipay_row_id stays as it was.
                 if (digipay.resp_is_create_order_succeeded && digipay.resp_is_payment_succeeded)
                 {
-                    this.jb = digipay.digipay_row_id;
+                    this.digipay_row_id = digipay.digipay_row_id;
                     // IsForcePrint is set before Pay_Click runs so that call sees it.
                     IsForcePrint = true;
                     this.Pay_Click(null, null);

@@ -23,48 +23,48 @@ namespace FTulult
 		/// </summary>
 		private void label1_MouseDown(object sender, MouseEventArgs e)
 		{
-			jc = true;
-			jd = e.X;
-			je = e.Y;
+			isDragging = true;
+			dragX = e.X;
+			dragY = e.Y;
 		}
 
 		private void label1_MouseUp(object sender, MouseEventArgs e)
 		{
-			jc = false;
-			jd = -1;
-			je = -1;
+			isDragging = false;
+			dragX = -1;
+			dragY = -1;
 		}
 
 		private void label1_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (jc)
+			if (isDragging)
 			{
 				// Shifts the form by how far the pointer moved from the stored press point.
-				this.Left = this.Left + (e.X - jd);
-				this.Top = this.Top + (e.Y - je);
+				this.Left = this.Left + (e.X - dragX);
+				this.Top = this.Top + (e.Y - dragY);
 			}
 		}
 
-		private void xrayLabel1_MouseDown(object sender, MouseEventArgs e)
+		private void label2_MouseDown(object sender, MouseEventArgs e)
 		{
-			jc = true;
-			jd = e.X;
-			je = e.Y;
+			isDragging = true;
+			dragX = e.X;
+			dragY = e.Y;
 		}
 
-		private void xrayLabel1_MouseUp(object sender, MouseEventArgs e)
+		private void label2_MouseUp(object sender, MouseEventArgs e)
 		{
-			jc = false;
-			jd = -1;
-			je = -1;
+			isDragging = false;
+			dragX = -1;
+			dragY = -1;
 		}
 
-		private void xrayLabel1_MouseMove(object sender, MouseEventArgs e)
+		private void label2_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (jc)
+			if (isDragging)
 			{
-				this.Left = this.Left + (e.X - jd);
-				this.Top = this.Top + (e.Y - je);
+				this.Left = this.Left + (e.X - dragX);
+				this.Top = this.Top + (e.Y - dragY);
 			}
 		}
 		/// <summary>
@@ -288,7 +288,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 			return true;
 		}
 
-        private void xrayLabel2_Click(object sender, EventArgs e)
+        private void Cancel_Click(object sender, EventArgs e)
         {
 			this.DialogResult = DialogResult.Cancel;
         }
@@ -309,7 +309,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 			return is_not_ebarimt;
 		}
 
-		private void filter_button2_Click(object sender, EventArgs e)
+		private void LateReceiptReason_Click(object sender, EventArgs e)
         {
 			object[] ob = new object[] { this.full_id, this.today };
 			object[] res = ShowModule("fqpay.dll", ob).resultList;
@@ -329,13 +329,13 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 			}
 		}
 
-        private void filter_button2_DoubleClick(object sender, EventArgs e)
+        private void LateReceiptReasonMenu_Click(object sender, EventArgs e)
         {
 			// The click handler ignores sender and e, so nulls are allowed.
-			filter_button2_Click(null, null);
+			LateReceiptReason_Click(null, null);
         }
 
-        private void xrayLabel3_Click(object sender, EventArgs e)
+        private void RegistrationCardCheck_Click(object sender, EventArgs e)
         {
             if (full_id == string.Empty)
             {
@@ -349,7 +349,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 			dlg.Dispose();
 		}
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void bonusPointMsgBoxTimer_Tick(object sender, EventArgs e)
         {
 			tickCount++;
 			try

@@ -2,18 +2,18 @@ namespace FTulult
 {
     partial class PMain
     {
-        private DevExpress.XtraEditors.TextEdit kw;
-        private DevExpress.XtraEditors.TextEdit ld;
-        private DevExpress.XtraEditors.SimpleButton le;
-        private DevExpress.XtraEditors.SimpleButton lk;
-        private DevExpress.XtraEditors.SimpleButton lm;
-        private DevExpress.XtraEditors.SimpleButton lq;
-        private DevExpress.XtraEditors.SimpleButton ls;
-        private DevExpress.XtraEditors.SimpleButton lv;
-        private DevExpress.XtraEditors.SimpleButton mj;
-        private DevExpress.XtraEditors.SimpleButton mk;
-        private DevExpress.XtraEditors.SimpleButton mo;
-        private DevExpress.XtraEditors.LabelControl lp;
+        private DevExpress.XtraEditors.TextEdit tbCompanyName;
+        private DevExpress.XtraEditors.TextEdit tbDiscountCard;
+        private DevExpress.XtraEditors.SimpleButton btnCheckDiscountCode;
+        private DevExpress.XtraEditors.SimpleButton btnAccountStyree;
+        private DevExpress.XtraEditors.SimpleButton btnCardAccountTails;
+        private DevExpress.XtraEditors.SimpleButton btnAccountTails;
+        private DevExpress.XtraEditors.SimpleButton btnQpayAccountAvta;
+        private DevExpress.XtraEditors.SimpleButton btnDigiPayAccount;
+        private DevExpress.XtraEditors.SimpleButton btnQpayLong;
+        private DevExpress.XtraEditors.SimpleButton btnQpayHaaliga;
+        private DevExpress.XtraEditors.SimpleButton btnQpayAccountBuurtgul;
+        private DevExpress.XtraEditors.LabelControl lblCreditEndDate;
 
         #region Windows Form Designer generated code
 
@@ -58,7 +58,7 @@ namespace FTulult
             this.tbTuluhDun = new DevExpress.XtraEditors.CalcEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.logWatiSum = new DevExpress.XtraEditors.CalcEdit();
-            this.lq = new DevExpress.XtraEditors.SimpleButton();
+            this.btnAccountTails = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.logDistSum = new DevExpress.XtraEditors.CalcEdit();
             this.btnSalesTypeValues = new DevExpress.XtraEditors.SimpleButton();
@@ -67,11 +67,11 @@ namespace FTulult
             this.lbCashSum = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.logQtyCalcEdit = new DevExpress.XtraEditors.CalcEdit();
-            this.lk = new DevExpress.XtraEditors.SimpleButton();
+            this.btnAccountStyree = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
             this.amountCalcEdit = new DevExpress.XtraEditors.CalcEdit();
-            this.lm = new DevExpress.XtraEditors.SimpleButton();
-            this.lp = new DevExpress.XtraEditors.LabelControl();
+            this.btnCardAccountTails = new DevExpress.XtraEditors.SimpleButton();
+            this.lblCreditEndDate = new DevExpress.XtraEditors.LabelControl();
             this.deDateEndAU = new DevExpress.XtraEditors.DateEdit();
             this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
             this.tbTulsunDun = new DevExpress.XtraEditors.CalcEdit();
@@ -87,10 +87,10 @@ namespace FTulult
             this.textEdit1 = new DevExpress.XtraEditors.TextEdit();
             this.simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
-            this.kw = new DevExpress.XtraEditors.TextEdit();
+            this.tbCompanyName = new DevExpress.XtraEditors.TextEdit();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
-            this.ld = new DevExpress.XtraEditors.TextEdit();
-            this.le = new DevExpress.XtraEditors.SimpleButton();
+            this.tbDiscountCard = new DevExpress.XtraEditors.TextEdit();
+            this.btnCheckDiscountCode = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButton3 = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButton4 = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl19 = new DevExpress.XtraEditors.LabelControl();
@@ -104,11 +104,11 @@ namespace FTulult
             this.tbClmOFAccountCode = new DevExpress.XtraEditors.ComboBoxEdit();
             this.lbl_from_eb = new DevExpress.XtraEditors.LabelControl();
             this.btnTakeBarcode = new DevExpress.XtraEditors.SimpleButton();
-            this.mj = new DevExpress.XtraEditors.SimpleButton();
-            this.ls = new DevExpress.XtraEditors.SimpleButton();
-            this.lv = new DevExpress.XtraEditors.SimpleButton();
-            this.mk = new DevExpress.XtraEditors.SimpleButton();
-            this.mo = new DevExpress.XtraEditors.SimpleButton();
+            this.btnQpayLong = new DevExpress.XtraEditors.SimpleButton();
+            this.btnQpayAccountAvta = new DevExpress.XtraEditors.SimpleButton();
+            this.btnDigiPayAccount = new DevExpress.XtraEditors.SimpleButton();
+            this.btnQpayHaaliga = new DevExpress.XtraEditors.SimpleButton();
+            this.btnQpayAccountBuurtgul = new DevExpress.XtraEditors.SimpleButton();
             this.digipayment = new FQPay_staffs.UQPay();
             this.labelControl18 = new DevExpress.XtraEditors.LabelControl();
             this.chkBoxUseMenu = new DevExpress.XtraEditors.CheckEdit();
@@ -154,9 +154,9 @@ namespace FTulult
             this.label2.Size = new System.Drawing.Size(300, 40);
             this.label2.Text = "Баруун товч: F-товчны цэс";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.label2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.xrayLabel1_MouseDown);
-            this.label2.MouseMove += new System.Windows.Forms.MouseEventHandler(this.xrayLabel1_MouseMove);
-            this.label2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.xrayLabel1_MouseUp);
+            this.label2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.label2_MouseDown);
+            this.label2.MouseMove += new System.Windows.Forms.MouseEventHandler(this.label2_MouseMove);
+            this.label2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.label2_MouseUp);
             // 
             // panel2
             // 
@@ -186,7 +186,7 @@ namespace FTulult
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new System.Drawing.Size(70, 40);
             this.toolStripMenuItem1.Text = "Болих";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.xrayLabel2_Click);
+            this.toolStripMenuItem1.Click += new System.EventHandler(this.Cancel_Click);
             // 
             // toolStripMenuItem2
             // 
@@ -242,7 +242,7 @@ namespace FTulult
             this.toolStripMenuItem7.ShortcutKeys = System.Windows.Forms.Keys.F6;
             this.toolStripMenuItem7.Size = new System.Drawing.Size(219, 22);
             this.toolStripMenuItem7.Text = "Хөнгөлөлтийн карт";
-            this.toolStripMenuItem7.Click += new System.EventHandler(this.SelectTextField);
+            this.toolStripMenuItem7.Click += new System.EventHandler(this.SelectDiscountCard);
             // 
             // toolStripMenuItem8
             // 
@@ -267,7 +267,7 @@ namespace FTulult
             this.cmsEBarimtNoughtFeature.ShortcutKeys = System.Windows.Forms.Keys.F9;
             this.cmsEBarimtNoughtFeature.Size = new System.Drawing.Size(219, 22);
             this.cmsEBarimtNoughtFeature.Text = "Хоцролтын шалтгаан";
-            this.cmsEBarimtNoughtFeature.Click += new System.EventHandler(this.filter_button2_DoubleClick);
+            this.cmsEBarimtNoughtFeature.Click += new System.EventHandler(this.LateReceiptReasonMenu_Click);
             // 
             // tmOFOption
             // 
@@ -276,7 +276,7 @@ namespace FTulult
             this.tmOFOption.ShortcutKeys = System.Windows.Forms.Keys.F11;
             this.tmOFOption.Size = new System.Drawing.Size(219, 22);
             this.tmOFOption.Text = "OF хасалт";
-            this.tmOFOption.Click += new System.EventHandler(this.OfflineAction2);
+            this.tmOFOption.Click += new System.EventHandler(this.OFOption_Click);
             // 
             // tmOFAccountCodeEdit
             // 
@@ -285,7 +285,7 @@ namespace FTulult
             this.tmOFAccountCodeEdit.ShortcutKeys = System.Windows.Forms.Keys.F12;
             this.tmOFAccountCodeEdit.Size = new System.Drawing.Size(219, 22);
             this.tmOFAccountCodeEdit.Text = "OF дансны код";
-            this.tmOFAccountCodeEdit.Click += new System.EventHandler(this.OfflineAction1);
+            this.tmOFAccountCodeEdit.Click += new System.EventHandler(this.OFAccountCodeEdit_Click);
             // 
             // labelControl1
             // 
@@ -432,7 +432,7 @@ namespace FTulult
             this.btnOFConvertionMode.TabIndex = 33;
             this.btnOFConvertionMode.Visible = false;
             this.btnOFConvertionMode.Text = "OF";
-            this.btnOFConvertionMode.Click += new System.EventHandler(this.OfflineAction2);
+            this.btnOFConvertionMode.Click += new System.EventHandler(this.OFOption_Click);
             // 
             // labelControl4
             // 
@@ -474,14 +474,14 @@ namespace FTulult
             this.logWatiSum.Enter += new System.EventHandler(this.SelectAllReceived);
             this.logWatiSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput1_KeyDown);
             // 
-            // lq
+            // btnAccountTails
             // 
-            this.lq.Location = new System.Drawing.Point(315, 223);
-            this.lq.Name = "lq";
-            this.lq.Size = new System.Drawing.Size(90, 22);
-            this.lq.TabIndex = 34;
-            this.lq.Text = "Данс";
-            this.lq.Click += new System.EventHandler(this.btnAccountTails_Click);
+            this.btnAccountTails.Location = new System.Drawing.Point(315, 223);
+            this.btnAccountTails.Name = "btnAccountTails";
+            this.btnAccountTails.Size = new System.Drawing.Size(90, 22);
+            this.btnAccountTails.TabIndex = 34;
+            this.btnAccountTails.Text = "Данс";
+            this.btnAccountTails.Click += new System.EventHandler(this.btnAccountTails_Click);
             // 
             // labelControl6
             // 
@@ -559,14 +559,14 @@ namespace FTulult
             this.logQtyCalcEdit.EditValueChanged += new System.EventHandler(this.RecalculateOnChange6);
             this.logQtyCalcEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput4_KeyDown);
             // 
-            // lk
+            // btnAccountStyree
             // 
-            this.lk.Location = new System.Drawing.Point(315, 307);
-            this.lk.Name = "lk";
-            this.lk.Size = new System.Drawing.Size(90, 22);
-            this.lk.TabIndex = 37;
-            this.lk.Text = "Данс";
-            this.lk.Click += new System.EventHandler(this.btnAccountStyree_Click);
+            this.btnAccountStyree.Location = new System.Drawing.Point(315, 307);
+            this.btnAccountStyree.Name = "btnAccountStyree";
+            this.btnAccountStyree.Size = new System.Drawing.Size(90, 22);
+            this.btnAccountStyree.TabIndex = 37;
+            this.btnAccountStyree.Text = "Данс";
+            this.btnAccountStyree.Click += new System.EventHandler(this.btnAccountStyree_Click);
             // 
             // labelControl9
             // 
@@ -585,23 +585,23 @@ namespace FTulult
             this.amountCalcEdit.EditValueChanged += new System.EventHandler(this.CreditAmount_Changed);
             this.amountCalcEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput5_KeyDown);
             // 
-            // lm
+            // btnCardAccountTails
             // 
-            this.lm.Location = new System.Drawing.Point(315, 335);
-            this.lm.Name = "lm";
-            this.lm.Size = new System.Drawing.Size(90, 22);
-            this.lm.TabIndex = 38;
-            this.lm.Text = "Данс";
-            this.lm.Click += new System.EventHandler(this.btnCardAccountTails_Click);
+            this.btnCardAccountTails.Location = new System.Drawing.Point(315, 335);
+            this.btnCardAccountTails.Name = "btnCardAccountTails";
+            this.btnCardAccountTails.Size = new System.Drawing.Size(90, 22);
+            this.btnCardAccountTails.TabIndex = 38;
+            this.btnCardAccountTails.Text = "Данс";
+            this.btnCardAccountTails.Click += new System.EventHandler(this.btnCardAccountTails_Click);
             // 
-            // lp
+            // lblCreditEndDate
             // 
-            this.lp.Location = new System.Drawing.Point(12, 366);
-            this.lp.Name = "lp";
-            this.lp.Size = new System.Drawing.Size(126, 13);
-            this.lp.TabIndex = 73;
-            this.lp.Visible = false;
-            this.lp.Text = "Зээл дуусах огноо:";
+            this.lblCreditEndDate.Location = new System.Drawing.Point(12, 366);
+            this.lblCreditEndDate.Name = "lblCreditEndDate";
+            this.lblCreditEndDate.Size = new System.Drawing.Size(126, 13);
+            this.lblCreditEndDate.TabIndex = 73;
+            this.lblCreditEndDate.Visible = false;
+            this.lblCreditEndDate.Text = "Зээл дуусах огноо:";
             // 
             // deDateEndAU
             // 
@@ -749,13 +749,13 @@ namespace FTulult
             this.labelControl15.TabIndex = 81;
             this.labelControl15.Text = "Байгууллага:";
             // 
-            // kw
+            // tbCompanyName
             // 
-            this.kw.Location = new System.Drawing.Point(540, 131);
-            this.kw.Name = "kw";
-            this.kw.Size = new System.Drawing.Size(200, 22);
-            this.kw.TabIndex = 10;
-            this.kw.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FocusReceivedOnEnter2_KeyDown);
+            this.tbCompanyName.Location = new System.Drawing.Point(540, 131);
+            this.tbCompanyName.Name = "tbCompanyName";
+            this.tbCompanyName.Size = new System.Drawing.Size(200, 22);
+            this.tbCompanyName.TabIndex = 10;
+            this.tbCompanyName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FocusReceivedOnEnter2_KeyDown);
             // 
             // labelControl16
             // 
@@ -765,22 +765,22 @@ namespace FTulult
             this.labelControl16.TabIndex = 82;
             this.labelControl16.Text = "Хөнгөлөлтийн карт:";
             // 
-            // ld
+            // tbDiscountCard
             // 
-            this.ld.Location = new System.Drawing.Point(540, 159);
-            this.ld.Name = "ld";
-            this.ld.Size = new System.Drawing.Size(110, 22);
-            this.ld.TabIndex = 11;
-            this.ld.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbDiscountCard_KeyDown);
+            this.tbDiscountCard.Location = new System.Drawing.Point(540, 159);
+            this.tbDiscountCard.Name = "tbDiscountCard";
+            this.tbDiscountCard.Size = new System.Drawing.Size(110, 22);
+            this.tbDiscountCard.TabIndex = 11;
+            this.tbDiscountCard.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbDiscountCard_KeyDown);
             // 
-            // le
+            // btnCheckDiscountCode
             // 
-            this.le.Location = new System.Drawing.Point(652, 159);
-            this.le.Name = "le";
-            this.le.Size = new System.Drawing.Size(50, 22);
-            this.le.TabIndex = 40;
-            this.le.Text = "Шалгах";
-            this.le.Click += new System.EventHandler(this.btnCheckDiscountCode_Click);
+            this.btnCheckDiscountCode.Location = new System.Drawing.Point(652, 159);
+            this.btnCheckDiscountCode.Name = "btnCheckDiscountCode";
+            this.btnCheckDiscountCode.Size = new System.Drawing.Size(50, 22);
+            this.btnCheckDiscountCode.TabIndex = 40;
+            this.btnCheckDiscountCode.Text = "Шалгах";
+            this.btnCheckDiscountCode.Click += new System.EventHandler(this.btnCheckDiscountCode_Click);
             // 
             // simpleButton3
             // 
@@ -857,7 +857,7 @@ namespace FTulult
             this.btnOFAccountCodeEdit.TabIndex = 43;
             this.btnOFAccountCodeEdit.Visible = false;
             this.btnOFAccountCodeEdit.Text = "Засах";
-            this.btnOFAccountCodeEdit.Click += new System.EventHandler(this.OfflineAction1);
+            this.btnOFAccountCodeEdit.Click += new System.EventHandler(this.OFAccountCodeEdit_Click);
             // 
             // lblClmOFAccountCode
             // 
@@ -896,61 +896,61 @@ namespace FTulult
             this.btnTakeBarcode.Text = "Баркод";
             this.btnTakeBarcode.Click += new System.EventHandler(this.NoAction);
             // 
-            // mj
+            // btnQpayLong
             // 
-            this.mj.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
-            this.mj.Appearance.Options.UseBackColor = true;
-            this.mj.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
-            this.mj.Location = new System.Drawing.Point(540, 366);
-            this.mj.Name = "mj";
-            this.mj.Size = new System.Drawing.Size(100, 22);
-            this.mj.TabIndex = 45;
-            this.mj.Visible = false;
-            this.mj.Text = "QPay хүсэлт";
-            this.mj.Click += new System.EventHandler(this.btnQpayLong_Click);
+            this.btnQpayLong.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
+            this.btnQpayLong.Appearance.Options.UseBackColor = true;
+            this.btnQpayLong.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
+            this.btnQpayLong.Location = new System.Drawing.Point(540, 366);
+            this.btnQpayLong.Name = "btnQpayLong";
+            this.btnQpayLong.Size = new System.Drawing.Size(100, 22);
+            this.btnQpayLong.TabIndex = 45;
+            this.btnQpayLong.Visible = false;
+            this.btnQpayLong.Text = "QPay хүсэлт";
+            this.btnQpayLong.Click += new System.EventHandler(this.btnQpayLong_Click);
             // 
-            // ls
+            // btnQpayAccountAvta
             // 
-            this.ls.Location = new System.Drawing.Point(645, 366);
-            this.ls.Name = "ls";
-            this.ls.Size = new System.Drawing.Size(95, 22);
-            this.ls.TabIndex = 46;
-            this.ls.Visible = false;
-            this.ls.Text = "QPay данс";
-            this.ls.Click += new System.EventHandler(this.btnQpayAccountAvta_Click);
+            this.btnQpayAccountAvta.Location = new System.Drawing.Point(645, 366);
+            this.btnQpayAccountAvta.Name = "btnQpayAccountAvta";
+            this.btnQpayAccountAvta.Size = new System.Drawing.Size(95, 22);
+            this.btnQpayAccountAvta.TabIndex = 46;
+            this.btnQpayAccountAvta.Visible = false;
+            this.btnQpayAccountAvta.Text = "QPay данс";
+            this.btnQpayAccountAvta.Click += new System.EventHandler(this.btnQpayAccountAvta_Click);
             // 
-            // lv
+            // btnDigiPayAccount
             // 
-            this.lv.Location = new System.Drawing.Point(645, 394);
-            this.lv.Name = "lv";
-            this.lv.Size = new System.Drawing.Size(95, 22);
-            this.lv.TabIndex = 47;
-            this.lv.Visible = false;
-            this.lv.Text = "DigiPay данс";
-            this.lv.Click += new System.EventHandler(this.btnDigiPayAccount_Click);
+            this.btnDigiPayAccount.Location = new System.Drawing.Point(645, 394);
+            this.btnDigiPayAccount.Name = "btnDigiPayAccount";
+            this.btnDigiPayAccount.Size = new System.Drawing.Size(95, 22);
+            this.btnDigiPayAccount.TabIndex = 47;
+            this.btnDigiPayAccount.Visible = false;
+            this.btnDigiPayAccount.Text = "DigiPay данс";
+            this.btnDigiPayAccount.Click += new System.EventHandler(this.btnDigiPayAccount_Click);
             // 
-            // mk
+            // btnQpayHaaliga
             // 
-            this.mk.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
-            this.mk.Appearance.Options.UseBackColor = true;
-            this.mk.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
-            this.mk.Location = new System.Drawing.Point(540, 394);
-            this.mk.Name = "mk";
-            this.mk.Size = new System.Drawing.Size(100, 22);
-            this.mk.TabIndex = 48;
-            this.mk.Visible = false;
-            this.mk.Text = "Мерчант";
-            this.mk.Click += new System.EventHandler(this.btnQpayHaaliga_Click);
+            this.btnQpayHaaliga.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
+            this.btnQpayHaaliga.Appearance.Options.UseBackColor = true;
+            this.btnQpayHaaliga.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
+            this.btnQpayHaaliga.Location = new System.Drawing.Point(540, 394);
+            this.btnQpayHaaliga.Name = "btnQpayHaaliga";
+            this.btnQpayHaaliga.Size = new System.Drawing.Size(100, 22);
+            this.btnQpayHaaliga.TabIndex = 48;
+            this.btnQpayHaaliga.Visible = false;
+            this.btnQpayHaaliga.Text = "Мерчант";
+            this.btnQpayHaaliga.Click += new System.EventHandler(this.btnQpayHaaliga_Click);
             // 
-            // mo
+            // btnQpayAccountBuurtgul
             // 
-            this.mo.Location = new System.Drawing.Point(540, 422);
-            this.mo.Name = "mo";
-            this.mo.Size = new System.Drawing.Size(100, 22);
-            this.mo.TabIndex = 49;
-            this.mo.Visible = false;
-            this.mo.Text = "Данс холбох";
-            this.mo.Click += new System.EventHandler(this.btnQpayAccountBuurtgul_Click);
+            this.btnQpayAccountBuurtgul.Location = new System.Drawing.Point(540, 422);
+            this.btnQpayAccountBuurtgul.Name = "btnQpayAccountBuurtgul";
+            this.btnQpayAccountBuurtgul.Size = new System.Drawing.Size(100, 22);
+            this.btnQpayAccountBuurtgul.TabIndex = 49;
+            this.btnQpayAccountBuurtgul.Visible = false;
+            this.btnQpayAccountBuurtgul.Text = "Данс холбох";
+            this.btnQpayAccountBuurtgul.Click += new System.EventHandler(this.btnQpayAccountBuurtgul_Click);
             // 
             // digipayment
             // 
@@ -968,7 +968,7 @@ namespace FTulult
             this.labelControl18.Size = new System.Drawing.Size(35, 13);
             this.labelControl18.TabIndex = 88;
             this.labelControl18.Text = "Болих";
-            this.labelControl18.Click += new System.EventHandler(this.xrayLabel2_Click);
+            this.labelControl18.Click += new System.EventHandler(this.Cancel_Click);
             // 
             // chkBoxUseMenu
             // 
@@ -987,7 +987,7 @@ namespace FTulult
             this.labelAttention.TabIndex = 52;
             this.labelAttention.Visible = false;
             this.labelAttention.Text = "Бүртгэлийн карт шалгах";
-            this.labelAttention.Click += new System.EventHandler(this.xrayLabel3_Click);
+            this.labelAttention.Click += new System.EventHandler(this.RegistrationCardCheck_Click);
             // 
             // btnCalcBarimt
             // 
@@ -997,7 +997,7 @@ namespace FTulult
             this.btnCalcBarimt.TabIndex = 53;
             this.btnCalcBarimt.Visible = false;
             this.btnCalcBarimt.Text = "Хоцролтын шалтгаан";
-            this.btnCalcBarimt.Click += new System.EventHandler(this.filter_button2_Click);
+            this.btnCalcBarimt.Click += new System.EventHandler(this.LateReceiptReason_Click);
             // 
             // PMain
             // 
@@ -1027,7 +1027,7 @@ namespace FTulult
             this.Controls.Add(this.tbTuluhDun);
             this.Controls.Add(this.labelControl5);
             this.Controls.Add(this.logWatiSum);
-            this.Controls.Add(this.lq);
+            this.Controls.Add(this.btnAccountTails);
             this.Controls.Add(this.labelControl6);
             this.Controls.Add(this.logDistSum);
             this.Controls.Add(this.btnSalesTypeValues);
@@ -1036,11 +1036,11 @@ namespace FTulult
             this.Controls.Add(this.lbCashSum);
             this.Controls.Add(this.labelControl7);
             this.Controls.Add(this.logQtyCalcEdit);
-            this.Controls.Add(this.lk);
+            this.Controls.Add(this.btnAccountStyree);
             this.Controls.Add(this.labelControl9);
             this.Controls.Add(this.amountCalcEdit);
-            this.Controls.Add(this.lm);
-            this.Controls.Add(this.lp);
+            this.Controls.Add(this.btnCardAccountTails);
+            this.Controls.Add(this.lblCreditEndDate);
             this.Controls.Add(this.deDateEndAU);
             this.Controls.Add(this.labelControl10);
             this.Controls.Add(this.tbTulsunDun);
@@ -1056,10 +1056,10 @@ namespace FTulult
             this.Controls.Add(this.textEdit1);
             this.Controls.Add(this.simpleButton2);
             this.Controls.Add(this.labelControl15);
-            this.Controls.Add(this.kw);
+            this.Controls.Add(this.tbCompanyName);
             this.Controls.Add(this.labelControl16);
-            this.Controls.Add(this.ld);
-            this.Controls.Add(this.le);
+            this.Controls.Add(this.tbDiscountCard);
+            this.Controls.Add(this.btnCheckDiscountCode);
             this.Controls.Add(this.simpleButton3);
             this.Controls.Add(this.simpleButton4);
             this.Controls.Add(this.labelControl19);
@@ -1073,11 +1073,11 @@ namespace FTulult
             this.Controls.Add(this.tbClmOFAccountCode);
             this.Controls.Add(this.lbl_from_eb);
             this.Controls.Add(this.btnTakeBarcode);
-            this.Controls.Add(this.mj);
-            this.Controls.Add(this.ls);
-            this.Controls.Add(this.lv);
-            this.Controls.Add(this.mk);
-            this.Controls.Add(this.mo);
+            this.Controls.Add(this.btnQpayLong);
+            this.Controls.Add(this.btnQpayAccountAvta);
+            this.Controls.Add(this.btnDigiPayAccount);
+            this.Controls.Add(this.btnQpayHaaliga);
+            this.Controls.Add(this.btnQpayAccountBuurtgul);
             this.Controls.Add(this.digipayment);
             this.Controls.Add(this.labelControl18);
             this.Controls.Add(this.chkBoxUseMenu);

@@ -71,24 +71,24 @@ namespace FTulult
         private int cont_member_rate_fromdata = -1;
         private int multiRefux = -1;
         private System.Windows.Forms.Timer bonusPointMsgBoxTimer = new System.Windows.Forms.Timer();
-        private int ii = -1;
-        private int io = -1;
-        private int jb = -1;
-        private int hy = -1;
-        private int hz = -1;
-        private int ib = -1;
-        private int ia = -1;
-        private int iz = -1;
-        private bool il = true;
-        private bool im = true;
-        private bool ic;
-        private bool ie;
-        private bool ix;
-        private bool iy;
-        private bool jc;
-        private int jd = -1;
-        private int je = -1;
-        private string ig = string.Empty;
+        private int epos_row_id = -1;
+        private int cart_id = -1;
+        private int digipay_row_id = -1;
+        private int bank_account_id = -1;
+        private int zengin_account_id = -1;
+        private int discount_account_id = -1;
+        private int default_zengin_account_id = -1;
+        private int qpay_row_id = -1;
+        private bool allowDiscountRecalc = true;
+        private bool allowCustomerSync = true;
+        private bool emdGroupFound;
+        private bool discountBaseLessVat;
+        private bool isQPayPaid;
+        private bool isPayRunning;
+        private bool isDragging;
+        private int dragX = -1;
+        private int dragY = -1;
+        private string merchantTin = string.Empty;
 
         private IContainer components;
         private CalcEdit ceOFSum;
@@ -393,10 +393,10 @@ namespace FTulult
                 int remainedDays = Convert.ToInt32((DateTime.Now - dtAutoEbarimtDate).TotalDays);
                 if (remainedDays < 7)
                 {
-                    // Ticks every 70 ms. timer1_Tick uses the saved fore color to restore
+                    // Ticks every 70 ms. bonusPointMsgBoxTimer_Tick uses the saved fore color to restore
                     // the button.
                     bonusPointMsgBoxTimer.Interval = 70;
-                    bonusPointMsgBoxTimer.Tick += new EventHandler(timer1_Tick);
+                    bonusPointMsgBoxTimer.Tick += new EventHandler(bonusPointMsgBoxTimer_Tick);
                     lbl_nought_from_eb_color = btnCalcBarimt.ForeColor;
                     bonusPointMsgBoxTimer.Start();
                 }

@@ -65,12 +65,12 @@ namespace FTulult.Tests
             Ui.ShowDialog(form, () =>
             {
                 var regno = Ui.Get<TextEdit>(form, "textEdit1");
-                var company = Ui.Get<TextEdit>(form, "kw");
+                var company = Ui.Get<TextEdit>(form, "tbCompanyName");
                 var customer = Ui.Get<LookUpEdit>(form, "luContMember");
                 regno.EditValue = " 5317878 ";
                 Ui.Call(form, "LookupCompanyName");
                 Assert.Equal("Эрүүл Эм ХХК", company.Text);
-                Assert.Equal("10000531787", Ui.Get<string>(form, "ig"));
+                Assert.Equal("10000531787", Ui.Get<string>(form, "merchantTin"));
                 regno.EditValue = "9999999";
                 Ui.Call(form, "LookupCompanyName");
                 Assert.Equal(string.Empty, company.Text);

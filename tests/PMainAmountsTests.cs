@@ -111,8 +111,8 @@ namespace FTulult.Tests
             {
                 Ui.Get<LookUpEdit>(form, "luContMember").EditValue = 2;
                 Ui.Answering(f => PickCard(f, "1234"), () => B(form, "simpleButton3").PerformClick());
-                Assert.Equal(CardId("CARD-1001"), Ui.Get<int>(form, "io"));
-                Assert.Equal("CARD-1001", Ui.Get<TextEdit>(form, "ld").Text);
+                Assert.Equal(CardId("CARD-1001"), Ui.Get<int>(form, "cart_id"));
+                Assert.Equal("CARD-1001", Ui.Get<TextEdit>(form, "tbDiscountCard").Text);
                 Assert.Equal(1500m, E(form, "logFullSum").Value);
                 Assert.Equal(28500m, form.tbTuluhDun.Value);
                 Assert.Empty(messages);
@@ -130,9 +130,9 @@ namespace FTulult.Tests
             Ui.ShowDialog(form, () =>
             {
                 var customer = Ui.Get<LookUpEdit>(form, "luContMember");
-                var code = Ui.Get<TextEdit>(form, "ld");
+                var code = Ui.Get<TextEdit>(form, "tbDiscountCard");
                 CalcEdit amount = E(form, "logFullSum");
-                SimpleButton pick = B(form, "simpleButton3"), check = B(form, "le");
+                SimpleButton pick = B(form, "simpleButton3"), check = B(form, "btnCheckDiscountCode");
 
                 pick.PerformClick();                           // no customer: a message, no list
                 Assert.Single(messages);
@@ -140,7 +140,7 @@ namespace FTulult.Tests
                 customer.EditValue = 2;                        // 10 %: 200
                 Ui.Answering(f => PickCard(f, "9999"), () => pick.PerformClick());
                 Assert.Equal(2, messages.Count);               // wrong password: no card
-                Assert.Equal(-1, Ui.Get<int>(form, "io"));
+                Assert.Equal(-1, Ui.Get<int>(form, "cart_id"));
                 Assert.Equal(200m, amount.Value);
 
                 code.Text = "NO-SUCH";
@@ -151,14 +151,14 @@ namespace FTulult.Tests
                 int asked = 0;
                 Ui.Answering(f => Ui.IsMessageBox(f) && ++asked > 0 && Ui.Close(f, DialogResult.No), () => check.PerformClick());
                 Assert.Equal(1, asked);
-                Assert.Equal(-1, Ui.Get<int>(form, "io"));
+                Assert.Equal(-1, Ui.Get<int>(form, "cart_id"));
                 Ui.Answering(f => Ui.IsMessageBox(f) && ++asked > 0 && Ui.Close(f, DialogResult.Yes), () => check.PerformClick());
                 Assert.Equal(2, asked);
-                Assert.Equal(CardId("CARD-2002"), Ui.Get<int>(form, "io"));
+                Assert.Equal(CardId("CARD-2002"), Ui.Get<int>(form, "cart_id"));
                 Assert.True(code.Properties.ReadOnly && amount.Properties.ReadOnly && !check.Enabled);
 
                 B(form, "simpleButton4").PerformClick();       // clear
-                Assert.Equal(-1, Ui.Get<int>(form, "io"));
+                Assert.Equal(-1, Ui.Get<int>(form, "cart_id"));
                 Assert.Equal(0m, amount.Value);
                 Assert.Equal("", code.Text);
                 Assert.False(code.Properties.ReadOnly || amount.Properties.ReadOnly || !check.Enabled);
@@ -166,7 +166,7 @@ namespace FTulult.Tests
                 customer.EditValue = 2;                        // own card by code: 1500 capped at 1000
                 code.Text = "CARD-1001";
                 check.PerformClick();
-                Assert.Equal(CardId("CARD-1001"), Ui.Get<int>(form, "io"));
+                Assert.Equal(CardId("CARD-1001"), Ui.Get<int>(form, "cart_id"));
                 Assert.Equal(1000m, amount.Value);
                 Assert.Equal(1000m, form.tbTuluhDun.Value);
                 Assert.Equal(3, messages.Count);
@@ -199,11 +199,11 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                int id = ChooseAccount(form, "lq", true)[1];
+                int id = ChooseAccount(form, "btnAccountTails", true)[1];
                 Assert.True(id > 0);
-                Assert.Equal(id, Ui.Get<int>(form, "hy"));
+                Assert.Equal(id, Ui.Get<int>(form, "bank_account_id"));
                 Assert.Equal(30000m, E(form, "logWatiSum").Value);
-                Assert.Equal(Green, B(form, "lq").Appearance.BackColor);
+                Assert.Equal(Green, B(form, "btnAccountTails").Appearance.BackColor);
             });
         }
 
@@ -218,9 +218,9 @@ namespace FTulult.Tests
                 // button, its account id, its amount field and the amount after the choice
                 var buttons = new[]
                 {
-                    Tuple.Create("lq", "hy", "logWatiSum", 5000m),      // not empty: kept
-                    Tuple.Create("lk", "hz", "logQtyCalcEdit", 24000m), // empty: the remainder
-                    Tuple.Create("lm", "ib", "amountCalcEdit", 1000m),
+                    Tuple.Create("btnAccountTails", "bank_account_id", "logWatiSum", 5000m),      // not empty: kept
+                    Tuple.Create("btnAccountStyree", "zengin_account_id", "logQtyCalcEdit", 24000m), // empty: the remainder
+                    Tuple.Create("btnCardAccountTails", "discount_account_id", "amountCalcEdit", 1000m),
                 };
                 foreach (var b in buttons)
                 {

@@ -86,8 +86,8 @@ namespace FTulult.Tests
             DialogResult result = Ui.ShowDialog(form, () =>
             {
                 Ui.Get<LookUpEdit>(form, "luContMember").EditValue = 2;
-                Ui.Get<TextEdit>(form, "ld").Text = "CARD-1001";
-                Ui.Get<SimpleButton>(form, "le").PerformClick();
+                Ui.Get<TextEdit>(form, "tbDiscountCard").Text = "CARD-1001";
+                Ui.Get<SimpleButton>(form, "btnCheckDiscountCode").PerformClick();
                 Edit(form, "logWatiSum").Value = 28500m;
                 Enter(Edit(form, "logWatiSum"));
             });

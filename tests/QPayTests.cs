@@ -59,7 +59,7 @@ namespace FTulult.Tests
                 var form = new PMain { dt_grid = Example.Sale() };
                 DialogResult result = Show(form, () =>
                 {
-                    Assert.True(Ui.Get<SimpleButton>(form, "mj").Visible);
+                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayLong").Visible);
                     Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
                     Ui.Call(form, "btnQpayLong_Click");
                 });
@@ -77,11 +77,11 @@ namespace FTulult.Tests
                 var form = new PMain { dt_grid = Example.Sale() };
                 Show(form, () =>
                 {
-                    Assert.True(Ui.Get<SimpleButton>(form, "mk").Visible);
-                    Assert.False(Ui.Get<SimpleButton>(form, "mo").Visible || Ui.Get<bool>(form, "iswaticash"));
-                    Ui.Get<SimpleButton>(form, "mk").PerformClick();   // a merchant is activated for this PC
-                    Assert.False(Ui.Get<SimpleButton>(form, "mk").Visible);
-                    Assert.True(Ui.Get<SimpleButton>(form, "mj").Visible && Ui.Get<bool>(form, "iswaticash"));
+                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayHaaliga").Visible);
+                    Assert.False(Ui.Get<SimpleButton>(form, "btnQpayAccountBuurtgul").Visible || Ui.Get<bool>(form, "iswaticash"));
+                    Ui.Get<SimpleButton>(form, "btnQpayHaaliga").PerformClick();   // a merchant is activated for this PC
+                    Assert.False(Ui.Get<SimpleButton>(form, "btnQpayHaaliga").Visible);
+                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayLong").Visible && Ui.Get<bool>(form, "iswaticash"));
                     Assert.False(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
                 });
             });
@@ -92,8 +92,8 @@ namespace FTulult.Tests
                 var form = new PMain { dt_grid = Example.Sale() };
                 Show(form, () =>
                 {
-                    Assert.True(Ui.Get<SimpleButton>(form, "mo").Visible && !Ui.Get<SimpleButton>(form, "mk").Visible);
-                    Ui.Get<SimpleButton>(form, "mo").PerformClick();
+                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayAccountBuurtgul").Visible && !Ui.Get<SimpleButton>(form, "btnQpayHaaliga").Visible);
+                    Ui.Get<SimpleButton>(form, "btnQpayAccountBuurtgul").PerformClick();
                 });
                 Assert.True(linking.isEditable);
             }
@@ -122,7 +122,7 @@ namespace FTulult.Tests
                     Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
                     Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
                     Ui.Call(form, "btnQpayLong_Click");
-                    Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "mj").Visible);
+                    Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "btnQpayLong").Visible);
                     Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
                 });
                 Assert.False(qpay.is_paid);
@@ -139,7 +139,7 @@ namespace FTulult.Tests
                 });
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal(1, boxes);
-                int row = Ui.Get<int>(form, "iz");
+                int row = Ui.Get<int>(form, "qpay_row_id");
                 Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Table_tulult WHERE qpay_row_id = @p0", row)));
             });
         }
@@ -166,13 +166,13 @@ namespace FTulult.Tests
                         wallet = "btnDigiPay";   // declined: the open QPay request is stopped, nothing paid
                         Ui.Call(form, "btnNegTSelectWay_Click");
                         Assert.True(!qpay.Visible && qpay.Current_Status == UQPay.QPay_Status.INIT);
-                        Assert.Equal(-1, Ui.Get<int>(form, "jb"));
+                        Assert.Equal(-1, Ui.Get<int>(form, "digipay_row_id"));
                         Assert.Equal(string.Empty, form.full_id);
                         Digipay_Staffs.FLoading.TestPays = true;
                         Ui.Call(form, "btnNegTSelectWay_Click");
                     });
                     Assert.Equal(DialogResult.OK, result);
-                    Assert.Equal(Ui.Get<int>(form, "jb"), Saved(form, "digipay_row_id"));
+                    Assert.Equal(Ui.Get<int>(form, "digipay_row_id"), Saved(form, "digipay_row_id"));
                 });
             }
             finally { Scalar("UPDATE Table_device SET q2020309498 = 0 WHERE which_pc = 'PC-001'"); }
