@@ -25,8 +25,8 @@ namespace FTulult
                 transaction = base.Conn.BeginTransaction();
             }
             var command = new SqlCommand(q.bv(2020291512), base.Conn);
-            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = (object) fullId;
-            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = (object) PluginInterface.FormPlugin.UserID;
+            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = fullId;
+            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
             // A command on a connection with a pending local transaction must be enlisted in it,
             // or ExecuteNonQuery throws.
             command.Transaction = transaction;
@@ -89,8 +89,8 @@ namespace FTulult
             {
                 command.CommandText = q.bv(2020293776);
             }
-            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = (object) full_id;
-            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = (object) PluginInterface.FormPlugin.UserID;
+            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = full_id;
+            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
             try
             {
                 command.ExecuteNonQuery();
@@ -122,8 +122,8 @@ namespace FTulult
             {
                 command.CommandText = q.bv(2020294396);
             }
-            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = (object) full_id;
-            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = (object) PluginInterface.FormPlugin.UserID;
+            command.Parameters.Add(q.bv(2020303011), SqlDbType.NVarChar, 50).Value = full_id;
+            command.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
             try
             {
                 command.ExecuteNonQuery();

@@ -39,7 +39,7 @@ namespace FTulult
         commonOutput1.msg = q.bv(2020333082);
         return commonOutput1;
       }
-      SqlTransaction sqlTransaction = (SqlTransaction) null;
+      SqlTransaction sqlTransaction = null;
       for (int index = 0; index < 3; index++)
       {
         try
@@ -77,7 +77,7 @@ namespace FTulult
         // Reached only when BeginTransaction succeeded.
         break;
       }
-      commonOutput1.data = (object) sqlTransaction;
+      commonOutput1.data = sqlTransaction;
       return commonOutput1;
     }
 
@@ -192,10 +192,10 @@ namespace FTulult
       {
         // A QPay amount not yet settled (isQPayPaid false) goes through btnQpayLong_Click first, with isPayRunning true for the
         // duration of the call. Payment continues only if btnQpayLong_Click set isQPayPaid.
-        if ((int) this.qPayOption == 0 && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.isQPayPaid))
+        if (this.qPayOption == FQPayOption.QPayOptions.None && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.isQPayPaid))
         {
           this.isPayRunning = true;
-          this.btnQpayLong_Click((object) null, (EventArgs) null);
+          this.btnQpayLong_Click(null, null);
           this.isPayRunning = false;
           if (!this.isQPayPaid)
             return;
@@ -245,7 +245,7 @@ namespace FTulult
             {
               if (Actions.emd_receipt.receiptDetails != null)
                 Actions.emd_receipt.receiptDetails.Clear();
-              Actions.emd_receipt = (EMD_Receipt) null;
+              Actions.emd_receipt = null;
             }
             this.DialogResult = DialogResult.Cancel;
             FormPlugin.SetOrShowErrMsg(q.bv(2020332200));
@@ -259,15 +259,15 @@ namespace FTulult
             if (this.epos_row_id > -1)
             {
               this.IsForcePrint = true;
-              int num1 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020334933));
+              MessageBox.Show(this, q.bv(2020334933));
             }
-            paySteps.eposTransaction = (Transaction_Output) null;
+            paySteps.eposTransaction = null;
             // The terminal is charged only when no row id exists yet, the card amount is positive
             // and every listed setting matches.
             if (this.epos_row_id == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.logDistSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
             {
-              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
-              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = (object) this.logDistSum.Value;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = FormPlugin.DefaultSettings.active_warehouse_id;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = this.logDistSum.Value;
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308485), SqlDbType.DateTime)).Value = this.dt_receiptdate.EditValue;
               if (!FormPlugin.DBRes.Fill(this.ds, q.bv(2020334672), q.bv(2020335505)))
                 return;
@@ -276,19 +276,19 @@ namespace FTulult
                 DataRow row = this.ds.Tables[q.bv(2020335505)].Rows[0];
                 // An existing row for the same warehouse, amount and date can be reused with the
                 // user's consent. epos_row_id is then set, so the terminal is not charged a second time.
-                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show((IWin32Window) this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), (object) this.logDistSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show(this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), this.logDistSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                   this.epos_row_id = Convert.ToInt32(this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
               }
               if (this.epos_row_id == -1)
               {
                 FLoading floading = new FLoading();
                 floading.which_action = FLoading.EPOS_ACTION.PUT;
-                ((FormPlugin) floading).Conn = this.Conn;
+                floading.Conn = this.Conn;
                 floading.amount = this.logDistSum.Value;
                 // Bill type is 1 without a registration number in textEdit1 and 3 with one.
                 floading.vatps_bill_type = this.textEdit1.Text.Trim() == string.Empty ? 1 : 3;
                 floading.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
-                int num1 = (int) ((Form) floading).ShowDialog();
+                floading.ShowDialog();
                 // A failed terminal charge stops the payment with the dialog still open.
                 if (floading.resp_is_transaction_succeeded)
                 {
@@ -298,13 +298,13 @@ namespace FTulult
                 }
                 else
                 {
-                  ((Component) floading).Dispose();
+                  floading.Dispose();
                   return;
                 }
-                ((Component) floading).Dispose();
+                floading.Dispose();
               }
             }
-            paySteps.saveResult = (Common_Output) null;
+            paySteps.saveResult = null;
             FormPlugin.ShowLoading(new FLoadingForm.TheProcess(paySteps.SaveSale), q.bv(2020335246));
             // SaveSale must assign saveResult before returning. A message is shown either way, but only
             // is_succeeded false stops here.
@@ -322,31 +322,31 @@ namespace FTulult
                 // While forced sending is running, any earlier result is discarded so the receipt
                 // is sent again.
                 if (EBarimt_Staffs.Actions.vatDataResult != null && Actions.is_forced_jor_sending_running)
-                  EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
+                  EBarimt_Staffs.Actions.vatDataResult = null;
                 if (EBarimt_Staffs.Actions.vatDataResult == null)
                 {
                   FEMD_loading femdLoading = new FEMD_loading();
-                  ((FormPlugin) femdLoading).Conn = this.Conn;
+                  femdLoading.Conn = this.Conn;
                   femdLoading.which_action = q.bv(2020335305);
                   femdLoading.full_id = this.full_id;
                   femdLoading.is_delete_VatDataResult_after_PUTVAT = false;
                   femdLoading.is_from_hucheer_ilgeeh = false;
-                  int num1 = (int) ((Form) femdLoading).ShowDialog();
+                  femdLoading.ShowDialog();
                   // The pending receipt is cleared whatever the send result.
                   if (Actions.emd_receipt != null)
                   {
                     if (Actions.emd_receipt.receiptDetails != null)
                       Actions.emd_receipt.receiptDetails.Clear();
-                    Actions.emd_receipt = (EMD_Receipt) null;
+                    Actions.emd_receipt = null;
                   }
                   if (femdLoading.is_succeeded)
                   {
-                    ((Component) femdLoading).Dispose();
+                    femdLoading.Dispose();
                     this.IsForcePrint = true;
                   }
                   else
                   {
-                    ((Component) femdLoading).Dispose();
+                    femdLoading.Dispose();
                     // A failed send that still returned a billId counts as issued.
                     if (EBarimt_Staffs.Actions.vatDataResult != null && EBarimt_Staffs.Actions.vatDataResult.billId != string.Empty)
                     {
@@ -354,17 +354,17 @@ namespace FTulult
                     }
                     else
                     {
-                      EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
+                      EBarimt_Staffs.Actions.vatDataResult = null;
                       // With a card charge on record, the user chooses between keeping the sale
                       // through RunSecondaryCommand() (Yes) or voiding the card transaction (No).
                       if (this.epos_row_id > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.logDistSum.Value > Decimal.Zero)
                       {
-                        if (MessageBox.Show((IWin32Window) this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (MessageBox.Show(this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                           Common_Output commonOutput = this.RunSecondaryCommand();
                           if (!commonOutput.is_succeeded)
                           {
-                            int num2 = (int) MessageBox.Show((IWin32Window) this, commonOutput.msg + q.bv(2020333653));
+                            MessageBox.Show(this, commonOutput.msg + q.bv(2020333653));
                           }
                           this.DialogResult = DialogResult.OK;
                           return;
@@ -372,18 +372,18 @@ namespace FTulult
                         else
                         {
                           FLoading floading = new FLoading();
-                          ((FormPlugin) floading).Conn = this.Conn;
+                          floading.Conn = this.Conn;
                           floading.full_id = this.full_id;
                           floading.which_action = FLoading.EPOS_ACTION.VOID;
                           floading.db_ref_no_for_void = paySteps.eposTransaction != null ? paySteps.eposTransaction.response.db_ref_no : string.Empty;
-                          int num2 = (int) ((Form) floading).ShowDialog();
+                          floading.ShowDialog();
                           EPos_Kanb_Staffs.Common_Output eposVoid = floading.ress_void;
-                          ((Component) floading).Dispose();
+                          floading.Dispose();
                           // If the void fails the dialog still closes with OK, so the sale is
                           // kept.
                           if (!eposVoid.is_succeeded)
                           {
-                            int num3 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020334446));
+                            MessageBox.Show(this, q.bv(2020334446));
                             this.DialogResult = DialogResult.OK;
                             return;
                           }
@@ -391,14 +391,14 @@ namespace FTulult
                           {
                             this.full_id = string.Empty;
                             this.today = DateTime.Now;
-                            this.dt_receiptdate.EditValue = (object) this.today;
+                            this.dt_receiptdate.EditValue = this.today;
                           }
                         }
                       }
                       // full_id and the date are reset so the next attempt starts a new sale.
                       this.full_id = string.Empty;
                       this.today = DateTime.Now;
-                      this.dt_receiptdate.EditValue = (object) this.today;
+                      this.dt_receiptdate.EditValue = this.today;
                     }
                     this.DialogResult = DialogResult.Cancel;
                     return;
@@ -413,8 +413,8 @@ namespace FTulult
                 FormPlugin.ShowLoading(new FLoadingForm.TheProcess(billLookup.ReadBillId), q.bv(2020334177));
                 if (billLookup.billId == string.Empty)
                 {
-                  EBarimt_Staffs.Actions.vatDataResult = (EBarimt_Staffs.VatDataResult) null;
-                  if (MessageBox.Show((IWin32Window) this, q.bv(2020334248), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                  EBarimt_Staffs.Actions.vatDataResult = null;
+                  if (MessageBox.Show(this, q.bv(2020334248), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                   {
                     this.DialogResult = DialogResult.OK;
                     return;
@@ -422,29 +422,29 @@ namespace FTulult
                   // On No the card is voided and then RunPrimaryCommand() undoes the sale. A failure of either
                   // closes with OK.
                   FLoading floading = new FLoading();
-                  ((FormPlugin) floading).Conn = this.Conn;
+                  floading.Conn = this.Conn;
                   floading.full_id = this.full_id;
                   floading.which_action = FLoading.EPOS_ACTION.VOID;
                   floading.db_ref_no_for_void = billLookup.paySteps.eposTransaction != null ? billLookup.paySteps.eposTransaction.response.db_ref_no : string.Empty;
-                  int num1 = (int) ((Form) floading).ShowDialog();
+                  floading.ShowDialog();
                   EPos_Kanb_Staffs.Common_Output voidResult = floading.ress_void;
-                  ((Component) floading).Dispose();
+                  floading.Dispose();
                   if (!voidResult.is_succeeded)
                   {
-                    int num2 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020328956));
+                    MessageBox.Show(this, q.bv(2020328956));
                     this.DialogResult = DialogResult.OK;
                     return;
                   }
                   Common_Output commonOutput = this.RunPrimaryCommand();
                   if (!commonOutput.is_succeeded)
                   {
-                    int num2 = (int) MessageBox.Show((IWin32Window) this, q.bv(2020328589) + commonOutput.msg + q.bv(2020329240));
+                    MessageBox.Show(this, q.bv(2020328589) + commonOutput.msg + q.bv(2020329240));
                     this.DialogResult = DialogResult.OK;
                     return;
                   }
                   this.full_id = string.Empty;
                   this.today = DateTime.Now;
-                  this.dt_receiptdate.EditValue = (object) this.today;
+                  this.dt_receiptdate.EditValue = this.today;
                 }
               }
             }
@@ -452,7 +452,7 @@ namespace FTulult
             // closing.
             if (this.cart_id > -1)
             {
-              Common_Output commonOutput = SharedActions.CheckAndUpdateCartBosgo(this.cart_id, (SqlConnection) this.Conn);
+              Common_Output commonOutput = SharedActions.CheckAndUpdateCartBosgo(this.cart_id, this.Conn);
               if (!commonOutput.is_succeeded)
               {
                 if (commonOutput.msg != string.Empty)
@@ -473,14 +473,14 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.Pay_Click((object) null, (EventArgs) null);
+      this.Pay_Click(null, null);
     }
 
     private void SubmitOnEnter2_KeyDown(object sender, KeyEventArgs ex)
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.Pay_Click((object) null, (EventArgs) null);
+      this.Pay_Click(null, null);
     }
 
     private void Customer_KeyDown(object sender, KeyEventArgs ex)
@@ -506,7 +506,7 @@ namespace FTulult
         this.logDistSum.SelectAll();
       }
       else
-        this.btnPOSAccountTails_Click((object) null, (EventArgs) null);
+        this.btnPOSAccountTails_Click(null, null);
     }
 
     private void SelectNote(object sender, EventArgs e)
@@ -536,14 +536,14 @@ namespace FTulult
     {
       if (!FormPlugin.DefaultSettings.is_OF_DB)
         return;
-      this.ShowOFAccountCodes((object) null, (EventArgs) null);
+      this.ShowOFAccountCodes(null, null);
     }
 
     private void OFOption_Click(object sender, EventArgs e)
     {
       if (!FormPlugin.DefaultSettings.is_OF_DB)
         return;
-      this.SelectOFSum((object) null, (EventArgs) null);
+      this.SelectOFSum(null, null);
     }
 
     private void FocusReceivedOnEnter1_KeyDown(object sender, KeyEventArgs ex)
@@ -576,8 +576,8 @@ namespace FTulult
         {
           object[] objArray = new object[2]
           {
-            (object) num,
-            (object) FormPlugin.UserID
+            num,
+            FormPlugin.UserID
           };
           object[] resultList = FormPlugin.ShowModule(q.bv(2020329205), objArray).resultList;
           if (resultList == null)
@@ -593,11 +593,11 @@ namespace FTulult
               if (!FormPlugin.NULL.Contains(resultList[1]) && Convert.ToBoolean(resultList[1]))
               {
                 FormPlugin.DBRes.Fill(this.ds, q.bv(2020327686), q.bv(2020310847));
-                this.luContMember.Properties.DataSource = (object) this.ds.Tables[q.bv(2020310847)];
+                this.luContMember.Properties.DataSource = this.ds.Tables[q.bv(2020310847)];
               }
               // Only ids above zero are selected.
               if (!FormPlugin.NULL.Contains(resultList[0]) && Convert.ToInt32(resultList[0]) > 0)
-                this.luContMember.EditValue = (object) Convert.ToInt32(resultList[0]);
+                this.luContMember.EditValue = Convert.ToInt32(resultList[0]);
             }
           }
         }
@@ -605,7 +605,7 @@ namespace FTulult
       // The right button clears the customer.
       if (ex.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Right)
         return;
-      this.luContMember.EditValue = (object) null;
+      this.luContMember.EditValue = null;
     }
 
     private void NoAction(object sender, EventArgs e)
@@ -617,7 +617,7 @@ namespace FTulult
       // Enter looks up the company only while tbCompanyName is empty, so a typed name is not overwritten.
       if (ex.KeyCode != Keys.Return || !(this.tbCompanyName.Text == string.Empty))
         return;
-      this.LookupCompanyName((object) null, (EventArgs) null);
+      this.LookupCompanyName(null, null);
     }
 
     private void FocusReceivedOnEnter2_KeyDown(object sender, KeyEventArgs ex)
@@ -634,13 +634,13 @@ namespace FTulult
       FGetComnameFromTatvar fgetComnameFromTatvar = new FGetComnameFromTatvar();
       // The registration number is trimmed and upper-cased before the lookup.
       fgetComnameFromTatvar.regno = this.textEdit1.EditValue.ToString().Trim().ToUpper();
-      int num1 = (int) ((Form) fgetComnameFromTatvar).ShowDialog();
+      fgetComnameFromTatvar.ShowDialog();
       // tbCompanyName and merchantTin take whatever the dialog returns, empty values included.
       this.tbCompanyName.Text = fgetComnameFromTatvar.company_name;
       this.merchantTin = fgetComnameFromTatvar.merchantTin;
       this.tbCompanyName.Select();
       this.tbCompanyName.SelectAll();
-      ((Component) fgetComnameFromTatvar).Dispose();
+      fgetComnameFromTatvar.Dispose();
     }
 
     private void FocusReceivedOnEnter3_KeyDown(object sender, KeyEventArgs ex)
@@ -682,7 +682,7 @@ namespace FTulult
     private void AmountInput1_KeyDown(object sender, KeyEventArgs ex)
     {
       if (ex.KeyCode == Keys.Return)
-        this.Pay_Click((object) null, (EventArgs) null);
+        this.Pay_Click(null, null);
       else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
         ex.SuppressKeyPress = true;
     }
@@ -690,7 +690,7 @@ namespace FTulult
     private void AmountInput2_KeyDown(object sender, KeyEventArgs ex)
     {
       if (ex.KeyCode == Keys.Return)
-        this.Pay_Click((object) null, (EventArgs) null);
+        this.Pay_Click(null, null);
       else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
         ex.SuppressKeyPress = true;
     }
@@ -701,9 +701,9 @@ namespace FTulult
       {
         // Enter runs btnNegTSelectWay_Click instead of paying while iswaticash is set and isQPayPaid is not, or while useDeposit is set.
         if (this.iswaticash && !this.isQPayPaid || this.useDeposit)
-          this.btnNegTSelectWay_Click((object) null, (EventArgs) null);
+          this.btnNegTSelectWay_Click(null, null);
         else
-          this.Pay_Click((object) null, (EventArgs) null);
+          this.Pay_Click(null, null);
       }
       else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
         ex.SuppressKeyPress = true;
@@ -712,7 +712,7 @@ namespace FTulult
     private void AmountInput4_KeyDown(object sender, KeyEventArgs ex)
     {
       if (ex.KeyCode == Keys.Return)
-        this.Pay_Click((object) null, (EventArgs) null);
+        this.Pay_Click(null, null);
       else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
         ex.SuppressKeyPress = true;
     }
@@ -720,7 +720,7 @@ namespace FTulult
     private void AmountInput5_KeyDown(object sender, KeyEventArgs ex)
     {
       if (ex.KeyCode == Keys.Return)
-        this.Pay_Click((object) null, (EventArgs) null);
+        this.Pay_Click(null, null);
       else if (ex.KeyCode == Keys.Down || ex.KeyCode == Keys.Up)
         ex.SuppressKeyPress = true;
     }
@@ -754,22 +754,22 @@ namespace FTulult
       // value in that column leaves it blank.
       if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
-      this.textEdit1.EditValue = (object) string.Empty;
+      this.textEdit1.EditValue = string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
       this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
-      this.LookupCompanyName((object) null, (EventArgs) null);
+      this.LookupCompanyName(null, null);
     }
 
     private void FillCompanyFromCustomer2(object sender, EventArgs e)
     {
       if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
-      this.textEdit1.EditValue = (object) string.Empty;
+      this.textEdit1.EditValue = string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
       this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
-      this.LookupCompanyName((object) null, (EventArgs) null);
+      this.LookupCompanyName(null, null);
     }
 
     private void ResetDiscountAmount(object sender, EventArgs ex)
@@ -784,9 +784,9 @@ namespace FTulult
     private void InsertDistrict(string DuuregNer, SqlConnection conn)
     {
       SqlCommand sqlCommand = new SqlCommand(q.bv(2020327595), conn);
-      sqlCommand.Parameters.Add(q.bv(2020327618), SqlDbType.NVarChar, 1000).Value = (object) DuuregNer;
-      sqlCommand.Parameters.Add(q.bv(2020308485), SqlDbType.DateTime).Value = (object) DateTime.Now;
-      sqlCommand.Parameters.Add(q.bv(2020328249), SqlDbType.Int).Value = (object) FormPlugin.DefaultSettings.suulgats_id;
+      sqlCommand.Parameters.Add(q.bv(2020327618), SqlDbType.NVarChar, 1000).Value = DuuregNer;
+      sqlCommand.Parameters.Add(q.bv(2020308485), SqlDbType.DateTime).Value = DateTime.Now;
+      sqlCommand.Parameters.Add(q.bv(2020328249), SqlDbType.Int).Value = FormPlugin.DefaultSettings.suulgats_id;
       try
       {
         sqlCommand.ExecuteNonQuery();
@@ -831,45 +831,45 @@ namespace FTulult
       /// </summary>
       public void SaveSale()
       {
-        this.saveResult = this.form.BeginTransactionWithRetry((SqlConnection) this.form.Conn);
+        this.saveResult = this.form.BeginTransactionWithRetry(this.form.Conn);
         if (!this.saveResult.is_succeeded)
           return;
         SqlTransaction transaction = (SqlTransaction) this.saveResult.data;
         try
         {
-          SqlCommand command = new SqlCommand("Tulult_save_sale", (SqlConnection) this.form.Conn, transaction);
+          SqlCommand command = new SqlCommand("Tulult_save_sale", this.form.Conn, transaction);
           command.CommandType = CommandType.StoredProcedure;
           command.Parameters.Add("@receipt_date", SqlDbType.DateTime).Value = this.form.dt_receiptdate.EditValue;
-          command.Parameters.Add("@warehouse_id", SqlDbType.Int).Value = (object) FormPlugin.DefaultSettings.active_warehouse_id;
-          command.Parameters.Add("@user_id", SqlDbType.Int).Value = (object) FormPlugin.UserID;
+          command.Parameters.Add("@warehouse_id", SqlDbType.Int).Value = FormPlugin.DefaultSettings.active_warehouse_id;
+          command.Parameters.Add("@user_id", SqlDbType.Int).Value = FormPlugin.UserID;
           command.Parameters.Add("@partner_id", SqlDbType.Int).Value = FormPlugin.NULL.Contains(this.form.luContMember.EditValue) ? (object) DBNull.Value : this.form.luContMember.EditValue;
-          command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = (object) this.form.ceLogFullSum.Value;
-          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = (object) this.form.ceLogVatSum.Value;
-          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = (object) this.form.logFullSum.Value;
-          command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = (object) this.form.ceOFSum.Value;
-          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = (object) this.form.logWatiSum.Value;
-          command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = (object) this.form.bank_account_id;
-          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = (object) this.form.logDistSum.Value;
-          command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = (object) this.form.epos_row_id;
-          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = (object) this.form.rlTranPrintFrom.Value;
-          command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = (object) this.form.qpay_row_id;
-          command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = (object) this.form.digipay_row_id;
-          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = (object) this.form.logQtyCalcEdit.Value;
-          command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = (object) this.form.zengin_account_id;
-          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = (object) this.form.amountCalcEdit.Value;
-          command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = (object) this.form.discount_account_id;
-          command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = (object) this.form.me1.Text;
-          command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = (object) this.form.meNote2.Text;
-          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = (object) this.form.textEdit1.Text.Trim();
-          command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = (object) this.form.tbCompanyName.Text;
+          command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = this.form.ceLogFullSum.Value;
+          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = this.form.ceLogVatSum.Value;
+          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = this.form.logFullSum.Value;
+          command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = this.form.ceOFSum.Value;
+          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = this.form.logWatiSum.Value;
+          command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = this.form.bank_account_id;
+          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = this.form.logDistSum.Value;
+          command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = this.form.epos_row_id;
+          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = this.form.rlTranPrintFrom.Value;
+          command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = this.form.qpay_row_id;
+          command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = this.form.digipay_row_id;
+          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = this.form.logQtyCalcEdit.Value;
+          command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = this.form.zengin_account_id;
+          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = this.form.amountCalcEdit.Value;
+          command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = this.form.discount_account_id;
+          command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = this.form.me1.Text;
+          command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = this.form.meNote2.Text;
+          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = this.form.textEdit1.Text.Trim();
+          command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = this.form.tbCompanyName.Text;
           int newId = Convert.ToInt32(command.ExecuteScalar());
           command.Dispose();
           this.form.full_id = newId.ToString();
           foreach (DataRow row in this.form.dt_grid.Rows)
           {
-            command = new SqlCommand("Tulult_save_sale_line", (SqlConnection) this.form.Conn, transaction);
+            command = new SqlCommand("Tulult_save_sale_line", this.form.Conn, transaction);
             command.CommandType = CommandType.StoredProcedure;
-            command.Parameters.Add("@tulult_id", SqlDbType.Int).Value = (object) newId;
+            command.Parameters.Add("@tulult_id", SqlDbType.Int).Value = newId;
             command.Parameters.Add("@" + q.bv(2020296291), SqlDbType.Decimal).Value = row[q.bv(2020296291)];
             command.Parameters.Add("@" + q.bv(2020296695), SqlDbType.Decimal).Value = row[q.bv(2020296695)];
             command.Parameters.Add("@" + q.bv(2020296628), SqlDbType.Decimal).Value = row[q.bv(2020296628)];
