@@ -30,14 +30,14 @@ namespace FTulult
     /// </summary>
     private Common_Output BeginTransactionWithRetry(SqlConnection conn)
     {
-      Common_Output commonOutput1 = new Common_Output();
-      commonOutput1.is_succeeded = true;
-      commonOutput1.msg = string.Empty;
+      Common_Output result = new Common_Output();
+      result.is_succeeded = true;
+      result.msg = string.Empty;
       if (conn.State != ConnectionState.Open && !FormPlugin.ReConnectOnConnError(conn, string.Empty, false, false))
       {
-        commonOutput1.is_succeeded = false;
-        commonOutput1.msg = q.bv(2020333082);
-        return commonOutput1;
+        result.is_succeeded = false;
+        result.msg = q.bv(2020333082);
+        return result;
       }
       SqlTransaction sqlTransaction = null;
       for (int index = 0; index < 3; index++)
@@ -51,34 +51,34 @@ namespace FTulult
           SqlException sqlException = ex as SqlException;
           if (sqlException == null)
           {
-            commonOutput1.is_succeeded = false;
-            commonOutput1.msg = q.bv(2020333139) + ex.Message;
-            return commonOutput1;
+            result.is_succeeded = false;
+            result.msg = q.bv(2020333139) + ex.Message;
+            return result;
           }
           if (sqlException.Number >= 0)
           {
-            commonOutput1.is_succeeded = false;
-            commonOutput1.msg = q.bv(2020333139) + sqlException.Message;
-            return commonOutput1;
+            result.is_succeeded = false;
+            result.msg = q.bv(2020333139) + sqlException.Message;
+            return result;
           }
           if (FormPlugin.ReConnectOnConnError(conn, sqlException.Message, false, false))
           {
             // Attempts 0 and 1 retry. A reconnect after the third failure still reports failure.
             if (index < 2)
               continue;
-            commonOutput1.is_succeeded = false;
-            commonOutput1.msg = q.bv(2020333184) + sqlException.Message;
-            return commonOutput1;
+            result.is_succeeded = false;
+            result.msg = q.bv(2020333184) + sqlException.Message;
+            return result;
           }
-          commonOutput1.is_succeeded = false;
-          commonOutput1.msg = q.bv(2020333082);
-          return commonOutput1;
+          result.is_succeeded = false;
+          result.msg = q.bv(2020333082);
+          return result;
         }
         // Reached only when BeginTransaction succeeded.
         break;
       }
-      commonOutput1.data = sqlTransaction;
-      return commonOutput1;
+      result.data = sqlTransaction;
+      return result;
     }
 
     private void RecalculateOnChange1(object sender, EventArgs ex)
@@ -208,24 +208,20 @@ namespace FTulult
           this.logWatiSum.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
         if (Actions.emd_receipt != null && Actions.is_EMDJOR100_approved && Actions.EMDJOR100_regno != string.Empty)
         {
-          int num = -1;
-          using (List<EMD_ReceiptDetail>.Enumerator enumerator = Actions.emd_receipt.receiptDetails.GetEnumerator())
+          int tbltId = -1;
+          foreach (EMD_ReceiptDetail current in Actions.emd_receipt.receiptDetails)
           {
-            while (enumerator.MoveNext())
+            // Only the first detail with a group_num and deed_une not above daatgal is checked,
+            // and any row returned sets emdGroupFound.
+            if (current.group_num != null && current.group_num.Length > 0 && (current.deed_une <= current.daatgal))
             {
-              EMD_ReceiptDetail current = enumerator.Current;
-              // Only the first detail with a group_num and deed_une not above daatgal is checked,
-              // and any row returned sets emdGroupFound.
-              if (current.group_num != null && current.group_num.Length > 0 && (current.deed_une <= current.daatgal))
-              {
-                num = Convert.ToInt32(current.tbltId);
-                break;
-              }
+              tbltId = Convert.ToInt32(current.tbltId);
+              break;
             }
           }
-          if (num > -1)
+          if (tbltId > -1)
           {
-            FormPlugin.DBRes.Fill(this.ds, q.bv(2020331682) + num.ToString() + q.bv(2020332332), q.bv(2020302289));
+            FormPlugin.DBRes.Fill(this.ds, q.bv(2020331682) + tbltId.ToString() + q.bv(2020332332), q.bv(2020302289));
             if (this.ds.Tables[q.bv(2020302289)].Rows.Count > 0)
               this.emdGroupFound = true;
           }
@@ -557,11 +553,11 @@ namespace FTulult
     {
       if (ex.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Close)
       {
-        int num = -1;
+        int customerId = -1;
         try
         {
           // A non-numeric customer value is passed on as -1.
-          num = Convert.ToInt32(this.luContMember.EditValue);
+          customerId = Convert.ToInt32(this.luContMember.EditValue);
         }
         catch
         {
@@ -576,7 +572,7 @@ namespace FTulult
         {
           object[] objArray = new object[2]
           {
-            num,
+            customerId,
             FormPlugin.UserID
           };
           object[] resultList = FormPlugin.ShowModule(q.bv(2020329205), objArray).resultList;

@@ -301,28 +301,29 @@ namespace FTulult
             luContMember.Properties.DataSource = ds.Tables[q.bv(2020310847)];
             luContMemberPerson.Properties.DataSource = ds.Tables[q.bv(2020310847)];
             decimal dec_all_sum = 0;
-            decimal dec_all_vat = 0;
-            // Null cells count as zero. The full sum is the sum over rows of the VAT column times
-            // the quantity column, and the VAT total is the VAT column times the sum column.
+            decimal dec_all_discount = 0;
+            // Null cells count as zero. The full sum is the sum over rows of the quantity column
+            // times the unit price column, and the discount total is the quantity column times the
+            // discount column.
             foreach (DataRow row in dt_grid.Rows)
             {
+                decimal dec_price = 0;
                 decimal dec_qty = 0;
-                decimal dec_vat = 0;
-                decimal dec_sum = 0;
-                if (!NULL.Contains(row[q.bv(2020296291)])) dec_qty = Convert.ToDecimal(row[q.bv(2020296291)]);
-                if (!NULL.Contains(row[q.bv(2020296695)])) dec_vat = Convert.ToDecimal(row[q.bv(2020296695)]);
-                if (!NULL.Contains(row[q.bv(2020296628)])) dec_sum = Convert.ToDecimal(row[q.bv(2020296628)]);
+                decimal dec_discount = 0;
+                if (!NULL.Contains(row[q.bv(2020296291)])) dec_price = Convert.ToDecimal(row[q.bv(2020296291)]);
+                if (!NULL.Contains(row[q.bv(2020296695)])) dec_qty = Convert.ToDecimal(row[q.bv(2020296695)]);
+                if (!NULL.Contains(row[q.bv(2020296628)])) dec_discount = Convert.ToDecimal(row[q.bv(2020296628)]);
 
-                dec_all_sum += (dec_vat * dec_qty);
-                dec_all_vat += (dec_vat * dec_sum);
+                dec_all_sum += (dec_qty * dec_price);
+                dec_all_discount += (dec_qty * dec_discount);
             }
             ceLogFullSum.Value = dec_all_sum;
-            ceLogVatSum.Value = dec_all_vat;
-            // Guards the division. For example, a full sum of 200 and a VAT total of 30 display as
-            // 15 percent. A zero full sum shows the fixed text instead.
+            ceLogVatSum.Value = dec_all_discount;
+            // Guards the division. For example, a full sum of 200 and a discount total of 30
+            // display as 15 percent. A zero full sum shows the fixed text instead.
             if (dec_all_sum != 0)
             {
-                lbl_calc_result.Text = string.Format(q.bv(2020296278), Convert.ToDecimal((dec_all_vat / dec_all_sum) * 100)) + q.bv(2020296259);
+                lbl_calc_result.Text = string.Format(q.bv(2020296278), (dec_all_discount / dec_all_sum) * 100) + q.bv(2020296259);
             }
             else
             {
@@ -470,17 +471,17 @@ namespace FTulult
                 {
                     // Uses the shared Conn as it stands. Only SqlException is caught, so an
                     // InvalidOperationException from a closed connection escapes FormClosed.
-                    var cmd_683 = new SqlCommand(q.bv(2020309937), Conn);
+                    var cmd = new SqlCommand(q.bv(2020309937), Conn);
                     // today is the time the form loaded, not the close time. The chosen receipt
                     // date is logged separately below.
-                    cmd_683.Parameters.Add(q.bv(2020309738), SqlDbType.DateTime).Value = today;
-                    cmd_683.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = UserID;
-                    cmd_683.Parameters.Add(q.bv(2020309707), SqlDbType.NVarChar, 50).Value = guid_qpay;
-                    cmd_683.Parameters.Add(q.bv(2020308485), SqlDbType.DateTime).Value = dt_receiptdate.EditValue;
-                    cmd_683.Parameters.Add(q.bv(2020304184), SqlDbType.NVarChar, 500).Value = cross_check;
+                    cmd.Parameters.Add(q.bv(2020309738), SqlDbType.DateTime).Value = today;
+                    cmd.Parameters.Add(q.bv(2020309720), SqlDbType.Int).Value = UserID;
+                    cmd.Parameters.Add(q.bv(2020309707), SqlDbType.NVarChar, 50).Value = guid_qpay;
+                    cmd.Parameters.Add(q.bv(2020308485), SqlDbType.DateTime).Value = dt_receiptdate.EditValue;
+                    cmd.Parameters.Add(q.bv(2020304184), SqlDbType.NVarChar, 500).Value = cross_check;
                     try
                     {
-                        cmd_683.ExecuteNonQuery();
+                        cmd.ExecuteNonQuery();
                     }
                     catch (SqlException ex)
                     {
