@@ -121,45 +121,45 @@ namespace FTulult
             systemdate = System.DateTime.Now;
             deDate.EditValue = systemdate;
 
-            decimal rub = 0, rul = 0;
+            decimal total_sum = 0, discount_sum = 0;
 
             foreach (DataRow row in dt_grid.Rows)
             {
-                decimal ton = 0, too = 0, uns = 0;
+                decimal unitprice = 0, quantity = 0, discount = 0;
 
                 if (!NULL.Contains(row[q.bv(2020296291)]))
                 {
-                    ton = Convert.ToDecimal(row[q.bv(2020296291)]);
+                    unitprice = Convert.ToDecimal(row[q.bv(2020296291)]);
                 }
 
                 if (!NULL.Contains(row[q.bv(2020296695)]))
                 {
-                    too = Convert.ToDecimal(row[q.bv(2020296695)]);
+                    quantity = Convert.ToDecimal(row[q.bv(2020296695)]);
                 }
 
                 if (!NULL.Contains(row[q.bv(2020296628)]))
                 {
-                    uns = Convert.ToDecimal(row[q.bv(2020296628)]);
+                    discount = Convert.ToDecimal(row[q.bv(2020296628)]);
                 }
 
                 // Total = Σ quantity × unit price. The discount only counts lines with a positive
                 // discount value. Fields whose value NULL contains stay 0.
-                rub = rub + too * ton;
+                total_sum = total_sum + quantity * unitprice;
 
-                if (uns > 0)
+                if (discount > 0)
                 {
-                    rul = rul + too * uns;
+                    discount_sum = discount_sum + quantity * discount;
                 }
             }
 
             
             // Setting this value raises its EditValueChanged, so Recalculate fills in the amount
             // due before the form is shown.
-            tbNiitDun.Value = rub;
-            tbHungulult.Value = rul;
-            // The label shows discount as a percent of the total. The check on rub keeps it from
-            // dividing by zero. Example: 1000 / 20000 * 100 = 5.
-            if (rub!=0) lbAmountInfo.Text = string.Format(q.bv(2020296278), System.Convert.ToDecimal(rul / rub * 100)) + q.bv(2020296259); else lbAmountInfo.Text = q.bv(2020296379);
+            tbNiitDun.Value = total_sum;
+            tbHungulult.Value = discount_sum;
+            // The label shows discount as a percent of the total. The check on total_sum keeps it
+            // from dividing by zero. Example: 1000 / 20000 * 100 = 5.
+            if (total_sum!=0) lbAmountInfo.Text = string.Format(q.bv(2020296278), discount_sum / total_sum * 100) + q.bv(2020296259); else lbAmountInfo.Text = q.bv(2020296379);
 
             tbCityTax.Enabled = true;
             tbVAT.Enabled = true;
@@ -173,7 +173,7 @@ namespace FTulult
         {
         }
 
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void miCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
@@ -182,14 +182,14 @@ namespace FTulult
         /// Runs when focus enters the first payment field. After Enter is pressed in the date
         /// field, reaching this field saves once.
         /// </summary>
-        private void controlLocation(object sender, EventArgs e)
+        private void tbTulusunDun_Enter(object sender, EventArgs e)
         {
             this.tbTulusunDun.SelectAll();
 
             if (saveOnEnter)
             {
                 saveOnEnter = false;
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -485,7 +485,7 @@ namespace FTulult
             Recalculate();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void miSave_Click(object sender, EventArgs e)
         {
             tbTulusunDun.Select();
             tbTulusunDun.SelectAll();
@@ -580,7 +580,7 @@ namespace FTulult
         {
             if (e.KeyCode == Keys.Return)
             {
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -588,7 +588,7 @@ namespace FTulult
         {
             if (e.KeyCode == Keys.Return)
             {
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -596,7 +596,7 @@ namespace FTulult
         {
             if (e.KeyCode == Keys.Return)
             {
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -604,7 +604,7 @@ namespace FTulult
         {
             if (e.KeyCode == Keys.Return)
             {
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -612,7 +612,7 @@ namespace FTulult
         {
             if (e.KeyCode == Keys.Return)
             {
-                button3_Click(null, null);
+                miSave_Click(null, null);
             }
         }
 
@@ -810,7 +810,7 @@ namespace FTulult
             this.tbTulusunDun.Size = new Size(143, 22);
             this.tbTulusunDun.TabIndex = 0;
             this.tbTulusunDun.EditValueChanged += new EventHandler(this.tbTulusunDun_EditValueChanged);
-            this.tbTulusunDun.Enter += new EventHandler(this.controlLocation);
+            this.tbTulusunDun.Enter += new EventHandler(this.tbTulusunDun_Enter);
             this.tbTulusunDun.KeyDown += new KeyEventHandler(this.tbTulusunDun_KeyDown);
             // 
             // lbHariult
@@ -1012,7 +1012,7 @@ namespace FTulult
             this.miCancel.Size = new Size(55, 40);
             this.miCancel.Text = q.bv(2020298353);
             this.miCancel.ToolTipText = q.bv(2020298342);
-            this.miCancel.Click += new EventHandler(this.simpleButton1_Click);
+            this.miCancel.Click += new EventHandler(this.miCancel_Click);
             // 
             // miSave
             // 
@@ -1023,7 +1023,7 @@ namespace FTulult
             this.miSave.Size = new Size(58, 40);
             this.miSave.Text = q.bv(2020298430);
             this.miSave.ToolTipText = q.bv(2020298415);
-            this.miSave.Click += new EventHandler(this.button3_Click);
+            this.miSave.Click += new EventHandler(this.miSave_Click);
             // 
             // me1
             // 
