@@ -7,7 +7,7 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    public class CustomerTests : JobTest
+    public class CustomerTests : PluginTest
     {
         public CustomerTests(Servers servers) : base(servers) { }
 

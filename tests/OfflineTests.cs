@@ -9,7 +9,7 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    public class OfflineTests : JobTest
+    public class OfflineTests : PluginTest
     {
         public OfflineTests(Servers servers) : base(servers) { }
 
@@ -26,7 +26,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void O1O3_OpensOnTheSaleAndSavesTheTwoFiles()
+        public void OpensOnTheSaleAndSavesTheTwoFiles()
         {
             var form = Offline();
             decimal[] opened = null;
@@ -65,7 +65,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void O2_LiveTotalsCityTaxAndTheTransferTakingTheDue()
+        public void LiveTotalsCityTaxAndTheTransferTakingTheDue()
         {
             var form = Offline();
             var seen = new System.Collections.Generic.List<decimal>();
@@ -91,7 +91,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void O3_AFailedWriteIsToldAndTheNextSaveWritesTheSaleOnce()
+        public void AFailedWriteIsToldAndTheNextSaveWritesTheSaleOnce()
         {
             var form = Offline();
             string dir = Path.GetDirectoryName(Application.ExecutablePath);
@@ -126,7 +126,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void O3_RefusedSavesWriteNothingAndCancelCloses()
+        public void RefusedSavesWriteNothingAndCancelCloses()
         {
             var form = Offline();
             var told = new System.Collections.Generic.List<string>();

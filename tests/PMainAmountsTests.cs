@@ -10,7 +10,7 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    public class PMainAmountsTests : JobTest
+    public class PMainAmountsTests : PluginTest
     {
         public PMainAmountsTests(Servers servers) : base(servers) { }
 
@@ -47,7 +47,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P2_TypedCashRecomputesDuePaidAndChange()
+        public void TypedCashRecomputesDuePaidAndChange()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
@@ -58,7 +58,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P2_EveryAmountAndDeductionCountsAndTheHintShows()
+        public void EveryAmountAndDeductionCountsAndTheHintShows()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
@@ -82,7 +82,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P2_DiscountAmountAndPercentFollowEachOther()
+        public void DiscountAmountAndPercentFollowEachOther()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
@@ -104,7 +104,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P3_PickedCardWithItsPasswordGivesItsDiscount()
+        public void PickedCardWithItsPasswordGivesItsDiscount()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
@@ -120,7 +120,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P3_CardNeedsACustomerAndItsPasswordChecksByCodeCapsAndClears()
+        public void CardNeedsACustomerAndItsPasswordChecksByCodeCapsAndClears()
         {
             DataTable sale = Example.Sale();
             sale.Rows.RemoveAt(1);
@@ -194,7 +194,7 @@ namespace FTulult.Tests
         static readonly Color Green = Color.FromArgb(192, 255, 192);
 
         [Fact]
-        public void P4_ChosenAccountIsKeptAndTakesTheRemainder()
+        public void ChosenAccountIsKeptAndTakesTheRemainder()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
@@ -208,7 +208,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P4_EachAccountButtonChoosesOrCancels()
+        public void EachAccountButtonChoosesOrCancels()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>

@@ -8,8 +8,8 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    /// <summary>P8 pay, P9 close without paying, P10 late reason, card check, cancel label, drag.</summary>
-    public class PMainPayTests : JobTest, IDisposable
+    /// <summary>Pay, close without paying, late reason, card check, cancel label, drag.</summary>
+    public class PMainPayTests : PluginTest, IDisposable
     {
         public PMainPayTests(Servers servers) : base(servers) { }
 
@@ -34,7 +34,7 @@ namespace FTulult.Tests
         static object Sale(PMain f, string column) { return Scalar("SELECT " + column + " FROM Table_tulult WHERE id=@p0", int.Parse(f.full_id)); }
 
         [Fact]
-        public void P8_SaveMenuSavesTheSale()
+        public void SaveMenuSavesTheSale()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             DialogResult result = Ui.ShowDialog(form, () =>
@@ -48,7 +48,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P8_BadInputIsRefusedWithItsMessageAndNothingSaved()
+        public void BadInputIsRefusedWithItsMessageAndNothingSaved()
         {
             object lastId = Scalar("SELECT MAX(id) FROM Table_tulult");
             var form = new PMain { dt_grid = Example.Sale() };
@@ -76,7 +76,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P8_WithVatTheReceiptIsIssuedAndTheDiscountCardUpdated()
+        public void WithVatTheReceiptIsIssuedAndTheDiscountCardUpdated()
         {
             FormPlugin.DefaultSettings.is_enable_VAT = true;
             FormPlugin.DefaultSettings.nd_username = "nd-user";
@@ -99,7 +99,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P8_CardTerminalDeclinesUnlessApproved()
+        public void CardTerminalDeclinesUnlessApproved()
         {
             FormPlugin.DefaultSettings.IsEPosConnected = true;
             FormPlugin.DefaultSettings.is_enable_VAT = true;
@@ -122,7 +122,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P8_VoidOfAReusedTerminalRowIsToldAndTheSaleKept()
+        public void VoidOfAReusedTerminalRowIsToldAndTheSaleKept()
         {
             FormPlugin.DefaultSettings.IsEPosConnected = true;
             FormPlugin.DefaultSettings.is_enable_VAT = true;
@@ -144,7 +144,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P8_EHealthSendReachesTheServiceAndFlagsTheLines()
+        public void EHealthSendReachesTheServiceAndFlagsTheLines()
         {
             string next = Convert.ToString(Scalar("SELECT COALESCE(MAX(id), 0) + 1 FROM Table_tulult"));
             Scalar("UPDATE Table_patient_id SET full_id=@p0; UPDATE Table_patient_history SET patient_id=@p0; UPDATE Table_out_list SET is_ehealth_send=0; UPDATE Table_out_list_archive SET is_ehealth_send=0", next);
@@ -172,7 +172,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P9_CloseWithoutPayingIsLogged()
+        public void CloseWithoutPayingIsLogged()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             Assert.Equal(DialogResult.None, Ui.ShowDialog(form));   // closed by the user, not made OK
@@ -180,7 +180,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P9_CloseWithAFullIdCountsAsOkAndIsNotLogged()
+        public void CloseWithAFullIdCountsAsOkAndIsNotLogged()
         {
             var form = new PMain { dt_grid = Example.Sale(), full_id = "9999", guid_qpay = Guid.NewGuid().ToString() };
             Assert.Equal(DialogResult.OK, Ui.ShowDialog(form));
@@ -188,7 +188,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P10_LateReceiptReasonShowsOnTheButton()
+        public void LateReceiptReasonShowsOnTheButton()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             string module = null;
@@ -206,7 +206,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P10_CardCheckCancelLabelAndDragging()
+        public void CardCheckCancelLabelAndDragging()
         {
             FormPlugin.DefaultSettings.IsEPosConnected = true;
             var form = new PMain { dt_grid = Example.Sale() };

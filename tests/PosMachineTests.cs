@@ -9,7 +9,7 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    public class PosMachineTests : JobTest
+    public class PosMachineTests : PluginTest
     {
         public PosMachineTests(Servers servers) : base(servers) { }
 
@@ -26,7 +26,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void C1C2_SplitsOverTheWarehouseTerminals()
+        public void SplitsOverTheWarehouseTerminals()
         {
             var form = new FChoosePosMachine { Conn = FormPlugin.SharedConn, warehouse_id = 1 };
             string names = null;
@@ -82,7 +82,7 @@ namespace FTulult.Tests
         }
 
         [Fact]
-        public void P5_CardSplitFromPMainMakesTheCardAmountTheirSum()
+        public void CardSplitFromPMainMakesTheCardAmountTheirSum()
         {
             var form = new PMain { dt_grid = Example.Sale() };
             decimal card = 0;

@@ -8,7 +8,7 @@ using Example = FTulultExample.Program;
 
 namespace FTulult.Tests
 {
-    public class QPayTests : JobTest
+    public class QPayTests : PluginTest
     {
         public QPayTests(Servers servers) : base(servers) { }
 
