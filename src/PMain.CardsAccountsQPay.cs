@@ -92,7 +92,7 @@ namespace FTulult
                 {
                     FCartPassword fCartPassword = new FCartPassword();
                     fCartPassword.pass_code = dataRow["pass_code"].ToString();
-                    // Cancelling the password returns before sumValue1, sumValue2, cart_id or any control is touched,
+                    // Cancelling the password returns before cart_tulbur1, cart_tulbur2, cart_id or any control is touched,
                     // so no discount is applied.
                     if (fCartPassword.ShowDialog() != DialogResult.OK)
                     {
@@ -101,19 +101,19 @@ namespace FTulult
                     }
                     fCartPassword.Dispose();
                 }
-                this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
-                this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
+                this.cart_tulbur1 = Convert.ToDecimal(dataRow["tulbur1"]);
+                this.cart_tulbur2 = Convert.ToDecimal(dataRow["tulbur2"]);
                 this.cart_id = Convert.ToInt32(dataRow["kart_id"]);
                 this.tbDiscountCard.Text = dataRow["code"].ToString();
                 // The discount is capped at half of the total. For example, a total of 10000 with
                 // tulbur1 + tulbur2 = 7000 gives 5000, while a sum of 3000 stays 3000.
-                this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
-                this.logFullSum.Properties.ReadOnly = true;
+                this.ceDiscountSum.Value = ((this.cart_tulbur1 + this.cart_tulbur2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.cart_tulbur1 + this.cart_tulbur2));
+                this.ceDiscountSum.Properties.ReadOnly = true;
                 this.calcEdit1.Properties.ReadOnly = true;
                 this.tbDiscountCard.Properties.ReadOnly = true;
                 this.btnCheckDiscountCode.Enabled = false;
-                this.logWatiSum.Select();
-                this.logWatiSum.SelectAll();
+                this.ceCashSum.Select();
+                this.ceCashSum.SelectAll();
                 return;
             }
             fTulbur_DiscountCart.Dispose();
@@ -146,21 +146,21 @@ namespace FTulult
             {
                 return;
             }
-            this.sumValue1 = Convert.ToDecimal(dataRow["tulbur1"]);
-            this.sumValue2 = Convert.ToDecimal(dataRow["tulbur2"]);
+            this.cart_tulbur1 = Convert.ToDecimal(dataRow["tulbur1"]);
+            this.cart_tulbur2 = Convert.ToDecimal(dataRow["tulbur2"]);
             this.cart_id = Convert.ToInt32(dataRow["kart_id"]);
             // The same half-of-total cap as the card picker. The values typed in and the values
             // picked from the list must stay in step.
-            this.logFullSum.Value = ((this.sumValue1 + this.sumValue2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.sumValue1 + this.sumValue2));
+            this.ceDiscountSum.Value = ((this.cart_tulbur1 + this.cart_tulbur2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.cart_tulbur1 + this.cart_tulbur2));
             // The type is overwritten with the card's partner_id, which may be null for a card
             // with no partner.
             this.luContMember.EditValue = dataRow["partner_id"];
-            this.logFullSum.Properties.ReadOnly = true;
+            this.ceDiscountSum.Properties.ReadOnly = true;
             this.calcEdit1.Properties.ReadOnly = true;
             this.tbDiscountCard.Properties.ReadOnly = true;
             this.btnCheckDiscountCode.Enabled = false;
-            this.logWatiSum.Select();
-            this.logWatiSum.SelectAll();
+            this.ceCashSum.Select();
+            this.ceCashSum.SelectAll();
         }
 
         /// <summary>
@@ -168,15 +168,15 @@ namespace FTulult
         /// </summary>
         private void btnUnitalchlahBtn_Click(object sender, EventArgs e)
         {
-            this.sumValue1 = 0m;
-            this.sumValue2 = 0m;
+            this.cart_tulbur1 = 0m;
+            this.cart_tulbur2 = 0m;
             this.cart_id = -1;
             this.tbDiscountCard.EditValue = null;
-            this.logFullSum.Value = 0m;
+            this.ceDiscountSum.Value = 0m;
             // The amount and calcEdit1 become editable again only when propert_load() returns false.
             if (!this.propert_load())
             {
-                this.logFullSum.Properties.ReadOnly = false;
+                this.ceDiscountSum.Properties.ReadOnly = false;
                 this.calcEdit1.Properties.ReadOnly = false;
             }
             this.tbDiscountCard.Properties.ReadOnly = false;
@@ -213,12 +213,12 @@ namespace FTulult
                 this.btnAccountTails.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
                 // The remaining balance is filled in only when the field is empty. For example,
                 // 50000 to pay with 20000 paid gives 30000.
-                if (this.logWatiSum.Value == 0m)
+                if (this.ceCashSum.Value == 0m)
                 {
-                    this.logWatiSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.ceCashSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.logWatiSum.Select();
-                this.logWatiSum.SelectAll();
+                this.ceCashSum.Select();
+                this.ceCashSum.SelectAll();
             }
             else
             {
@@ -237,20 +237,20 @@ namespace FTulult
             fChoosePosMachine.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
             // The dialog edits a copy, so cancelling leaves the form's terminal amounts unchanged.
             // On OK, only amt is written back.
-            fChoosePosMachine.dt_pos_values = this.ds.Tables[this.st_calcresult].Copy();
+            fChoosePosMachine.dt_pos_values = this.ds.Tables[this.st_pos_machines].Copy();
             if (fChoosePosMachine.ShowDialog() == DialogResult.OK)
             {
                 decimal num = 0m;
                 foreach (DataRow dataRow in fChoosePosMachine.dt_pos_values.Rows)
                 {
                     // Every pos_machine_id coming back from the dialog must already exist in
-                    // ds.Tables[st_calcresult]; Select(...)[0] throws when none matches.
-                    this.ds.Tables[this.st_calcresult].Select("pos_machine_id = " + dataRow["pos_machine_id"].ToString())[0]["amt"] = dataRow["amt"];
+                    // ds.Tables[st_pos_machines]; Select(...)[0] throws when none matches.
+                    this.ds.Tables[this.st_pos_machines].Select("pos_machine_id = " + dataRow["pos_machine_id"].ToString())[0]["amt"] = dataRow["amt"];
                     num += Convert.ToDecimal(dataRow["amt"]);
                 }
-                // logDistSum becomes the sum over all terminal rows. For example, 20000 + 15000 gives
+                // ceCardSum becomes the sum over all terminal rows. For example, 20000 + 15000 gives
                 // 35000.
-                this.logDistSum.Value = num;
+                this.ceCardSum.Value = num;
             }
             fChoosePosMachine.Dispose();
         }
@@ -276,12 +276,12 @@ namespace FTulult
                 this.btnAccountStyree.Appearance.BackColor = Color.FromArgb(192, 255, 192);
                 this.btnAccountStyree.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
                 this.btnAccountStyree.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
-                if (this.logQtyCalcEdit.Value == 0m)
+                if (this.ceTransferSum.Value == 0m)
                 {
-                    this.logQtyCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.ceTransferSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.logQtyCalcEdit.Select();
-                this.logQtyCalcEdit.SelectAll();
+                this.ceTransferSum.Select();
+                this.ceTransferSum.SelectAll();
             }
             else
             {
@@ -309,12 +309,12 @@ namespace FTulult
                 this.btnCardAccountTails.Appearance.BackColor = Color.FromArgb(192, 255, 192);
                 this.btnCardAccountTails.Appearance.BackColor2 = Color.FromArgb(192, 255, 192);
                 this.btnCardAccountTails.Appearance.BorderColor = Color.FromArgb(192, 255, 192);
-                if (this.amountCalcEdit.Value == 0m)
+                if (this.ceCreditSum.Value == 0m)
                 {
-                    this.amountCalcEdit.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+                    this.ceCreditSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
                 }
-                this.amountCalcEdit.Select();
-                this.amountCalcEdit.SelectAll();
+                this.ceCreditSum.Select();
+                this.ceCreditSum.SelectAll();
             }
             else
             {
@@ -338,10 +338,10 @@ namespace FTulult
 
             FormPlugin.DBRes.AddParam(new SqlParameter("@warehouse_id", SqlDbType.Int)).Value = FormPlugin.DefaultSettings.active_warehouse_id;
             FormPlugin.DBRes.AddParam(new SqlParameter("@which_pc", SqlDbType.NVarChar, 50)).Value = FormPlugin.com_hdd_id;
-            FormPlugin.DBRes.Fill(this.ds, "Settings_check_which_merchant_by_pc_id", this.is_qp_tests);
+            FormPlugin.DBRes.Fill(this.ds, "Settings_check_which_merchant_by_pc_id", this.st_merchant);
             // When no merchant is tied to this PC, only one of the two setup buttons is shown,
             // depending on whether merchant accounts exist at all.
-            if (this.ds.Tables[this.is_qp_tests].Rows.Count == 0)
+            if (this.ds.Tables[this.st_merchant].Rows.Count == 0)
             {
                 FormPlugin.DBRes.Fill(this.ds, "Tulult_check_merchant_account_available", "dtHaveMerhantAccounts");
                 if (this.ds.Tables["dtHaveMerhantAccounts"].Rows.Count > 0)
@@ -358,24 +358,24 @@ namespace FTulult
             }
 
             // The merchant id is appended to the command text rather than passed as a parameter.
-            FormPlugin.DBRes.Fill(this.ds, "Tulult_get_merchant_accounts_by_merchant_id " + this.ds.Tables[this.is_qp_tests].Rows[0]["id"].ToString(), this.is_digi_tests);
-            // With no accounts, the method returns before the handler and tables are set up. iswaticash
+            FormPlugin.DBRes.Fill(this.ds, "Tulult_get_merchant_accounts_by_merchant_id " + this.ds.Tables[this.st_merchant].Rows[0]["id"].ToString(), this.st_merchant_accounts);
+            // With no accounts, the method returns before the handler and tables are set up. isQPayReady
             // keeps its previous value and the QPay button stays hidden.
-            if (this.ds.Tables[this.is_digi_tests].Rows.Count == 0)
+            if (this.ds.Tables[this.st_merchant_accounts].Rows.Count == 0)
             {
                 return;
             }
             else
             {
-                this.iswaticash = true;
+                this.isQPayReady = true;
                 this.btnQpayLong.Enabled = true;
                 this.btnQpayLong.Visible = true;
                 this.btnDigiPayAccount.Visible = true;
                 this.btnQpayAccountAvta.Visible = true;
 
-                QPayStaffs.local_merchant_id = Convert.ToInt32(this.ds.Tables[this.is_qp_tests].Rows[0]["merchant_id"]);
-                QPayStaffs.branch_code = this.ds.Tables[this.is_qp_tests].Rows[0]["id"].ToString();
-                QPayStaffs.mcc_code = this.ds.Tables[this.is_qp_tests].Rows[0]["mcc_code"].ToString();
+                QPayStaffs.local_merchant_id = Convert.ToInt32(this.ds.Tables[this.st_merchant].Rows[0]["merchant_id"]);
+                QPayStaffs.branch_code = this.ds.Tables[this.st_merchant].Rows[0]["id"].ToString();
+                QPayStaffs.mcc_code = this.ds.Tables[this.st_merchant].Rows[0]["mcc_code"].ToString();
                 QPayStaffs.connInner = this.Conn;
                 QPayStaffs.is_for_online_zahialga = false;
             }
@@ -387,12 +387,12 @@ namespace FTulult
             // table lands at position 0 and the accounts table at position 1.
             if (this.digipayment.ds == null || this.digipayment.ds.Tables.IndexOf(this.digipayment.tMerchant) < 0)
             {
-                this.digipayment.ds.Tables.Add(this.ds.Tables[this.is_qp_tests].Copy());
+                this.digipayment.ds.Tables.Add(this.ds.Tables[this.st_merchant].Copy());
                 this.digipayment.ds.Tables[0].TableName = this.digipayment.tMerchant;
             }
             if (this.digipayment.ds == null || this.digipayment.ds.Tables.IndexOf(this.digipayment.tMerchantAccounts) < 0)
             {
-                this.digipayment.ds.Tables.Add(this.ds.Tables[this.is_digi_tests].Copy());
+                this.digipayment.ds.Tables.Add(this.ds.Tables[this.st_merchant_accounts].Copy());
                 this.digipayment.ds.Tables[1].TableName = this.digipayment.tMerchantAccounts;
             }
             this.digipayment.Conn = this.Conn;
@@ -402,7 +402,7 @@ namespace FTulult
         #region QPay Event Handlers
         private void btnQpayLong_Click(object sender, EventArgs e)
         {
-            if (!this.iswaticash)
+            if (!this.isQPayReady)
                 return;
             // Not_Paid means a request is already open, so a second one is not started.
             if (this.digipayment.Current_Status == UQPay.QPay_Status.Not_Paid)
@@ -418,10 +418,10 @@ namespace FTulult
                 this.qPayOption = FQPayOption.QPayOptions.QPay;
             }
 
-            if (this.rlTranPrintFrom.Value <= 0m)
+            if (this.ceQPaySum.Value <= 0m)
             {
-                this.rlTranPrintFrom.Select();
-                this.rlTranPrintFrom.SelectAll();
+                this.ceQPaySum.Select();
+                this.ceQPaySum.SelectAll();
                 //Focus үйлдэл амьдралд хангалтгүй учраас хүлээлгэнэ.
                 System.Threading.Thread.Sleep(100);
                 return;
@@ -447,7 +447,7 @@ namespace FTulult
             this.digipayment.systemdate = this.today;
             this.digipayment.UserID = FormPlugin.UserID;
             this.digipayment.guid = this.guid_qpay;
-            this.digipayment.qpay_amount = this.rlTranPrintFrom.Value;
+            this.digipayment.qpay_amount = this.ceQPaySum.Value;
             this.digipayment.Start();
 
         }
@@ -458,7 +458,7 @@ namespace FTulult
             // further QPay request.
             if (which_action)
             {
-                this.rlTranPrintFrom.Properties.ReadOnly = true;
+                this.ceQPaySum.Properties.ReadOnly = true;
                 this.qpay_row_id = this.digipayment.qpay_row_id;
                 this.isQPayPaid = true;
                 if (message == string.Empty)
@@ -498,9 +498,9 @@ namespace FTulult
                 QPayQrSettingJustified();
 
                 // The amount field is unlocked only if setup enabled at least one wallet.
-                if (this.iswaticash || this.useDeposit)
+                if (this.isQPayReady || this.isDigiPayReady)
                 {
-                    this.rlTranPrintFrom.Properties.ReadOnly = false;
+                    this.ceQPaySum.Properties.ReadOnly = false;
                 }
             }
             fQPayActivateForSuulgats.Dispose();
@@ -535,15 +535,15 @@ namespace FTulult
             this.qPayOption = FQPayOption.QPayOptions.None;
             // With only one wallet available it is chosen without asking; with both, the user
             // picks, and cancelling leaves None.
-            if (this.iswaticash && !this.useDeposit)
+            if (this.isQPayReady && !this.isDigiPayReady)
             {
                 this.qPayOption = FQPayOption.QPayOptions.QPay;
             }
-            if (!this.iswaticash && this.useDeposit)
+            if (!this.isQPayReady && this.isDigiPayReady)
             {
                 this.qPayOption = FQPayOption.QPayOptions.DigiPay;
             }
-            if (this.iswaticash && this.useDeposit)
+            if (this.isQPayReady && this.isDigiPayReady)
             {
                 FQPayOption fQPayOption = new FQPayOption();
                 if (fQPayOption.ShowDialog() == DialogResult.OK)
@@ -567,14 +567,14 @@ namespace FTulult
                 this.btnQpayLong.Visible = true;
             }
 
-            this.rlTranPrintFrom.Select();
-            this.rlTranPrintFrom.SelectAll();
+            this.ceQPaySum.Select();
+            this.ceQPaySum.SelectAll();
             //Focus үйлдэл амьдралд хангалтгүй учраас хүлээлгэнэ.
             System.Threading.Thread.Sleep(100);
 
             // This check runs after the focus wait, so the value read is the one the user last
             // entered.
-            if (this.rlTranPrintFrom.Value <= 0m)
+            if (this.ceQPaySum.Value <= 0m)
             {
                 FormPlugin.SetOrShowErrMsg("Эхлээд төлбөр хийх үнийн дүн зөв оруулна уу!");
                 return;
@@ -590,7 +590,7 @@ namespace FTulult
                 digipay.Conn = this.Conn;
                 digipay.systemdate = this.today;
                 digipay.which_action = FLoading.EPOS_ACTION.Nemegdleh;
-                digipay.amount = this.rlTranPrintFrom.Value;
+                digipay.amount = this.ceQPaySum.Value;
                 digipay.ShowDialog();
                 // The payment is recorded only when both the order and the payment succeeded;
                 // otherwise digipay_row_id stays as it was.

@@ -66,8 +66,8 @@ namespace FTulult
         {
             // With ceLogFullSum=100 and deductions 10, 5 and 0, the amount due is 85. If 50+40 is paid, the
             // total is 90 and the change is 5. A negative change means underpayment.
-            tbTuluhDun.Value = ceLogFullSum.Value - ceLogVatSum.Value - logFullSum.Value - ceOFSum.Value;
-            tbTulsunDun.Value = logWatiSum.Value + logDistSum.Value + rlTranPrintFrom.Value + logQtyCalcEdit.Value + amountCalcEdit.Value;
+            tbTuluhDun.Value = ceLogFullSum.Value - ceLineDiscountSum.Value - ceDiscountSum.Value - ceOFSum.Value;
+            tbTulsunDun.Value = ceCashSum.Value + ceCardSum.Value + ceQPaySum.Value + ceTransferSum.Value + ceCreditSum.Value;
             tbHariult.Value = tbTulsunDun.Value - tbTuluhDun.Value;
         }
 

@@ -45,10 +45,10 @@ namespace FTulult
             this.ceLogFullSum = new DevExpress.XtraEditors.CalcEdit();
             this.lbl_calc_result = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.ceLogVatSum = new DevExpress.XtraEditors.CalcEdit();
+            this.ceLineDiscountSum = new DevExpress.XtraEditors.CalcEdit();
             this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.logFullSum = new DevExpress.XtraEditors.CalcEdit();
+            this.ceDiscountSum = new DevExpress.XtraEditors.CalcEdit();
             this.calcEdit1 = new DevExpress.XtraEditors.CalcEdit();
             this.simpleButton5 = new DevExpress.XtraEditors.SimpleButton();
             this.lb_of_sales_type = new DevExpress.XtraEditors.LabelControl();
@@ -57,19 +57,19 @@ namespace FTulult
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.tbTuluhDun = new DevExpress.XtraEditors.CalcEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.logWatiSum = new DevExpress.XtraEditors.CalcEdit();
+            this.ceCashSum = new DevExpress.XtraEditors.CalcEdit();
             this.btnAccountTails = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
-            this.logDistSum = new DevExpress.XtraEditors.CalcEdit();
+            this.ceCardSum = new DevExpress.XtraEditors.CalcEdit();
             this.btnSalesTypeValues = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();
-            this.rlTranPrintFrom = new DevExpress.XtraEditors.CalcEdit();
-            this.lbCashSum = new DevExpress.XtraEditors.SimpleButton();
+            this.ceQPaySum = new DevExpress.XtraEditors.CalcEdit();
+            this.btnWalletChoice = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
-            this.logQtyCalcEdit = new DevExpress.XtraEditors.CalcEdit();
+            this.ceTransferSum = new DevExpress.XtraEditors.CalcEdit();
             this.btnAccountStyree = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
-            this.amountCalcEdit = new DevExpress.XtraEditors.CalcEdit();
+            this.ceCreditSum = new DevExpress.XtraEditors.CalcEdit();
             this.btnCardAccountTails = new DevExpress.XtraEditors.SimpleButton();
             this.lblCreditEndDate = new DevExpress.XtraEditors.LabelControl();
             this.deDateEndAU = new DevExpress.XtraEditors.DateEdit();
@@ -77,7 +77,7 @@ namespace FTulult
             this.tbTulsunDun = new DevExpress.XtraEditors.CalcEdit();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
             this.tbHariult = new DevExpress.XtraEditors.CalcEdit();
-            this.lbl_is_watti = new DevExpress.XtraEditors.LabelControl();
+            this.lbl_wallets = new DevExpress.XtraEditors.LabelControl();
             this.lblReceiptTypes = new DevExpress.XtraEditors.LabelControl();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
             this.luContMember = new DevExpress.XtraEditors.LookUpEdit();
@@ -355,14 +355,14 @@ namespace FTulult
             this.labelControl2.TabIndex = 64;
             this.labelControl2.Text = "Хасагдах дүн:";
             // 
-            // ceLogVatSum
+            // ceLineDiscountSum
             // 
-            this.ceLogVatSum.Location = new System.Drawing.Point(150, 103);
-            this.ceLogVatSum.Name = "ceLogVatSum";
-            this.ceLogVatSum.Properties.ReadOnly = true;
-            this.ceLogVatSum.Size = new System.Drawing.Size(160, 22);
-            this.ceLogVatSum.TabIndex = 21;
-            this.ceLogVatSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange2);
+            this.ceLineDiscountSum.Location = new System.Drawing.Point(150, 103);
+            this.ceLineDiscountSum.Name = "ceLineDiscountSum";
+            this.ceLineDiscountSum.Properties.ReadOnly = true;
+            this.ceLineDiscountSum.Size = new System.Drawing.Size(160, 22);
+            this.ceLineDiscountSum.TabIndex = 21;
+            this.ceLineDiscountSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange2);
             // 
             // simpleButton1
             // 
@@ -381,13 +381,13 @@ namespace FTulult
             this.labelControl3.TabIndex = 65;
             this.labelControl3.Text = "Хөнгөлөлт, %:";
             // 
-            // logFullSum
+            // ceDiscountSum
             // 
-            this.logFullSum.Location = new System.Drawing.Point(150, 131);
-            this.logFullSum.Name = "logFullSum";
-            this.logFullSum.Size = new System.Drawing.Size(160, 22);
-            this.logFullSum.TabIndex = 5;
-            this.logFullSum.EditValueChanged += new System.EventHandler(this.DiscountAmount_Changed);
+            this.ceDiscountSum.Location = new System.Drawing.Point(150, 131);
+            this.ceDiscountSum.Name = "ceDiscountSum";
+            this.ceDiscountSum.Size = new System.Drawing.Size(160, 22);
+            this.ceDiscountSum.TabIndex = 5;
+            this.ceDiscountSum.EditValueChanged += new System.EventHandler(this.DiscountAmount_Changed);
             // 
             // calcEdit1
             // 
@@ -464,15 +464,15 @@ namespace FTulult
             this.labelControl5.TabIndex = 68;
             this.labelControl5.Text = "Бэлэн:";
             // 
-            // logWatiSum
+            // ceCashSum
             // 
-            this.logWatiSum.Location = new System.Drawing.Point(150, 223);
-            this.logWatiSum.Name = "logWatiSum";
-            this.logWatiSum.Size = new System.Drawing.Size(160, 22);
-            this.logWatiSum.TabIndex = 0;
-            this.logWatiSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange4);
-            this.logWatiSum.Enter += new System.EventHandler(this.SelectAllReceived);
-            this.logWatiSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput1_KeyDown);
+            this.ceCashSum.Location = new System.Drawing.Point(150, 223);
+            this.ceCashSum.Name = "ceCashSum";
+            this.ceCashSum.Size = new System.Drawing.Size(160, 22);
+            this.ceCashSum.TabIndex = 0;
+            this.ceCashSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange4);
+            this.ceCashSum.Enter += new System.EventHandler(this.SelectAllReceived);
+            this.ceCashSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput1_KeyDown);
             // 
             // btnAccountTails
             // 
@@ -491,15 +491,15 @@ namespace FTulult
             this.labelControl6.TabIndex = 69;
             this.labelControl6.Text = "Карт:";
             // 
-            // logDistSum
+            // ceCardSum
             // 
-            this.logDistSum.Location = new System.Drawing.Point(150, 251);
-            this.logDistSum.Name = "logDistSum";
-            this.logDistSum.Size = new System.Drawing.Size(160, 22);
-            this.logDistSum.TabIndex = 1;
-            this.logDistSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange5);
-            this.logDistSum.Enter += new System.EventHandler(this.FillCardAmount);
-            this.logDistSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput2_KeyDown);
+            this.ceCardSum.Location = new System.Drawing.Point(150, 251);
+            this.ceCardSum.Name = "ceCardSum";
+            this.ceCardSum.Size = new System.Drawing.Size(160, 22);
+            this.ceCardSum.TabIndex = 1;
+            this.ceCardSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange5);
+            this.ceCardSum.Enter += new System.EventHandler(this.FillCardAmount);
+            this.ceCardSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput2_KeyDown);
             // 
             // btnSalesTypeValues
             // 
@@ -518,29 +518,29 @@ namespace FTulult
             this.labelControl17.TabIndex = 70;
             this.labelControl17.Text = "QPay:";
             // 
-            // rlTranPrintFrom
+            // ceQPaySum
             // 
-            this.rlTranPrintFrom.Location = new System.Drawing.Point(150, 279);
-            this.rlTranPrintFrom.Name = "rlTranPrintFrom";
-            this.rlTranPrintFrom.Properties.ReadOnly = true;
-            this.rlTranPrintFrom.Size = new System.Drawing.Size(160, 22);
-            this.rlTranPrintFrom.TabIndex = 2;
-            this.rlTranPrintFrom.EditValueChanged += new System.EventHandler(this.QPayAmount_Changed);
-            this.rlTranPrintFrom.Enter += new System.EventHandler(this.FillQPayAmount);
-            this.rlTranPrintFrom.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput3_KeyDown);
+            this.ceQPaySum.Location = new System.Drawing.Point(150, 279);
+            this.ceQPaySum.Name = "ceQPaySum";
+            this.ceQPaySum.Properties.ReadOnly = true;
+            this.ceQPaySum.Size = new System.Drawing.Size(160, 22);
+            this.ceQPaySum.TabIndex = 2;
+            this.ceQPaySum.EditValueChanged += new System.EventHandler(this.QPayAmount_Changed);
+            this.ceQPaySum.Enter += new System.EventHandler(this.FillQPayAmount);
+            this.ceQPaySum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput3_KeyDown);
             // 
-            // lbCashSum
+            // btnWalletChoice
             // 
-            this.lbCashSum.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
-            this.lbCashSum.Appearance.Options.UseBackColor = true;
-            this.lbCashSum.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
-            this.lbCashSum.Location = new System.Drawing.Point(315, 279);
-            this.lbCashSum.Name = "lbCashSum";
-            this.lbCashSum.Size = new System.Drawing.Size(90, 22);
-            this.lbCashSum.TabIndex = 36;
-            this.lbCashSum.Visible = false;
-            this.lbCashSum.Text = "Хэтэвч";
-            this.lbCashSum.Click += new System.EventHandler(this.btnNegTSelectWay_Click);
+            this.btnWalletChoice.Appearance.BackColor = System.Drawing.Color.FromArgb(128, 255, 255);
+            this.btnWalletChoice.Appearance.Options.UseBackColor = true;
+            this.btnWalletChoice.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Office2003;
+            this.btnWalletChoice.Location = new System.Drawing.Point(315, 279);
+            this.btnWalletChoice.Name = "btnWalletChoice";
+            this.btnWalletChoice.Size = new System.Drawing.Size(90, 22);
+            this.btnWalletChoice.TabIndex = 36;
+            this.btnWalletChoice.Visible = false;
+            this.btnWalletChoice.Text = "Хэтэвч";
+            this.btnWalletChoice.Click += new System.EventHandler(this.btnNegTSelectWay_Click);
             // 
             // labelControl7
             // 
@@ -550,14 +550,14 @@ namespace FTulult
             this.labelControl7.TabIndex = 71;
             this.labelControl7.Text = "Шилжүүлэг:";
             // 
-            // logQtyCalcEdit
+            // ceTransferSum
             // 
-            this.logQtyCalcEdit.Location = new System.Drawing.Point(150, 307);
-            this.logQtyCalcEdit.Name = "logQtyCalcEdit";
-            this.logQtyCalcEdit.Size = new System.Drawing.Size(160, 22);
-            this.logQtyCalcEdit.TabIndex = 3;
-            this.logQtyCalcEdit.EditValueChanged += new System.EventHandler(this.RecalculateOnChange6);
-            this.logQtyCalcEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput4_KeyDown);
+            this.ceTransferSum.Location = new System.Drawing.Point(150, 307);
+            this.ceTransferSum.Name = "ceTransferSum";
+            this.ceTransferSum.Size = new System.Drawing.Size(160, 22);
+            this.ceTransferSum.TabIndex = 3;
+            this.ceTransferSum.EditValueChanged += new System.EventHandler(this.RecalculateOnChange6);
+            this.ceTransferSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput4_KeyDown);
             // 
             // btnAccountStyree
             // 
@@ -576,14 +576,14 @@ namespace FTulult
             this.labelControl9.TabIndex = 72;
             this.labelControl9.Text = "Зээл:";
             // 
-            // amountCalcEdit
+            // ceCreditSum
             // 
-            this.amountCalcEdit.Location = new System.Drawing.Point(150, 335);
-            this.amountCalcEdit.Name = "amountCalcEdit";
-            this.amountCalcEdit.Size = new System.Drawing.Size(160, 22);
-            this.amountCalcEdit.TabIndex = 4;
-            this.amountCalcEdit.EditValueChanged += new System.EventHandler(this.CreditAmount_Changed);
-            this.amountCalcEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput5_KeyDown);
+            this.ceCreditSum.Location = new System.Drawing.Point(150, 335);
+            this.ceCreditSum.Name = "ceCreditSum";
+            this.ceCreditSum.Size = new System.Drawing.Size(160, 22);
+            this.ceCreditSum.TabIndex = 4;
+            this.ceCreditSum.EditValueChanged += new System.EventHandler(this.CreditAmount_Changed);
+            this.ceCreditSum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AmountInput5_KeyDown);
             // 
             // btnCardAccountTails
             // 
@@ -654,15 +654,15 @@ namespace FTulult
             this.tbHariult.Size = new System.Drawing.Size(160, 22);
             this.tbHariult.TabIndex = 25;
             // 
-            // lbl_is_watti
+            // lbl_wallets
             // 
-            this.lbl_is_watti.Appearance.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
-            this.lbl_is_watti.Location = new System.Drawing.Point(150, 462);
-            this.lbl_is_watti.Name = "lbl_is_watti";
-            this.lbl_is_watti.Size = new System.Drawing.Size(28, 13);
-            this.lbl_is_watti.TabIndex = 76;
-            this.lbl_is_watti.Visible = false;
-            this.lbl_is_watti.Text = "QPay";
+            this.lbl_wallets.Appearance.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
+            this.lbl_wallets.Location = new System.Drawing.Point(150, 462);
+            this.lbl_wallets.Name = "lbl_wallets";
+            this.lbl_wallets.Size = new System.Drawing.Size(28, 13);
+            this.lbl_wallets.TabIndex = 76;
+            this.lbl_wallets.Visible = false;
+            this.lbl_wallets.Text = "QPay";
             // 
             // lblReceiptTypes
             // 
@@ -1014,10 +1014,10 @@ namespace FTulult
             this.Controls.Add(this.ceLogFullSum);
             this.Controls.Add(this.lbl_calc_result);
             this.Controls.Add(this.labelControl2);
-            this.Controls.Add(this.ceLogVatSum);
+            this.Controls.Add(this.ceLineDiscountSum);
             this.Controls.Add(this.simpleButton1);
             this.Controls.Add(this.labelControl3);
-            this.Controls.Add(this.logFullSum);
+            this.Controls.Add(this.ceDiscountSum);
             this.Controls.Add(this.calcEdit1);
             this.Controls.Add(this.simpleButton5);
             this.Controls.Add(this.lb_of_sales_type);
@@ -1026,19 +1026,19 @@ namespace FTulult
             this.Controls.Add(this.labelControl4);
             this.Controls.Add(this.tbTuluhDun);
             this.Controls.Add(this.labelControl5);
-            this.Controls.Add(this.logWatiSum);
+            this.Controls.Add(this.ceCashSum);
             this.Controls.Add(this.btnAccountTails);
             this.Controls.Add(this.labelControl6);
-            this.Controls.Add(this.logDistSum);
+            this.Controls.Add(this.ceCardSum);
             this.Controls.Add(this.btnSalesTypeValues);
             this.Controls.Add(this.labelControl17);
-            this.Controls.Add(this.rlTranPrintFrom);
-            this.Controls.Add(this.lbCashSum);
+            this.Controls.Add(this.ceQPaySum);
+            this.Controls.Add(this.btnWalletChoice);
             this.Controls.Add(this.labelControl7);
-            this.Controls.Add(this.logQtyCalcEdit);
+            this.Controls.Add(this.ceTransferSum);
             this.Controls.Add(this.btnAccountStyree);
             this.Controls.Add(this.labelControl9);
-            this.Controls.Add(this.amountCalcEdit);
+            this.Controls.Add(this.ceCreditSum);
             this.Controls.Add(this.btnCardAccountTails);
             this.Controls.Add(this.lblCreditEndDate);
             this.Controls.Add(this.deDateEndAU);
@@ -1046,7 +1046,7 @@ namespace FTulult
             this.Controls.Add(this.tbTulsunDun);
             this.Controls.Add(this.labelControl11);
             this.Controls.Add(this.tbHariult);
-            this.Controls.Add(this.lbl_is_watti);
+            this.Controls.Add(this.lbl_wallets);
             this.Controls.Add(this.lblReceiptTypes);
             this.Controls.Add(this.labelControl12);
             this.Controls.Add(this.luContMember);

@@ -99,12 +99,12 @@ namespace FTulult
         return;
       this.allowDiscountRecalc = false;
       Decimal num = this.ceLogFullSum.Value;
-      // With discountBaseLessVat set, the base is ceLogFullSum less ceLogVatSum.
-      if (this.discountBaseLessVat)
-        num = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
+      // With discountAfterLineDiscount set, the base is ceLogFullSum less ceLineDiscountSum.
+      if (this.discountAfterLineDiscount)
+        num = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
       // Percent = amount / base × 100, unrounded. Example: base 20000 and amount 3000 give 15. A
       // zero base yields 0 instead of dividing by zero.
-      this.calcEdit1.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.logFullSum.Value, num) * Convert.ToDecimal(100.0));
+      this.calcEdit1.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.ceDiscountSum.Value, num) * Convert.ToDecimal(100.0));
       this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
@@ -115,19 +115,19 @@ namespace FTulult
         return;
       this.allowDiscountRecalc = false;
       Decimal d = this.ceLogFullSum.Value;
-      if (this.discountBaseLessVat)
-        d = this.ceLogFullSum.Value - this.ceLogVatSum.Value;
+      if (this.discountAfterLineDiscount)
+        d = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
       // Amount = base / 100 × percent, rounded to 2 places with Math.Round's default to-even mode.
       // Example: base 12345 at 10% gives 1234.50, and 0.125 would round to 0.12.
-      this.logFullSum.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.calcEdit1.Value, 2);
+      this.ceDiscountSum.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.calcEdit1.Value, 2);
       this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
 
     private void ShowHint_Click(object sender, EventArgs ex)
     {
-      // The hint depends on discountBaseLessVat, the same flag that picks the discount base.
-      if (!this.discountBaseLessVat)
+      // The hint depends on discountAfterLineDiscount, the same flag that picks the discount base.
+      if (!this.discountAfterLineDiscount)
         FormPlugin.SetOrShowErrMsg(q.bv(2020331889));
       else
         FormPlugin.SetOrShowErrMsg(q.bv(2020332014));
@@ -165,7 +165,7 @@ namespace FTulult
       this.RecalculateTotals();
       // The panels appear once credit is positive and are not hidden again here when it drops back
       // to zero.
-      if (!(this.amountCalcEdit.Value > Decimal.Zero))
+      if (!(this.ceCreditSum.Value > Decimal.Zero))
         return;
       this.lblCreditEndDate.Visible = true;
       this.deDateEndAU.Visible = true;
@@ -180,8 +180,8 @@ namespace FTulult
     {
       PMain.PaySteps paySteps = new PMain.PaySteps();
       paySteps.form = this;
-      this.logWatiSum.Select();
-      this.logWatiSum.SelectAll();
+      this.ceCashSum.Select();
+      this.ceCashSum.SelectAll();
       // TimeSpan.Days drops the fraction, so a date 1 day 23 hours ahead gives 1 and is accepted.
       // Only a date two or more whole days ahead is rejected, and past dates always pass.
       if ((Convert.ToDateTime(this.dt_receiptdate.EditValue) - DateTime.Now).Days > 1)
@@ -192,7 +192,7 @@ namespace FTulult
       {
         // A QPay amount not yet settled (isQPayPaid false) goes through btnQpayLong_Click first, with isPayRunning true for the
         // duration of the call. Payment continues only if btnQpayLong_Click set isQPayPaid.
-        if (this.qPayOption == FQPayOption.QPayOptions.None && (this.rlTranPrintFrom.Value > Decimal.Zero && !this.isQPayPaid))
+        if (this.qPayOption == FQPayOption.QPayOptions.None && (this.ceQPaySum.Value > Decimal.Zero && !this.isQPayPaid))
         {
           this.isPayRunning = true;
           this.btnQpayLong_Click(null, null);
@@ -201,11 +201,11 @@ namespace FTulult
             return;
         }
         // Convert.ToInt32 rounds a decimal to the nearest whole number, so a shortfall that rounds
-        // away is added to logWatiSum. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
-        // so logWatiSum grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
+        // away is added to ceCashSum. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
+        // so ceCashSum grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
         // against 1000.00 also passes.
         if (this.tbTuluhDun.Value > this.tbTulsunDun.Value && Convert.ToInt32(this.tbTulsunDun.Value) == Convert.ToInt32(this.tbTuluhDun.Value))
-          this.logWatiSum.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+          this.ceCashSum.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
         if (Actions.emd_receipt != null && Actions.is_EMDJOR100_approved && Actions.EMDJOR100_regno != string.Empty)
         {
           int tbltId = -1;
@@ -260,10 +260,10 @@ namespace FTulult
             paySteps.eposTransaction = null;
             // The terminal is charged only when no row id exists yet, the card amount is positive
             // and every listed setting matches.
-            if (this.epos_row_id == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.logDistSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
+            if (this.epos_row_id == -1 && FormPlugin.DefaultSettings.IsEPosConnected && (this.ceCardSum.Value > Decimal.Zero && FormPlugin.DefaultSettings.is_enable_VAT) && (FormPlugin.DefaultSettings.posapi_Version == PluginInterface.FormPlugin.DefaultSettings.POSAPI_VERSION.epos && this.luTransferType.EditValue.ToString() == q.bv(2020308811)))
             {
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308497), SqlDbType.Int)).Value = FormPlugin.DefaultSettings.active_warehouse_id;
-              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = this.logDistSum.Value;
+              FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020334694), SqlDbType.Decimal)).Value = this.ceCardSum.Value;
               FormPlugin.DBRes.AddParam(new SqlParameter(q.bv(2020308485), SqlDbType.DateTime)).Value = this.dt_receiptdate.EditValue;
               if (!FormPlugin.DBRes.Fill(this.ds, q.bv(2020334672), q.bv(2020335505)))
                 return;
@@ -272,7 +272,7 @@ namespace FTulult
                 DataRow row = this.ds.Tables[q.bv(2020335505)].Rows[0];
                 // An existing row for the same warehouse, amount and date can be reused with the
                 // user's consent. epos_row_id is then set, so the terminal is not charged a second time.
-                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show(this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), this.logDistSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (!FormPlugin.NULL.Contains(row[q.bv(2020298923)]) && MessageBox.Show(this, q.bv(2020335494) + string.Format(q.bv(2020335595), this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020295914)]) + q.bv(2020335579) + string.Format(q.bv(2020335552), this.ceCardSum.Value) + q.bv(2020335158), q.bv(2020335271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                   this.epos_row_id = Convert.ToInt32(this.ds.Tables[q.bv(2020335505)].Rows[0][q.bv(2020298923)]);
               }
               if (this.epos_row_id == -1)
@@ -280,7 +280,7 @@ namespace FTulult
                 FLoading floading = new FLoading();
                 floading.which_action = FLoading.EPOS_ACTION.PUT;
                 floading.Conn = this.Conn;
-                floading.amount = this.logDistSum.Value;
+                floading.amount = this.ceCardSum.Value;
                 // Bill type is 1 without a registration number in textEdit1 and 3 with one.
                 floading.vatps_bill_type = this.textEdit1.Text.Trim() == string.Empty ? 1 : 3;
                 floading.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
@@ -353,7 +353,7 @@ namespace FTulult
                       EBarimt_Staffs.Actions.vatDataResult = null;
                       // With a card charge on record, the user chooses between keeping the sale
                       // through RunSecondaryCommand() (Yes) or voiding the card transaction (No).
-                      if (this.epos_row_id > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.logDistSum.Value > Decimal.Zero)
+                      if (this.epos_row_id > -1 && FormPlugin.DefaultSettings.IsEPosConnected && this.ceCardSum.Value > Decimal.Zero)
                       {
                         if (MessageBox.Show(this, q.bv(2020333884), q.bv(2020333670), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
@@ -484,22 +484,22 @@ namespace FTulult
       // Enter is left to the lookup while its popup is open.
       if (ex.KeyCode != Keys.Return || this.luContMember.IsPopupOpen)
         return;
-      this.logWatiSum.Select();
+      this.ceCashSum.Select();
     }
 
     private void SelectReceivedAmount(object sender, EventArgs e)
     {
-      this.logWatiSum.Select();
-      this.logWatiSum.SelectAll();
+      this.ceCashSum.Select();
+      this.ceCashSum.SelectAll();
     }
 
     private void FocusAfterLoad(object sender, EventArgs e)
     {
-      // One row or fewer focuses logDistSum, and more rows hand over to btnPOSAccountTails_Click.
-      if (this.ds.Tables[this.st_calcresult].Rows.Count <= 1)
+      // One row or fewer focuses ceCardSum, and more rows hand over to btnPOSAccountTails_Click.
+      if (this.ds.Tables[this.st_pos_machines].Rows.Count <= 1)
       {
-        this.logDistSum.Select();
-        this.logDistSum.SelectAll();
+        this.ceCardSum.Select();
+        this.ceCardSum.SelectAll();
       }
       else
         this.btnPOSAccountTails_Click(null, null);
@@ -546,7 +546,7 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.logWatiSum.Select();
+      this.ceCashSum.Select();
     }
 
     private void Customer_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs ex)
@@ -620,7 +620,7 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.logWatiSum.Select();
+      this.ceCashSum.Select();
     }
 
     private void LookupCompanyName(object sender, EventArgs e)
@@ -643,33 +643,33 @@ namespace FTulult
     {
       if (ex.KeyCode != Keys.Return)
         return;
-      this.logWatiSum.Select();
+      this.ceCashSum.Select();
     }
 
     private void SelectAllReceived(object sender, EventArgs ex)
     {
-      this.logWatiSum.SelectAll();
+      this.ceCashSum.SelectAll();
     }
 
     private void FillCardAmount(object sender, EventArgs ex)
     {
       // A read-only amount is fixed and must not be refilled.
-      if (this.logDistSum.Properties.ReadOnly)
+      if (this.ceCardSum.Properties.ReadOnly)
         return;
       // Fills in the remaining difference, or zero when nothing remains.
       if (this.tbTuluhDun.Value > this.tbTulsunDun.Value)
-        this.logDistSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+        this.ceCardSum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
       else
-        this.logDistSum.Value = Decimal.Zero;
+        this.ceCardSum.Value = Decimal.Zero;
     }
 
     private void FillQPayAmount(object sender, EventArgs ex)
     {
-      if (this.rlTranPrintFrom.Properties.ReadOnly)
+      if (this.ceQPaySum.Properties.ReadOnly)
         return;
       // Only a zero QPay amount is filled, so a typed amount is kept.
-      if (this.rlTranPrintFrom.Value == Decimal.Zero && this.tbTuluhDun.Value > this.tbTulsunDun.Value)
-        this.rlTranPrintFrom.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
+      if (this.ceQPaySum.Value == Decimal.Zero && this.tbTuluhDun.Value > this.tbTulsunDun.Value)
+        this.ceQPaySum.Value = this.tbTuluhDun.Value - this.tbTulsunDun.Value;
     }
 
     /// <summary>
@@ -695,8 +695,8 @@ namespace FTulult
     {
       if (ex.KeyCode == Keys.Return)
       {
-        // Enter runs btnNegTSelectWay_Click instead of paying while iswaticash is set and isQPayPaid is not, or while useDeposit is set.
-        if (this.iswaticash && !this.isQPayPaid || this.useDeposit)
+        // Enter runs btnNegTSelectWay_Click instead of paying while isQPayReady is set and isQPayPaid is not, or while isDigiPayReady is set.
+        if (this.isQPayReady && !this.isQPayPaid || this.isDigiPayReady)
           this.btnNegTSelectWay_Click(null, null);
         else
           this.Pay_Click(null, null);
@@ -770,7 +770,7 @@ namespace FTulult
 
     private void ResetDiscountAmount(object sender, EventArgs ex)
     {
-      this.logFullSum.Value = Decimal.Zero;
+      this.ceDiscountSum.Value = Decimal.Zero;
     }
 
     /// <summary>
@@ -840,19 +840,19 @@ namespace FTulult
           command.Parameters.Add("@user_id", SqlDbType.Int).Value = FormPlugin.UserID;
           command.Parameters.Add("@partner_id", SqlDbType.Int).Value = FormPlugin.NULL.Contains(this.form.luContMember.EditValue) ? (object) DBNull.Value : this.form.luContMember.EditValue;
           command.Parameters.Add("@full_sum", SqlDbType.Decimal).Value = this.form.ceLogFullSum.Value;
-          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = this.form.ceLogVatSum.Value;
-          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = this.form.logFullSum.Value;
+          command.Parameters.Add("@vat_sum", SqlDbType.Decimal).Value = this.form.ceLineDiscountSum.Value;
+          command.Parameters.Add("@discount_sum", SqlDbType.Decimal).Value = this.form.ceDiscountSum.Value;
           command.Parameters.Add("@of_sum", SqlDbType.Decimal).Value = this.form.ceOFSum.Value;
-          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = this.form.logWatiSum.Value;
+          command.Parameters.Add("@cash_sum", SqlDbType.Decimal).Value = this.form.ceCashSum.Value;
           command.Parameters.Add("@cash_account_id", SqlDbType.Int).Value = this.form.bank_account_id;
-          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = this.form.logDistSum.Value;
+          command.Parameters.Add("@card_sum", SqlDbType.Decimal).Value = this.form.ceCardSum.Value;
           command.Parameters.Add("@pos_row_id", SqlDbType.Int).Value = this.form.epos_row_id;
-          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = this.form.rlTranPrintFrom.Value;
+          command.Parameters.Add("@qpay_sum", SqlDbType.Decimal).Value = this.form.ceQPaySum.Value;
           command.Parameters.Add("@qpay_row_id", SqlDbType.Int).Value = this.form.qpay_row_id;
           command.Parameters.Add("@digipay_row_id", SqlDbType.Int).Value = this.form.digipay_row_id;
-          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = this.form.logQtyCalcEdit.Value;
+          command.Parameters.Add("@transfer_sum", SqlDbType.Decimal).Value = this.form.ceTransferSum.Value;
           command.Parameters.Add("@transfer_account_id", SqlDbType.Int).Value = this.form.zengin_account_id;
-          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = this.form.amountCalcEdit.Value;
+          command.Parameters.Add("@credit_sum", SqlDbType.Decimal).Value = this.form.ceCreditSum.Value;
           command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = this.form.discount_account_id;
           command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = this.form.me1.Text;
           command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = this.form.meNote2.Text;

@@ -30,20 +30,20 @@ namespace FTulult
         public bool is_deleteposmove_grid = false;
         public bool IsPartner1 = false;
         private bool isFormLoading;
-        private decimal sumValue1;
-        private decimal sumValue2;
+        private decimal cart_tulbur1;
+        private decimal cart_tulbur2;
         private decimal sumValue3;
-        private bool iswaticash;
+        private bool isQPayReady;
         private bool optionFlag1;
         private bool optionFlag2;
-        private bool useDeposit;
+        private bool isDigiPayReady;
         private bool optionFlag3;
         private Color lbl_nought_from_eb_color;
         private int tickCount;
         public string full_id = string.Empty;
         public string guid = string.Empty;
         public string guid_qpay = string.Empty;
-        private string st_calcresult = q.bv(2020308201);
+        private string st_pos_machines = q.bv(2020308201);
         private int vat_000 = -1;
         private int vatpercent = -1;
         private int distype = -1;
@@ -63,8 +63,8 @@ namespace FTulult
         private bool useClipboard = true;
         private int isControlMasterECash = -1;
         private FQPayOption.QPayOptions qPayOption = FQPayOption.QPayOptions.None;
-        private string is_qp_tests = q.bv(2020308753);
-        private string is_digi_tests = q.bv(2020308863);
+        private string st_merchant = q.bv(2020308753);
+        private string st_merchant_accounts = q.bv(2020308863);
         private int suggestedIncomeType = -1;
         private int autoDollarRate = -1;
         private int cont_member_rate = -1;
@@ -82,7 +82,7 @@ namespace FTulult
         private bool allowDiscountRecalc = true;
         private bool allowCustomerSync = true;
         private bool emdGroupFound;
-        private bool discountBaseLessVat;
+        private bool discountAfterLineDiscount;
         private bool isQPayPaid;
         private bool isPayRunning;
         private bool isDragging;
@@ -95,18 +95,18 @@ namespace FTulult
         private LabelControl labelControl1;
         private LabelControl labelControl2;
         private LabelControl lb_of_sales_type;
-        private CalcEdit amountCalcEdit;
-        private CalcEdit logQtyCalcEdit;
-        private CalcEdit logDistSum;
+        private CalcEdit ceCreditSum;
+        private CalcEdit ceTransferSum;
+        private CalcEdit ceCardSum;
         private LabelControl labelControl3;
-        private CalcEdit logWatiSum;
+        private CalcEdit ceCashSum;
         private LabelControl labelControl4;
         private LabelControl labelControl5;
         private LabelControl labelControl6;
         private LabelControl labelControl7;
-        private CalcEdit logFullSum;
+        private CalcEdit ceDiscountSum;
         private LabelControl lblReceiptTypes;
-        private CalcEdit ceLogVatSum;
+        private CalcEdit ceLineDiscountSum;
         private LabelControl labelControl8;
         private CalcEdit ceLogFullSum;
         private Panel panel1;
@@ -158,10 +158,10 @@ namespace FTulult
         public DateEdit deDateEndAU;
         private SimpleButton btnOFConvertionMode;
         private SimpleButton simpleButton4;
-        private SimpleButton lbCashSum;
+        private SimpleButton btnWalletChoice;
         private LabelControl labelControl17;
-        private CalcEdit rlTranPrintFrom;
-        private LabelControl lbl_is_watti;
+        private CalcEdit ceQPaySum;
+        private LabelControl lbl_wallets;
         private ToolStripMenuItem toolStripMenuItem9;
         private LabelControl labelControl18;
         private Panel panel4;
@@ -251,23 +251,23 @@ namespace FTulult
             
             if (propert_load())
             {
-                logFullSum.Properties.ReadOnly = true;
+                ceDiscountSum.Properties.ReadOnly = true;
                 calcEdit1.Properties.ReadOnly = true;
             }
             else
             {
-                logFullSum.Properties.ReadOnly = false;
+                ceDiscountSum.Properties.ReadOnly = false;
                 calcEdit1.Properties.ReadOnly = false;
             }
 
             btnOFConvertionMode.Visible = false;
 
-            DBRes.Fill(ds, q.bv(2020307384) + DefaultSettings.active_warehouse_id.ToString(), st_calcresult);
+            DBRes.Fill(ds, q.bv(2020307384) + DefaultSettings.active_warehouse_id.ToString(), st_pos_machines);
             // More than one row locks the distribution sum for direct editing. One row or none
             // hides the sales-type button instead.
-            if (ds.Tables[st_calcresult].Rows.Count > 1)
+            if (ds.Tables[st_pos_machines].Rows.Count > 1)
             {
-                logDistSum.Properties.ReadOnly = true;
+                ceCardSum.Properties.ReadOnly = true;
             }
             else
             {
@@ -318,7 +318,7 @@ namespace FTulult
                 dec_all_discount += (dec_qty * dec_discount);
             }
             ceLogFullSum.Value = dec_all_sum;
-            ceLogVatSum.Value = dec_all_discount;
+            ceLineDiscountSum.Value = dec_all_discount;
             // Guards the division. For example, a full sum of 200 and a discount total of 30
             // display as 15 percent. A zero full sum shows the fixed text instead.
             if (dec_all_sum != 0)
@@ -334,14 +334,14 @@ namespace FTulult
             if (emd_receipt != null)
             {
                 lblReceiptTypes.Text = q.bv(2020310825);
-                logFullSum.Enabled = false;
+                ceDiscountSum.Enabled = false;
                 calcEdit1.Enabled = false;
                 tbClmOFAccountCode.Properties.ReadOnly = true;
                 tbOFAccountCode.Properties.ReadOnly = true;
             }
             else
             {
-                logFullSum.Enabled = true;
+                ceDiscountSum.Enabled = true;
                 calcEdit1.Enabled = true;
             }
             if (DefaultSettings.is_OF_DB)
@@ -353,7 +353,7 @@ namespace FTulult
             QPayQrSettingJustified();
             string ps_sql = q.bv(2020310806);
             DBRes.AddParam(new SqlParameter(q.bv(2020310785), SqlDbType.NVarChar, 100)).Value = com_hdd_id;
-            // On a failed query the rest of setup is skipped, including the VAT type, deposit and
+            // On a failed query the rest of setup is skipped, including the VAT type, DigiPay and
             // timer setup and clearing isLoading.
             if (!DBRes.Fill(ds, q.bv(2020310908) + DefaultSettings.active_warehouse_id.ToString(), ps_sql)) return;
             // With no row for this device, the dialog is cancelled. Setting DialogResult on a
@@ -373,7 +373,7 @@ namespace FTulult
             if (!NULL.Contains(row_posapi_app_version[q.bv(2020309404)]) && Convert.ToBoolean(row_posapi_app_version[q.bv(2020309404)])) vat_type = q.bv(2020296548);
             if (!NULL.Contains(row_posapi_app_version[q.bv(2020309498)]) && Convert.ToBoolean(row_posapi_app_version[q.bv(2020309498)]))
             {
-                useDeposit = true;
+                isDigiPayReady = true;
             }
             // vat_type still holding its initial value means none of the three flags above was
             // true.
@@ -402,24 +402,24 @@ namespace FTulult
                     bonusPointMsgBoxTimer.Start();
                 }
             }
-            if (iswaticash || useDeposit)
+            if (isQPayReady || isDigiPayReady)
             {
-                rlTranPrintFrom.Properties.ReadOnly = false;
-                lbCashSum.Visible = true;
-                lbl_is_watti.Visible = true;
-                // Exactly one of the three texts applies, chosen by which of wait-cash and deposit
+                ceQPaySum.Properties.ReadOnly = false;
+                btnWalletChoice.Visible = true;
+                lbl_wallets.Visible = true;
+                // Exactly one of the three texts applies, chosen by which of QPay and DigiPay
                 // is on.
-                if (iswaticash && !useDeposit)
+                if (isQPayReady && !isDigiPayReady)
                 {
-                    lbl_is_watti.Text = q.bv(2020309181);
+                    lbl_wallets.Text = q.bv(2020309181);
                 }
-                if (!iswaticash && useDeposit)
+                if (!isQPayReady && isDigiPayReady)
                 {
-                    lbl_is_watti.Text = q.bv(2020309165);
+                    lbl_wallets.Text = q.bv(2020309165);
                 }
-                if (iswaticash && useDeposit)
+                if (isQPayReady && isDigiPayReady)
                 {
-                    lbl_is_watti.Text = q.bv(2020309136);
+                    lbl_wallets.Text = q.bv(2020309136);
                 }
             }
             if (DefaultSettings.IsEPosConnected)
@@ -454,7 +454,7 @@ namespace FTulult
             }
             // Stops the QR request only while it is still waiting for a response. Otherwise a
             // payment could complete after the sale was abandoned.
-            if (iswaticash && digipayment.Current_Status == UQPay.QPay_Status.WaitingQPayResponse)
+            if (isQPayReady && digipayment.Current_Status == UQPay.QPay_Status.WaitingQPayResponse)
             {
                 digipayment.Stop(q.bv(2020309842));
             }          
@@ -511,7 +511,7 @@ namespace FTulult
                 err_text += q.bv(2020296323);
             }
 
-            if (logWatiSum.Value < 0 || logDistSum.Value < 0 || logQtyCalcEdit.Value < 0 || amountCalcEdit.Value < 0 || logFullSum.Value < 0)
+            if (ceCashSum.Value < 0 || ceCardSum.Value < 0 || ceTransferSum.Value < 0 || ceCreditSum.Value < 0 || ceDiscountSum.Value < 0)
             {
                 err_text += q.bv(2020295065);
             }
@@ -525,7 +525,7 @@ namespace FTulult
 
             // Each term is rounded to 2 places before summing. Small fractional excesses below a
             // cent do not fail the check.
-            if (Math.Round(ceLogVatSum.Value, 2) + Math.Round(logFullSum.Value, 2) + Math.Round(ceOFSum.Value, 2) > Math.Round(ceLogFullSum.Value, 2))
+            if (Math.Round(ceLineDiscountSum.Value, 2) + Math.Round(ceDiscountSum.Value, 2) + Math.Round(ceOFSum.Value, 2) > Math.Round(ceLogFullSum.Value, 2))
             {
                 err_text += q.bv(2020294847);
             }
@@ -533,14 +533,14 @@ namespace FTulult
             // or a selected member is required, never both.
             if (!DefaultSettings.IsRequirePartnerOnZeeleer)
             {
-                if (amountCalcEdit.Value > 0 && me1.Text.Trim().Length == 0)
+                if (ceCreditSum.Value > 0 && me1.Text.Trim().Length == 0)
                 {
                     err_text += q.bv(2020304163);
                 }
             }
             else
             {
-                if (amountCalcEdit.Value > 0 && NULL.Contains(luContMember.EditValue))
+                if (ceCreditSum.Value > 0 && NULL.Contains(luContMember.EditValue))
                 {
                     err_text += q.bv(2020304292);
                 }
@@ -556,7 +556,7 @@ namespace FTulult
                 err_text += q.bv(2020303948);
             }
             // Compared in whole units after rounding, so an excess below half a unit passes.
-            if (Math.Round(logQtyCalcEdit.Value + logDistSum.Value + amountCalcEdit.Value, 0) > Math.Round(tbTuluhDun.Value, 0))
+            if (Math.Round(ceTransferSum.Value + ceCardSum.Value + ceCreditSum.Value, 0) > Math.Round(tbTuluhDun.Value, 0))
             {
                 err_text += q.bv(2020295464);
             }

@@ -52,7 +52,7 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                E(form, "logWatiSum").Text = "35000";
+                E(form, "ceCashSum").Text = "35000";
                 Totals(form, 30000m, 35000m, 5000m);
             });
         }
@@ -66,10 +66,10 @@ namespace FTulult.Tests
                 // field, value typed, then due and paid
                 var steps = new[]
                 {
-                    Tuple.Create("ceLogVatSum", 1000m, 29000m, 0m), Tuple.Create("logFullSum", 2000m, 27000m, 0m),
-                    Tuple.Create("ceOFSum", 500m, 26500m, 0m), Tuple.Create("logDistSum", 5000m, 26500m, 5000m),
-                    Tuple.Create("rlTranPrintFrom", 3000m, 26500m, 8000m), Tuple.Create("logQtyCalcEdit", 4000m, 26500m, 12000m),
-                    Tuple.Create("amountCalcEdit", 5000m, 26500m, 17000m), Tuple.Create("ceLogFullSum", 31000m, 27500m, 17000m),
+                    Tuple.Create("ceLineDiscountSum", 1000m, 29000m, 0m), Tuple.Create("ceDiscountSum", 2000m, 27000m, 0m),
+                    Tuple.Create("ceOFSum", 500m, 26500m, 0m), Tuple.Create("ceCardSum", 5000m, 26500m, 5000m),
+                    Tuple.Create("ceQPaySum", 3000m, 26500m, 8000m), Tuple.Create("ceTransferSum", 4000m, 26500m, 12000m),
+                    Tuple.Create("ceCreditSum", 5000m, 26500m, 17000m), Tuple.Create("ceLogFullSum", 31000m, 27500m, 17000m),
                 };
                 foreach (var s in steps)
                 {
@@ -87,7 +87,7 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                CalcEdit amount = E(form, "logFullSum"), percent = E(form, "calcEdit1");
+                CalcEdit amount = E(form, "ceDiscountSum"), percent = E(form, "calcEdit1");
                 percent.Value = 10m;
                 Assert.Equal(3000m, amount.Value);
                 Assert.Equal(27000m, form.tbTuluhDun.Value);
@@ -113,7 +113,7 @@ namespace FTulult.Tests
                 Ui.Answering(f => PickCard(f, "1234"), () => B(form, "simpleButton3").PerformClick());
                 Assert.Equal(CardId("CARD-1001"), Ui.Get<int>(form, "cart_id"));
                 Assert.Equal("CARD-1001", Ui.Get<TextEdit>(form, "tbDiscountCard").Text);
-                Assert.Equal(1500m, E(form, "logFullSum").Value);
+                Assert.Equal(1500m, E(form, "ceDiscountSum").Value);
                 Assert.Equal(28500m, form.tbTuluhDun.Value);
                 Assert.Empty(messages);
             });
@@ -131,7 +131,7 @@ namespace FTulult.Tests
             {
                 var customer = Ui.Get<LookUpEdit>(form, "luContMember");
                 var code = Ui.Get<TextEdit>(form, "tbDiscountCard");
-                CalcEdit amount = E(form, "logFullSum");
+                CalcEdit amount = E(form, "ceDiscountSum");
                 SimpleButton pick = B(form, "simpleButton3"), check = B(form, "btnCheckDiscountCode");
 
                 pick.PerformClick();                           // no customer: a message, no list
@@ -202,7 +202,7 @@ namespace FTulult.Tests
                 int id = ChooseAccount(form, "btnAccountTails", true)[1];
                 Assert.True(id > 0);
                 Assert.Equal(id, Ui.Get<int>(form, "bank_account_id"));
-                Assert.Equal(30000m, E(form, "logWatiSum").Value);
+                Assert.Equal(30000m, E(form, "ceCashSum").Value);
                 Assert.Equal(Green, B(form, "btnAccountTails").Appearance.BackColor);
             });
         }
@@ -213,14 +213,14 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                E(form, "logWatiSum").Value = 5000m;
-                E(form, "amountCalcEdit").Value = 1000m;
+                E(form, "ceCashSum").Value = 5000m;
+                E(form, "ceCreditSum").Value = 1000m;
                 // button, its account id, its amount field and the amount after the choice
                 var buttons = new[]
                 {
-                    Tuple.Create("btnAccountTails", "bank_account_id", "logWatiSum", 5000m),      // not empty: kept
-                    Tuple.Create("btnAccountStyree", "zengin_account_id", "logQtyCalcEdit", 24000m), // empty: the remainder
-                    Tuple.Create("btnCardAccountTails", "discount_account_id", "amountCalcEdit", 1000m),
+                    Tuple.Create("btnAccountTails", "bank_account_id", "ceCashSum", 5000m),      // not empty: kept
+                    Tuple.Create("btnAccountStyree", "zengin_account_id", "ceTransferSum", 24000m), // empty: the remainder
+                    Tuple.Create("btnCardAccountTails", "discount_account_id", "ceCreditSum", 1000m),
                 };
                 foreach (var b in buttons)
                 {

@@ -39,7 +39,7 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             DialogResult result = Ui.ShowDialog(form, () =>
             {
-                Edit(form, "logWatiSum").Value = 30000m;
+                Edit(form, "ceCashSum").Value = 30000m;
                 Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem2").PerformClick();
             });
             Assert.Equal(DialogResult.OK, result);
@@ -54,23 +54,23 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Action<string, Action> refused = (msg, input) =>
             {
-                foreach (string f in new[] { "logWatiSum", "logDistSum", "logQtyCalcEdit", "amountCalcEdit" }) Edit(form, f).Value = 0m;
+                foreach (string f in new[] { "ceCashSum", "ceCardSum", "ceTransferSum", "ceCreditSum" }) Edit(form, f).Value = 0m;
                 Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now;
                 messages.Clear();
                 input();
-                Enter(Edit(form, "logWatiSum"));
+                Enter(Edit(form, "ceCashSum"));
                 Assert.Contains(messages, m => m.Contains("q" + msg));
                 Assert.Equal("", form.full_id);
                 Assert.Equal(DialogResult.None, form.DialogResult);
             };
             Ui.ShowDialog(form, () =>
             {
-                refused("2020295464", () => Edit(form, "logDistSum").Value = 40000m);       // card above the due
-                refused("2020295065", () => { Edit(form, "logWatiSum").Value = 40000m; Edit(form, "logQtyCalcEdit").Value = -10000m; });
-                refused("2020294704", () => Edit(form, "logWatiSum").Value = 10000m);       // paid below the due
-                refused("2020295399", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(3); });
-                refused("2020303223", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(1); });
-                refused("2020296323", () => { Edit(form, "logWatiSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = null; });
+                refused("2020295464", () => Edit(form, "ceCardSum").Value = 40000m);       // card above the due
+                refused("2020295065", () => { Edit(form, "ceCashSum").Value = 40000m; Edit(form, "ceTransferSum").Value = -10000m; });
+                refused("2020294704", () => Edit(form, "ceCashSum").Value = 10000m);       // paid below the due
+                refused("2020295399", () => { Edit(form, "ceCashSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(3); });
+                refused("2020303223", () => { Edit(form, "ceCashSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = DateTime.Now.AddDays(1); });
+                refused("2020296323", () => { Edit(form, "ceCashSum").Value = 30000m; Ui.Get<DateEdit>(form, "dt_receiptdate").EditValue = null; });
             });
             Assert.Equal(lastId, Scalar("SELECT MAX(id) FROM Table_tulult"));
         }
@@ -88,8 +88,8 @@ namespace FTulult.Tests
                 Ui.Get<LookUpEdit>(form, "luContMember").EditValue = 2;
                 Ui.Get<TextEdit>(form, "tbDiscountCard").Text = "CARD-1001";
                 Ui.Get<SimpleButton>(form, "btnCheckDiscountCode").PerformClick();
-                Edit(form, "logWatiSum").Value = 28500m;
-                Enter(Edit(form, "logWatiSum"));
+                Edit(form, "ceCashSum").Value = 28500m;
+                Enter(Edit(form, "ceCashSum"));
             });
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(1500m, Convert.ToDecimal(Sale(form, "discount_sum")));
@@ -109,12 +109,12 @@ namespace FTulult.Tests
             DialogResult result = DialogResult.None;
             Ui.Answering(f => asked = Ui.IsMessageBox(f) && Ui.Close(f, DialogResult.No), () => result = Ui.ShowDialog(form, () =>
             {
-                Edit(form, "logDistSum").Value = 30000m;
-                Enter(Edit(form, "logDistSum"));
+                Edit(form, "ceCardSum").Value = 30000m;
+                Enter(Edit(form, "ceCardSum"));
                 Assert.Contains("Card terminal: declined.", messages);
                 Assert.Equal("", form.full_id);
                 EPos_Kanb_Staffs.FLoading.TestApproves = true;
-                Enter(Edit(form, "logDistSum"));
+                Enter(Edit(form, "ceCardSum"));
             }));
             Assert.False(asked);
             Assert.Equal(DialogResult.OK, result);
@@ -134,8 +134,8 @@ namespace FTulult.Tests
             // Reuse the earlier row (Yes); no VAT bill id, so void it (No); the void is refused.
             Ui.Answering(f => Ui.IsMessageBox(f) && Ui.Close(f, boxes++ == 0 ? DialogResult.Yes : DialogResult.No), () => result = Ui.ShowDialog(form, () =>
             {
-                Edit(form, "logDistSum").Value = 30000m;
-                Enter(Edit(form, "logDistSum"));
+                Edit(form, "ceCardSum").Value = 30000m;
+                Enter(Edit(form, "ceCardSum"));
             }));
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(3, boxes);
@@ -152,8 +152,8 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale(), ehealth_jor_key = "EJ-77" };
             Ui.ShowDialog(form, () =>
             {
-                Edit(form, "logWatiSum").Value = 30000m;
-                Enter(Edit(form, "logWatiSum"));
+                Edit(form, "ceCashSum").Value = 30000m;
+                Enter(Edit(form, "ceCashSum"));
             });
             Assert.Equal(next, form.full_id);
             Assert.Equal(received + 1, servers.EHealth.Received.Count);

@@ -15,7 +15,7 @@ namespace FTulult.Tests
 
         static CalcEdit Value(Form f, int i) { return Ui.Get<CalcEdit>(f, "value" + i); }
 
-        static CalcEdit Card(PMain f) { return Ui.Get<CalcEdit>(f, "logDistSum"); }
+        static CalcEdit Card(PMain f) { return Ui.Get<CalcEdit>(f, "ceCardSum"); }
 
         static bool Split(Form f, params decimal[] amounts)
         {
@@ -120,7 +120,7 @@ namespace FTulult.Tests
             {
                 locked = Card(form).Properties.ReadOnly;
                 buttonShown = Ui.Get<SimpleButton>(form, "btnSalesTypeValues").Visible;
-                Ui.Get<CalcEdit>(form, "logWatiSum").Value = 10000m;
+                Ui.Get<CalcEdit>(form, "ceCashSum").Value = 10000m;
                 Ui.Call(form, "FillCardAmount");
                 afterFill = Card(form).Value;
             });

@@ -60,12 +60,12 @@ namespace FTulult.Tests
                 DialogResult result = Show(form, () =>
                 {
                     Assert.True(Ui.Get<SimpleButton>(form, "btnQpayLong").Visible);
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 30000m;
                     Ui.Call(form, "btnQpayLong_Click");
                 });
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal(30000m, Saved(form, "qpay_sum"));
-                Assert.True(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
+                Assert.True(Ui.Get<CalcEdit>(form, "ceQPaySum").Properties.ReadOnly);
             });
         }
 
@@ -78,11 +78,11 @@ namespace FTulult.Tests
                 Show(form, () =>
                 {
                     Assert.True(Ui.Get<SimpleButton>(form, "btnQpayHaaliga").Visible);
-                    Assert.False(Ui.Get<SimpleButton>(form, "btnQpayAccountBuurtgul").Visible || Ui.Get<bool>(form, "iswaticash"));
+                    Assert.False(Ui.Get<SimpleButton>(form, "btnQpayAccountBuurtgul").Visible || Ui.Get<bool>(form, "isQPayReady"));
                     Ui.Get<SimpleButton>(form, "btnQpayHaaliga").PerformClick();   // a merchant is activated for this PC
                     Assert.False(Ui.Get<SimpleButton>(form, "btnQpayHaaliga").Visible);
-                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayLong").Visible && Ui.Get<bool>(form, "iswaticash"));
-                    Assert.False(Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Properties.ReadOnly);
+                    Assert.True(Ui.Get<SimpleButton>(form, "btnQpayLong").Visible && Ui.Get<bool>(form, "isQPayReady"));
+                    Assert.False(Ui.Get<CalcEdit>(form, "ceQPaySum").Properties.ReadOnly);
                 });
             });
             // No merchant and no active account: the account button opens the linking dialog, editable.
@@ -110,17 +110,17 @@ namespace FTulult.Tests
                 Show(form, () =>
                 {
                     qpay = Ui.Get<UQPay>(form, "digipayment");
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 30000m;
                     string token = FormPlugin.orion_token;
                     FormPlugin.orion_token = string.Empty;
                     Ui.Call(form, "Pay_Click");   // asks QPay first: not signed in, told, no request
                     Assert.Equal(1, boxes);
                     Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
                     FormPlugin.orion_token = token;
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 0m;
+                    Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 0m;
                     Ui.Call(form, "btnQpayLong_Click");   // no amount: the field is chosen, no request
                     Assert.Equal(UQPay.QPay_Status.INIT, qpay.Current_Status);
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 30000m;
                     Ui.Call(form, "btnQpayLong_Click");
                     Assert.True(qpay.Visible && !Ui.Get<SimpleButton>(form, "btnQpayLong").Visible);
                     Assert.Equal(UQPay.QPay_Status.Not_Paid, qpay.Current_Status);
@@ -134,7 +134,7 @@ namespace FTulult.Tests
                 form = new PMain { dt_grid = Example.Sale() };
                 DialogResult result = Show(form, () =>
                 {
-                    Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
+                    Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 30000m;
                     Ui.Call(form, "Pay_Click");
                 });
                 Assert.Equal(DialogResult.OK, result);
@@ -156,8 +156,8 @@ namespace FTulult.Tests
                     DialogResult result = Show(form, () =>
                     {
                         var qpay = Ui.Get<UQPay>(form, "digipayment");
-                        Ui.Get<CalcEdit>(form, "rlTranPrintFrom").Value = 30000m;
-                        Ui.Get<SimpleButton>(form, "lbCashSum").PerformClick();
+                        Ui.Get<CalcEdit>(form, "ceQPaySum").Value = 30000m;
+                        Ui.Get<SimpleButton>(form, "btnWalletChoice").PerformClick();
                         Assert.Equal(FQPayOption.QPayOptions.None, Ui.Get<FQPayOption.QPayOptions>(form, "qPayOption"));
                         Assert.False(qpay.Visible);
                         wallet = "btnQPay";
