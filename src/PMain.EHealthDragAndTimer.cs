@@ -129,18 +129,16 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 				item.items.Add(item_detail);
 			}
 
-			HttpClient client;
-			client = null;
-			client = new HttpClient(new System.Net.Http.HttpClientHandler());
+			HttpClient client = new HttpClient(new System.Net.Http.HttpClientHandler());
 			client.Timeout = TimeSpan.FromSeconds(60);
 			client.BaseAddress = new Uri(DefaultSettings.ehealth_address);
 			client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", ehealth_get_staffs);
 			err = string.Empty;
 
 			// Up to three attempts, but only an expired-token 401 with a successful refresh
-			// continues, and only while z is 0 or 1; every other outcome reaches the break after
+			// continues, and only while attempt is 0 or 1; every other outcome reaches the break after
 			// one attempt.
-			for (int z = 0; z < 3; z++)
+			for (int attempt = 0; attempt < 3; attempt++)
 			{
 				try
 				{
@@ -179,7 +177,7 @@ WHERE ej.cpu-ej.cpu2>0.000001", "Table_out_list");
 									DBRes.Fill(ds, "SELECT ehealth_get_staffs FROM [Table_role_3] WHERE id=@user_id", "Table_role_3");
 									ehealth_get_staffs = ds.Tables["Table_role_3"].Rows[0]["ehealth_get_staffs"].ToString();
 									client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", ehealth_get_staffs);
-									if(z<2)
+									if(attempt<2)
                                     {
 										continue;
                                     }
