@@ -109,7 +109,7 @@ namespace FTulult
                 // tulbur1 + tulbur2 = 7000 gives 5000, while a sum of 3000 stays 3000.
                 this.ceDiscountSum.Value = ((this.cart_tulbur1 + this.cart_tulbur2 > this.ceLogFullSum.Value / 2m) ? (this.ceLogFullSum.Value / 2m) : (this.cart_tulbur1 + this.cart_tulbur2));
                 this.ceDiscountSum.Properties.ReadOnly = true;
-                this.calcEdit1.Properties.ReadOnly = true;
+                this.ceDiscountPercent.Properties.ReadOnly = true;
                 this.tbDiscountCard.Properties.ReadOnly = true;
                 this.btnCheckDiscountCode.Enabled = false;
                 this.ceCashSum.Select();
@@ -156,7 +156,7 @@ namespace FTulult
             // with no partner.
             this.luContMember.EditValue = dataRow["partner_id"];
             this.ceDiscountSum.Properties.ReadOnly = true;
-            this.calcEdit1.Properties.ReadOnly = true;
+            this.ceDiscountPercent.Properties.ReadOnly = true;
             this.tbDiscountCard.Properties.ReadOnly = true;
             this.btnCheckDiscountCode.Enabled = false;
             this.ceCashSum.Select();
@@ -173,11 +173,11 @@ namespace FTulult
             this.cart_id = -1;
             this.tbDiscountCard.EditValue = null;
             this.ceDiscountSum.Value = 0m;
-            // The amount and calcEdit1 become editable again only when propert_load() returns false.
+            // The amount and ceDiscountPercent become editable again only when propert_load() returns false.
             if (!this.propert_load())
             {
                 this.ceDiscountSum.Properties.ReadOnly = false;
-                this.calcEdit1.Properties.ReadOnly = false;
+                this.ceDiscountPercent.Properties.ReadOnly = false;
             }
             this.tbDiscountCard.Properties.ReadOnly = false;
             this.btnCheckDiscountCode.Enabled = true;

@@ -49,7 +49,7 @@ namespace FTulult
             this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.ceDiscountSum = new DevExpress.XtraEditors.CalcEdit();
-            this.calcEdit1 = new DevExpress.XtraEditors.CalcEdit();
+            this.ceDiscountPercent = new DevExpress.XtraEditors.CalcEdit();
             this.simpleButton5 = new DevExpress.XtraEditors.SimpleButton();
             this.lb_of_sales_type = new DevExpress.XtraEditors.LabelControl();
             this.ceOFSum = new DevExpress.XtraEditors.CalcEdit();
@@ -84,7 +84,7 @@ namespace FTulult
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
             this.luContMemberPerson = new DevExpress.XtraEditors.LookUpEdit();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
-            this.textEdit1 = new DevExpress.XtraEditors.TextEdit();
+            this.tbRegno = new DevExpress.XtraEditors.TextEdit();
             this.simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
             this.tbCompanyName = new DevExpress.XtraEditors.TextEdit();
@@ -389,13 +389,13 @@ namespace FTulult
             this.ceDiscountSum.TabIndex = 5;
             this.ceDiscountSum.EditValueChanged += new System.EventHandler(this.DiscountAmount_Changed);
             // 
-            // calcEdit1
+            // ceDiscountPercent
             // 
-            this.calcEdit1.Location = new System.Drawing.Point(315, 131);
-            this.calcEdit1.Name = "calcEdit1";
-            this.calcEdit1.Size = new System.Drawing.Size(50, 22);
-            this.calcEdit1.TabIndex = 6;
-            this.calcEdit1.EditValueChanged += new System.EventHandler(this.DiscountPercent_Changed);
+            this.ceDiscountPercent.Location = new System.Drawing.Point(315, 131);
+            this.ceDiscountPercent.Name = "ceDiscountPercent";
+            this.ceDiscountPercent.Size = new System.Drawing.Size(50, 22);
+            this.ceDiscountPercent.TabIndex = 6;
+            this.ceDiscountPercent.EditValueChanged += new System.EventHandler(this.DiscountPercent_Changed);
             // 
             // simpleButton5
             // 
@@ -724,13 +724,13 @@ namespace FTulult
             this.labelControl14.TabIndex = 80;
             this.labelControl14.Text = "Регистр:";
             // 
-            // textEdit1
+            // tbRegno
             // 
-            this.textEdit1.Location = new System.Drawing.Point(540, 103);
-            this.textEdit1.Name = "textEdit1";
-            this.textEdit1.Size = new System.Drawing.Size(130, 22);
-            this.textEdit1.TabIndex = 9;
-            this.textEdit1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CompanyName_KeyDown);
+            this.tbRegno.Location = new System.Drawing.Point(540, 103);
+            this.tbRegno.Name = "tbRegno";
+            this.tbRegno.Size = new System.Drawing.Size(130, 22);
+            this.tbRegno.TabIndex = 9;
+            this.tbRegno.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CompanyName_KeyDown);
             // 
             // simpleButton2
             // 
@@ -1018,7 +1018,7 @@ namespace FTulult
             this.Controls.Add(this.simpleButton1);
             this.Controls.Add(this.labelControl3);
             this.Controls.Add(this.ceDiscountSum);
-            this.Controls.Add(this.calcEdit1);
+            this.Controls.Add(this.ceDiscountPercent);
             this.Controls.Add(this.simpleButton5);
             this.Controls.Add(this.lb_of_sales_type);
             this.Controls.Add(this.ceOFSum);
@@ -1053,7 +1053,7 @@ namespace FTulult
             this.Controls.Add(this.labelControl13);
             this.Controls.Add(this.luContMemberPerson);
             this.Controls.Add(this.labelControl14);
-            this.Controls.Add(this.textEdit1);
+            this.Controls.Add(this.tbRegno);
             this.Controls.Add(this.simpleButton2);
             this.Controls.Add(this.labelControl15);
             this.Controls.Add(this.tbCompanyName);

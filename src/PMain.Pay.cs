@@ -98,13 +98,13 @@ namespace FTulult
       if (!this.allowDiscountRecalc)
         return;
       this.allowDiscountRecalc = false;
-      Decimal num = this.ceLogFullSum.Value;
+      Decimal discountBase = this.ceLogFullSum.Value;
       // With discountAfterLineDiscount set, the base is ceLogFullSum less ceLineDiscountSum.
       if (this.discountAfterLineDiscount)
-        num = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
+        discountBase = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
       // Percent = amount / base × 100, unrounded. Example: base 20000 and amount 3000 give 15. A
       // zero base yields 0 instead of dividing by zero.
-      this.calcEdit1.Value = (num == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.ceDiscountSum.Value, num) * Convert.ToDecimal(100.0));
+      this.ceDiscountPercent.Value = (discountBase == Decimal.Zero ? Decimal.Zero : Decimal.Divide(this.ceDiscountSum.Value, discountBase) * Convert.ToDecimal(100.0));
       this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
@@ -114,12 +114,12 @@ namespace FTulult
       if (!this.allowDiscountRecalc)
         return;
       this.allowDiscountRecalc = false;
-      Decimal d = this.ceLogFullSum.Value;
+      Decimal discountBase = this.ceLogFullSum.Value;
       if (this.discountAfterLineDiscount)
-        d = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
+        discountBase = this.ceLogFullSum.Value - this.ceLineDiscountSum.Value;
       // Amount = base / 100 × percent, rounded to 2 places with Math.Round's default to-even mode.
       // Example: base 12345 at 10% gives 1234.50, and 0.125 would round to 0.12.
-      this.ceDiscountSum.Value = Math.Round(Decimal.Divide(d, Convert.ToDecimal(100)) * this.calcEdit1.Value, 2);
+      this.ceDiscountSum.Value = Math.Round(Decimal.Divide(discountBase, Convert.ToDecimal(100)) * this.ceDiscountPercent.Value, 2);
       this.allowDiscountRecalc = true;
       this.RecalculateTotals();
     }
@@ -178,7 +178,7 @@ namespace FTulult
 
     private void Pay_Click(object sender, EventArgs ex)
     {
-      PMain.PaySteps paySteps = new PMain.PaySteps();
+      PaySteps paySteps = new PaySteps();
       paySteps.form = this;
       this.ceCashSum.Select();
       this.ceCashSum.SelectAll();
@@ -281,8 +281,8 @@ namespace FTulult
                 floading.which_action = FLoading.EPOS_ACTION.PUT;
                 floading.Conn = this.Conn;
                 floading.amount = this.ceCardSum.Value;
-                // Bill type is 1 without a registration number in textEdit1 and 3 with one.
-                floading.vatps_bill_type = this.textEdit1.Text.Trim() == string.Empty ? 1 : 3;
+                // Bill type is 1 without a registration number in tbRegno and 3 with one.
+                floading.vatps_bill_type = this.tbRegno.Text.Trim() == string.Empty ? 1 : 3;
                 floading.warehouse_id = FormPlugin.DefaultSettings.active_warehouse_id;
                 floading.ShowDialog();
                 // A failed terminal charge stops the payment with the dialog still open.
@@ -403,7 +403,7 @@ namespace FTulult
               }
               else if (this.epos_row_id > -1)
               {
-                PMain.VatBillLookup billLookup = new PMain.VatBillLookup();
+                VatBillLookup billLookup = new VatBillLookup();
                 billLookup.paySteps = paySteps;
                 billLookup.billId = string.Empty;
                 FormPlugin.ShowLoading(new FLoadingForm.TheProcess(billLookup.ReadBillId), q.bv(2020334177));
@@ -513,8 +513,8 @@ namespace FTulult
 
     private void SelectDiscountPercent(object sender, EventArgs e)
     {
-      this.calcEdit1.Select();
-      this.calcEdit1.SelectAll();
+      this.ceDiscountPercent.Select();
+      this.ceDiscountPercent.SelectAll();
     }
 
     private void SelectCustomer(object sender, EventArgs e)
@@ -625,11 +625,11 @@ namespace FTulult
 
     private void LookupCompanyName(object sender, EventArgs e)
     {
-      if (FormPlugin.NULL.Contains(this.textEdit1.EditValue) || this.textEdit1.EditValue.ToString().Trim() == string.Empty)
+      if (FormPlugin.NULL.Contains(this.tbRegno.EditValue) || this.tbRegno.EditValue.ToString().Trim() == string.Empty)
         return;
       FGetComnameFromTatvar fgetComnameFromTatvar = new FGetComnameFromTatvar();
       // The registration number is trimmed and upper-cased before the lookup.
-      fgetComnameFromTatvar.regno = this.textEdit1.EditValue.ToString().Trim().ToUpper();
+      fgetComnameFromTatvar.regno = this.tbRegno.EditValue.ToString().Trim().ToUpper();
       fgetComnameFromTatvar.ShowDialog();
       // tbCompanyName and merchantTin take whatever the dialog returns, empty values included.
       this.tbCompanyName.Text = fgetComnameFromTatvar.company_name;
@@ -726,7 +726,7 @@ namespace FTulult
       object columnValue = this.luContMember.GetColumnValue(q.bv(2020327497));
       // Choosing a customer replaces any typed percent with that customer's value, or with zero
       // when it has none.
-      this.calcEdit1.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
+      this.ceDiscountPercent.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
       // allowCustomerSync stops luContMember and luContMemberPerson from echoing changes back to each other.
       if (!this.allowCustomerSync)
         return;
@@ -746,14 +746,14 @@ namespace FTulult
 
     private void FillCompanyFromCustomer1(object sender, EventArgs e)
     {
-      // Runs only for IsPartner1 and an empty tbCompanyName. textEdit1 is cleared first, so a customer without a
+      // Runs only for IsPartner1 and an empty tbCompanyName. tbRegno is cleared first, so a customer without a
       // value in that column leaves it blank.
       if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
-      this.textEdit1.EditValue = string.Empty;
+      this.tbRegno.EditValue = string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
-      this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
+      this.tbRegno.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
       this.LookupCompanyName(null, null);
     }
 
@@ -761,10 +761,10 @@ namespace FTulult
     {
       if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
-      this.textEdit1.EditValue = string.Empty;
+      this.tbRegno.EditValue = string.Empty;
       if (FormPlugin.NULL.Contains(this.luContMember.GetColumnValue(q.bv(2020327615))) || !(this.luContMember.GetColumnValue(q.bv(2020327615)).ToString().Trim() != string.Empty))
         return;
-      this.textEdit1.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
+      this.tbRegno.EditValue = this.luContMember.GetColumnValue(q.bv(2020327615));
       this.LookupCompanyName(null, null);
     }
 
@@ -856,7 +856,7 @@ namespace FTulult
           command.Parameters.Add("@credit_account_id", SqlDbType.Int).Value = this.form.discount_account_id;
           command.Parameters.Add("@note", SqlDbType.NVarChar, 1000).Value = this.form.me1.Text;
           command.Parameters.Add("@note2", SqlDbType.NVarChar, 1000).Value = this.form.meNote2.Text;
-          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = this.form.textEdit1.Text.Trim();
+          command.Parameters.Add("@regno", SqlDbType.NVarChar, 50).Value = this.form.tbRegno.Text.Trim();
           command.Parameters.Add("@company_name", SqlDbType.NVarChar, 200).Value = this.form.tbCompanyName.Text;
           int newId = Convert.ToInt32(command.ExecuteScalar());
           command.Dispose();
@@ -908,7 +908,7 @@ namespace FTulult
 
     private sealed class VatBillLookup
     {
-      public PMain.PaySteps paySteps;
+      public PaySteps paySteps;
       public string billId;
 
       /// <summary>

@@ -134,7 +134,7 @@ namespace FTulult
         private ToolStripMenuItem toolStripMenuItem7;
         private TextEdit tbOFAccountCode;
         private ComboBoxEdit tbClmOFAccountCode;
-        private CalcEdit calcEdit1;
+        private CalcEdit ceDiscountPercent;
         private DateEdit dt_receiptdate;
         private LookUpEdit luContMember;
         private LabelControl labelControl15;
@@ -142,7 +142,7 @@ namespace FTulult
         private LookUpEdit luContMemberPerson;
         private SimpleButton simpleButton1;
         public CalcEdit tbTuluhDun;
-        private TextEdit textEdit1;
+        private TextEdit tbRegno;
         private SimpleButton simpleButton2;
         private LabelControl labelControl16;
         private ToolStripMenuItem toolStripMenuItem8;
@@ -252,12 +252,12 @@ namespace FTulult
             if (propert_load())
             {
                 ceDiscountSum.Properties.ReadOnly = true;
-                calcEdit1.Properties.ReadOnly = true;
+                ceDiscountPercent.Properties.ReadOnly = true;
             }
             else
             {
                 ceDiscountSum.Properties.ReadOnly = false;
-                calcEdit1.Properties.ReadOnly = false;
+                ceDiscountPercent.Properties.ReadOnly = false;
             }
 
             btnOFConvertionMode.Visible = false;
@@ -335,14 +335,14 @@ namespace FTulult
             {
                 lblReceiptTypes.Text = q.bv(2020310825);
                 ceDiscountSum.Enabled = false;
-                calcEdit1.Enabled = false;
+                ceDiscountPercent.Enabled = false;
                 tbClmOFAccountCode.Properties.ReadOnly = true;
                 tbOFAccountCode.Properties.ReadOnly = true;
             }
             else
             {
                 ceDiscountSum.Enabled = true;
-                calcEdit1.Enabled = true;
+                ceDiscountPercent.Enabled = true;
             }
             if (DefaultSettings.is_OF_DB)
             {

@@ -25,7 +25,7 @@ namespace FTulult.Tests
             {
                 Button(form, ButtonPredefines.Close);
                 Assert.Equal(2, Convert.ToInt32(Ui.Get<LookUpEdit>(form, "luContMember").EditValue));
-                Assert.Equal(10m, Ui.Get<CalcEdit>(form, "calcEdit1").Value);
+                Assert.Equal(10m, Ui.Get<CalcEdit>(form, "ceDiscountPercent").Value);
                 Assert.Equal(2, Convert.ToInt32(Ui.Get<LookUpEdit>(form, "luContMemberPerson").EditValue));
             });
         }
@@ -44,7 +44,7 @@ namespace FTulult.Tests
                     FormPlugin.ModuleAnswer = (module, prms) => new object[] { id, true };
                     Button(form, ButtonPredefines.Close);
                     Assert.Equal("TD харилцагч", customer.GetColumnValue("name"));
-                    Assert.Equal(5m, Ui.Get<CalcEdit>(form, "calcEdit1").Value);
+                    Assert.Equal(5m, Ui.Get<CalcEdit>(form, "ceDiscountPercent").Value);
                     // Cancelled module: told, the customer stays.
                     FormPlugin.ModuleAnswer = (module, prms) => null;
                     Button(form, ButtonPredefines.Close);
@@ -52,7 +52,7 @@ namespace FTulult.Tests
                     Assert.Equal(Convert.ToInt32(id), Convert.ToInt32(customer.EditValue));
                     Button(form, ButtonPredefines.Right);
                     Assert.Null(customer.EditValue);
-                    Assert.Equal(0m, Ui.Get<CalcEdit>(form, "calcEdit1").Value);
+                    Assert.Equal(0m, Ui.Get<CalcEdit>(form, "ceDiscountPercent").Value);
                 });
             }
             finally { Scalar("DELETE FROM Table_partner WHERE id = @p0", id); }
@@ -64,7 +64,7 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                var regno = Ui.Get<TextEdit>(form, "textEdit1");
+                var regno = Ui.Get<TextEdit>(form, "tbRegno");
                 var company = Ui.Get<TextEdit>(form, "tbCompanyName");
                 var customer = Ui.Get<LookUpEdit>(form, "luContMember");
                 regno.EditValue = " 5317878 ";

@@ -87,7 +87,7 @@ namespace FTulult.Tests
             var form = new PMain { dt_grid = Example.Sale() };
             Ui.ShowDialog(form, () =>
             {
-                CalcEdit amount = E(form, "ceDiscountSum"), percent = E(form, "calcEdit1");
+                CalcEdit amount = E(form, "ceDiscountSum"), percent = E(form, "ceDiscountPercent");
                 percent.Value = 10m;
                 Assert.Equal(3000m, amount.Value);
                 Assert.Equal(27000m, form.tbTuluhDun.Value);
