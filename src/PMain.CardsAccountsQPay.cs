@@ -92,8 +92,8 @@ namespace FTulult
                 {
                     FCartPassword fCartPassword = new FCartPassword();
                     fCartPassword.pass_code = dataRow["pass_code"].ToString();
-                    // Cancelling the password returns before cart_tulbur1, cart_tulbur2, cart_id or any control is touched,
-                    // so no discount is applied.
+                    // Cancelling the password returns before cart_tulbur1, cart_tulbur2, cart_id or
+                    // any control is touched, so no discount is applied.
                     if (fCartPassword.ShowDialog() != DialogResult.OK)
                     {
                         fCartPassword.Dispose();
@@ -173,7 +173,8 @@ namespace FTulult
             this.cart_id = -1;
             this.tbDiscountCard.EditValue = null;
             this.ceDiscountSum.Value = 0m;
-            // The amount and ceDiscountPercent become editable again only when propert_load() returns false.
+            // The amount and ceDiscountPercent become editable again only when propert_load()
+            // returns false.
             if (!this.propert_load())
             {
                 this.ceDiscountSum.Properties.ReadOnly = false;
@@ -467,8 +468,9 @@ namespace FTulult
                 else
                     MessageBox.Show(this, message);
 
-                // Pay_Click is called only when the dialog result is OK and isPayRunning is false. A paid result
-                // with another dialog result only locks the amount and stores the row id.
+                // Pay_Click is called only when the dialog result is OK and isPayRunning is false.
+                // A paid result with another dialog result only locks the amount and stores the row
+                // id.
                 if (e == DialogResult.OK && !this.isPayRunning)
                 {
                     this.Pay_Click(null, null);

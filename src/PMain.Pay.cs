@@ -93,8 +93,9 @@ namespace FTulult
 
     private void DiscountAmount_Changed(object sender, EventArgs ex)
     {
-      // allowDiscountRecalc is cleared while the other field is written. Both discount handlers return at once
-      // while it is false, so amount and percent do not keep recalculating each other.
+      // allowDiscountRecalc is cleared while the other field is written. Both discount handlers
+      // return at once while it is false, so amount and percent do not keep recalculating each
+      // other.
       if (!this.allowDiscountRecalc)
         return;
       this.allowDiscountRecalc = false;
@@ -146,8 +147,8 @@ namespace FTulult
     private void QPayAmount_Changed(object sender, EventArgs ex)
     {
       this.RecalculateTotals();
-      // Only an unpaid QPay control still in INIT is stopped and swapped for btnQpayLong. A paid one or one
-      // past INIT is kept.
+      // Only an unpaid QPay control still in INIT is stopped and swapped for btnQpayLong. A paid
+      // one or one past INIT is kept.
       if (this.digipayment.Current_Status != UQPay.QPay_Status.INIT || this.digipayment.is_paid)
         return;
       this.digipayment.Stop(q.bv(2020331605));
@@ -190,8 +191,9 @@ namespace FTulult
       }
       else
       {
-        // A QPay amount not yet settled (isQPayPaid false) goes through btnQpayLong_Click first, with isPayRunning true for the
-        // duration of the call. Payment continues only if btnQpayLong_Click set isQPayPaid.
+        // A QPay amount not yet settled (isQPayPaid false) goes through btnQpayLong_Click first,
+        // with isPayRunning true for the duration of the call. Payment continues only if
+        // btnQpayLong_Click set isQPayPaid.
         if (this.qPayOption == FQPayOption.QPayOptions.None && (this.ceQPaySum.Value > Decimal.Zero && !this.isQPayPaid))
         {
           this.isPayRunning = true;
@@ -201,9 +203,9 @@ namespace FTulult
             return;
         }
         // Convert.ToInt32 rounds a decimal to the nearest whole number, so a shortfall that rounds
-        // away is added to ceCashSum. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give 1000,
-        // so ceCashSum grows by 0.40. At exactly .5 the rounding goes to the even number, so 1000.50
-        // against 1000.00 also passes.
+        // away is added to ceCashSum. Example: tbTuluhDun 1000.40 and tbTulsunDun 1000.00 both give
+        // 1000, so ceCashSum grows by 0.40. At exactly .5 the rounding goes to the even number, so
+        // 1000.50 against 1000.00 also passes.
         if (this.tbTuluhDun.Value > this.tbTulsunDun.Value && Convert.ToInt32(this.tbTulsunDun.Value) == Convert.ToInt32(this.tbTuluhDun.Value))
           this.ceCashSum.Value += this.tbTuluhDun.Value - this.tbTulsunDun.Value;
         if (Actions.emd_receipt != null && Actions.is_EMDJOR100_approved && Actions.EMDJOR100_regno != string.Empty)
@@ -250,8 +252,8 @@ namespace FTulult
           {
             if (!this.chk_valid())
               return;
-            // epos_row_id above -1 means a card terminal row id is already recorded for this sale, so the
-            // receipt must print.
+            // epos_row_id above -1 means a card terminal row id is already recorded for this sale,
+            // so the receipt must print.
             if (this.epos_row_id > -1)
             {
               this.IsForcePrint = true;
@@ -415,8 +417,8 @@ namespace FTulult
                     this.DialogResult = DialogResult.OK;
                     return;
                   }
-                  // On No the card is voided and then RunPrimaryCommand() undoes the sale. A failure of either
-                  // closes with OK.
+                  // On No the card is voided and then RunPrimaryCommand() undoes the sale. A
+                  // failure of either closes with OK.
                   FLoading floading = new FLoading();
                   floading.Conn = this.Conn;
                   floading.full_id = this.full_id;
@@ -610,7 +612,8 @@ namespace FTulult
 
     private void CompanyName_KeyDown(object sender, KeyEventArgs ex)
     {
-      // Enter looks up the company only while tbCompanyName is empty, so a typed name is not overwritten.
+      // Enter looks up the company only while tbCompanyName is empty, so a typed name is not
+      // overwritten.
       if (ex.KeyCode != Keys.Return || !(this.tbCompanyName.Text == string.Empty))
         return;
       this.LookupCompanyName(null, null);
@@ -695,7 +698,8 @@ namespace FTulult
     {
       if (ex.KeyCode == Keys.Return)
       {
-        // Enter runs btnNegTSelectWay_Click instead of paying while isQPayReady is set and isQPayPaid is not, or while isDigiPayReady is set.
+        // Enter runs btnNegTSelectWay_Click instead of paying while isQPayReady is set and
+        // isQPayPaid is not, or while isDigiPayReady is set.
         if (this.isQPayReady && !this.isQPayPaid || this.isDigiPayReady)
           this.btnNegTSelectWay_Click(null, null);
         else
@@ -727,7 +731,8 @@ namespace FTulult
       // Choosing a customer replaces any typed percent with that customer's value, or with zero
       // when it has none.
       this.ceDiscountPercent.Value = !FormPlugin.NULL.Contains(columnValue) ? Convert.ToDecimal(columnValue) : Decimal.Zero;
-      // allowCustomerSync stops luContMember and luContMemberPerson from echoing changes back to each other.
+      // allowCustomerSync stops luContMember and luContMemberPerson from echoing changes back to
+      // each other.
       if (!this.allowCustomerSync)
         return;
       this.allowCustomerSync = false;
@@ -746,8 +751,8 @@ namespace FTulult
 
     private void FillCompanyFromCustomer1(object sender, EventArgs e)
     {
-      // Runs only for IsPartner1 and an empty tbCompanyName. tbRegno is cleared first, so a customer without a
-      // value in that column leaves it blank.
+      // Runs only for IsPartner1 and an empty tbCompanyName. tbRegno is cleared first, so a
+      // customer without a value in that column leaves it blank.
       if (!this.IsPartner1 || !(this.tbCompanyName.Text == string.Empty))
         return;
       this.tbRegno.EditValue = string.Empty;
